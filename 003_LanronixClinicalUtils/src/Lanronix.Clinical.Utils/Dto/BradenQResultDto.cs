@@ -1,0 +1,7 @@
+namespace Lanronix.Clinical.Utils.Dto
+{
+    public class BradenQResultDto : BaseResultDto
+    {
+        public int Score { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Lanronix.Clinical.Utils.Dto
+{
+    public class CcResultDto : BaseResultDto
+    {
+        public double Score { get; set; }
+    }
+}

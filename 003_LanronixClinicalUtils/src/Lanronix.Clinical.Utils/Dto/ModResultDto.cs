@@ -1,0 +1,7 @@
+namespace Lanronix.Clinical.Utils.Dto;
+
+public class ModResultDto: BaseResultDto
+{
+    public int ModScore { get; set; }
+    public int ExpectedMR { get; set; }
+}

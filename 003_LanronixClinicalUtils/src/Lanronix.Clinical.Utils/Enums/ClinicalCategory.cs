@@ -1,0 +1,7 @@
+namespace Lanronix.Clinical.Utils.Enums;
+
+public enum ClinicalCategory
+{
+   InternalPatient=0,
+   Other=1
+}

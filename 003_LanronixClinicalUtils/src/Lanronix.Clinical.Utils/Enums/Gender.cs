@@ -1,0 +1,7 @@
+namespace Lanronix.Clinical.Utils.Enums;
+
+public enum Gender
+{
+    Male,
+    Female
+}

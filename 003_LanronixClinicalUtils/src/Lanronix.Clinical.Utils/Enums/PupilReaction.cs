@@ -1,0 +1,7 @@
+namespace Lanronix.Clinical.Utils.Enums;
+
+public enum PupilReaction
+{
+    UnequalorDilated,
+    FixedandDilated
+}

@@ -1,0 +1,8 @@
+namespace Lanronix.Clinical.Utils.Enums;
+
+public enum PupilReflex
+{
+    BilateralReceiving,
+    BilateralNotReceiving,
+    UnilateralReceiving
+}

@@ -1,0 +1,9 @@
+namespace Lanronix.Clinical.Utils.Enums;
+
+public enum Urgency
+{
+    Elective,
+    Urgent,
+    Emergency,
+    Salvage
+}

@@ -1,0 +1,8 @@
+namespace Lanronix.Clinical.Utils.Enums;
+
+public enum VentilationType
+{
+    None,
+    MV,
+    CPAP
+}

@@ -1,0 +1,10 @@
+namespace LanroNix.Hbys.UserAuth.Enums;
+
+// ReSharper disable once InconsistentNaming
+public enum IslemYetkiTuru
+{ 
+    Gorur,
+    Ekler,
+    Gunceller,
+    Siler
+}

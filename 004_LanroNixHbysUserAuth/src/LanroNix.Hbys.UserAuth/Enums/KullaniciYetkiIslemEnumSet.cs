@@ -1,0 +1,8 @@
+namespace LanroNix.Hbys.UserAuth.Enums;
+
+public enum KullaniciYetkiIslemEnumSet
+{
+    SadeceKullanici,
+    Or,
+    And
+}

@@ -1,0 +1,8 @@
+namespace LanroNix.Hbys.UserAuth.Enums;
+
+public enum KullaniciYetkiIslemInt
+{
+    SadeceKullanici,
+    Min,
+    Max
+}

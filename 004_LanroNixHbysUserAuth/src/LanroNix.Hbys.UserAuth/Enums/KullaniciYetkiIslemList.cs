@@ -1,0 +1,7 @@
+namespace LanroNix.Hbys.UserAuth.Enums;
+
+public enum KullaniciYetkiIslemList
+{
+    SadeceKullanici,
+    TumUyelikler
+}

@@ -1,0 +1,7 @@
+namespace LanroNix.Hbys.UserAuth.Enums;
+
+public enum KullaniciYetkiIslemStr
+{
+    SadeceKullanici,
+    Topla
+}

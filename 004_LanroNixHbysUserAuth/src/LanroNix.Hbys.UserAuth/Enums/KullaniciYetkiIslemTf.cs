@@ -1,0 +1,8 @@
+namespace LanroNix.Hbys.UserAuth.Enums;
+
+public enum KullaniciYetkiIslemTf
+{
+    SadeceKullanici,
+    AnyT,
+    AnyF
+}

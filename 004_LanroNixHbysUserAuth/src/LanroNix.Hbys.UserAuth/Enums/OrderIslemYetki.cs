@@ -1,0 +1,6 @@
+namespace LanroNix.Hbys.UserAuth.Enums;
+
+public enum OrderIslemYetki
+{
+    KullaniciyaGoreIstem=0
+}

@@ -1,0 +1,249 @@
+using LanroNix.AspNetCore.Helpers;
+using LanroNix.Inpatient.Api.Model.Dto;
+using LanroNix.Inpatient.Api.Model.Dto.Entry;
+using LanroNix.Inpatient.Api.Model.Dto.Kabul;
+using LanroNix.Inpatient.Api.Services.Base;
+using LanroNix.Inpatient.Api.Services.Contracts;
+using LanroNix.Inpatient.Ef;
+using LanroNix.Inpatient.Ef.Entities;
+using LanroNix.Inpatient.Ef.Entities.Enums;
+using LanroNix.Model.Dto;
+using LanroNix.Utils.Helper;
+using Microsoft.EntityFrameworkCore;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+
+namespace LanroNix.Inpatient.Api.Services
+{
+    public class OrderIslemSvc : OrderBaseSvc, IOrderIslemSvc
+    {
+        public async Task<StatusDto<CreateStockRequestDto>> TalepOlusturAsync(CreateRequestEntry entry)
+        {
+            StatusDto<CreateStockRequestDto> status = new StatusDto<CreateStockRequestDto>();
+            var receteBlgResult = await _context.Recete.Where(p => p.Id == entry.OrderId)
+            .Select(p => new { p.KayitTarihi, p.Id, p.YatPol, p.ServisId, p.ServisAltId, p.KesinlestirmeTarihi })
+            .FirstOrDefaultAsync();
+
+            if (receteBlgResult == null)
+            {
+                CreateStockRequestDto createRequestOutput = new CreateStockRequestDto();
+                createRequestOutput.Success = false;
+                createRequestOutput.Message = "Reçete Bilgisi Hatalı";
+                status.Result = createRequestOutput;
+                return status;
+            }
+
+            if (_pConstantsSvc.GetProgConstBool("ORDER_KESINLESTIRME_YAPMADAN_ISTEM_YAPAMASIN"))
+            {
+                if (receteBlgResult.KesinlestirmeTarihi == null)
+                {
+                    CreateStockRequestDto createRequestOutput = new CreateStockRequestDto();
+                    createRequestOutput.Success = false;
+                    createRequestOutput.Message = "Order Kesinleşmemiş";
+                    status.Result = createRequestOutput;
+                    return status;
+                }
+            }
+            var createStockRequestInput = new OIstemOlusturGiris()
+            {
+                ReceteNo = entry.OrderId,
+                StokKodu = entry.StockId,
+                YatPol = receteBlgResult.YatPol,
+                BaslangicTarihi = receteBlgResult.KayitTarihi.Value.Date,
+                BitisTarihi = receteBlgResult.KayitTarihi.Value.Date.AddDays(1).AddSeconds(-1),
+                ServisSira = receteBlgResult.ServisId ?? default(int),
+                ServisAltSira = receteBlgResult.ServisAltId ?? default(int),
+            };
+
+            if (!IstemYapmaOncesiKontrolTamam(ref status, ref createStockRequestInput))
+            {
+                return status;
+            }
+
+            var orderIstemIlacBilgiList = await IlaclarDatasetiniAyarla(createStockRequestInput);
+
+            if (!orderIstemIlacBilgiList.Any())
+            {
+                CreateStockRequestDto createRequestOutput = new CreateStockRequestDto();
+                createRequestOutput.Success = false;
+                createRequestOutput.Message = "İstem Yapılacak Ürün Bulunamadı";
+                status.Result = createRequestOutput;
+                return status;
+            }
+
+            List<int> talepnoList = new List<int>();
+            int talepNo = 0;
+            int oncekiDepNo = 0;
+            RecipeType receteTuru = RecipeType.Normal;
+            string soguzZincirUrun = "";
+
+            var depotalepbyreceteTur = _pConstantsSvc.GetProgConstBool("DEPO_BAZLI_ORDER_ISTEM");
+            var receteTuruneGoreAyriIstemOlustur = _pConstantsSvc.GetProgConstBool("RECETE_TURUNE_GORE_AYRI_ISTEM_OLUSTUR");
+            var soguzZincirUrunlerineGoreAyriIstemOlustur = _pConstantsSvc.GetProgConstBool("SOGUK_ZINCIR_URUNLERINE_GORE_AYRI_ISTEM_OLUSTUR");
+
+            foreach (var lOrderIstemIlac in orderIstemIlacBilgiList)
+            {
+                if (lOrderIstemIlac != null)
+                {
+                    if (oncekiDepNo == 0 || (depotalepbyreceteTur && oncekiDepNo != lOrderIstemIlac.DepoNo) ||
+                        ((receteTuruneGoreAyriIstemOlustur && receteTuru != lOrderIstemIlac.ReceteTuru) ||
+                        soguzZincirUrunlerineGoreAyriIstemOlustur && soguzZincirUrun != lOrderIstemIlac.SogukZincireTabi))
+                    {
+                        oncekiDepNo = lOrderIstemIlac.DepoNo;
+                        receteTuru = lOrderIstemIlac.ReceteTuru;
+                        soguzZincirUrun = lOrderIstemIlac.SogukZincireTabi;
+
+                        talepNo = IstemOlustur(createStockRequestInput.StokKodu, createStockRequestInput.AcilIstem);
+
+                        talepnoList.Add(talepNo);
+                    }
+
+                    var ilacKodu = lOrderIstemIlac.IlacKodu;
+                    decimal iistemMiktar = IstemDetayOlustur(talepNo, ilacKodu, lOrderIstemIlac.DepoNo, createStockRequestInput.ServisSira,
+                        createStockRequestInput.StokKodu, lOrderIstemIlac.Adet);
+
+                    if (!(iistemMiktar == decimal.Zero))
+                    {
+                        var receteAyrintilar = _context.ReceteAyrinti.Where(p => lOrderIstemIlac.ReceteAyrintilar.Contains(p.Id)).ToList();
+
+                        foreach (var item in receteAyrintilar)
+                        {
+                            item.IstemNo = talepNo;
+                            item.StokKodu = createStockRequestInput.StokKodu;
+                            item.IstemYapildi = PharmacyRequestStatus.Yapildi;
+                        }
+
+                        _context.SaveChanges();
+
+                        var orderHizmetIstemAyrintiIdList = lOrderIstemIlac.ReceteAyrintilar;
+                        var orderUygulamaAyrinti = _context.OrderUygulamaAyrinti.Where(p => orderHizmetIstemAyrintiIdList.Contains(p.OrderHizmetId ?? 0) && (p.Durumu ?? 0) == OrderStatus.Acik).ToList();
+
+                        foreach (var item in orderUygulamaAyrinti)
+                        {
+                            item.StokKodu = createStockRequestInput.StokKodu;
+                        }
+
+                        _context.SaveChanges();
+
+                        CreateStockRequestDto createRequestOutput = new CreateStockRequestDto();
+                        createRequestOutput.Success = true;
+                        createRequestOutput.Message = "Aktif Tedavi İstemi Başarıyla Tamamlandı. İstem No(lar) :" + string.Join(",", talepnoList.Select(s => s).ToList());
+                        status.Result = createRequestOutput;
+                    }
+                }
+            }
+
+            if (talepnoList.Count > 0)
+            {
+                IsteminDoktorunuVeHastasiniSetEt(talepnoList);
+            }
+            return status;
+        }
+
+        public async Task<StatusDto<StatusDto>> SilAsync(int recipeId)
+        {
+            StatusDto<StatusDto> status = new StatusDto<StatusDto>();
+            var receteNesnesi = await _context.Recete.FirstOrDefaultAsync(q => q.Id == recipeId);
+            if (receteNesnesi != null)
+            {
+                var order = _context.ReceteAyrinti.Where(x => x.ReceteNo == receteNesnesi.Id).Select(x => new { x.Id }).ToList();
+
+                foreach (var item in order)
+                {
+                    StatusDto result = DeleteDetail(item.Id).Result.Result;
+                    if (!result.IsSuccess)
+                    {
+                        status.Result = result;
+                        return status;
+                    }
+                }
+
+                _context.Recete.Remove(receteNesnesi);
+
+                _context.SaveChanges();
+
+                status.Result = new StatusDto
+                {
+                    IsSuccess = false,
+                    Msg = "Order Silindi."
+                };
+                return status;
+            }
+
+            status.Result = new StatusDto
+            {
+                IsSuccess = false,
+                Msg = "Silinecek Order Bulunamadı."
+            };
+
+            return status;
+        }
+
+        public async Task<StatusDto<StatusDto>> DeleteDetail(int recipeDetailId)
+        {
+            StatusDto<StatusDto> status = new StatusDto<StatusDto>();
+
+            var orderAyrintiList = await _context.ReceteAyrinti.Where(p => p.Id == recipeDetailId).Select(p => new { p.IstemNo }).ToListAsync();
+            var TalepnoList = orderAyrintiList.Where(x => x.IstemNo != null).Select(x => x.IstemNo.Value).GroupBy(row => row).Select(s => s.Key).ToList();
+
+            var orderAyrinti = _context.ReceteAyrinti.FirstOrDefault(p => p.Id == recipeDetailId);
+
+            var soyOrderUygulamaAyrintiList = await _context.OrderUygulamaAyrinti.Where(p => p.OrderAyrintiId1 == recipeDetailId).Select(p => new { p.Id }).ToListAsync();
+
+            foreach (var item in soyOrderUygulamaAyrintiList)
+            {
+                StatusDto result = _uygulamaDetayIslemiSvc.Sil(item.Id).Result.Result;
+                if (!result.IsSuccess)
+                {
+                    status.Result = result;
+                    return status;
+                }
+            }
+
+            Task<List<OrderUygulamaAyrinti>> enjTakipListTask = _context.OrderUygulamaAyrinti.Where(p => TalepnoList.Contains(p.IstemNo ?? 0) && (int)p.Durumu == (int)(OrderStatus.Acik)).ToListAsync();
+
+            var receteSil = _recipeConstantsSvc.GetProgConstBool("RECETE_SILINDIGINDE_TALEP_DETAY_DE_SILSIN_MI");
+
+            if (orderAyrinti != null)
+            {
+                if (receteSil)
+                {
+                    if (orderAyrinti.IstemNo != null)
+                    {
+                        List<Stok> talepDetayList = _context.Stok.Where(x => x.StokParti == orderAyrintiList[0].IstemNo).ToList();
+
+                        foreach (var item in talepDetayList)
+                        {
+                            _context.Stok.Remove(item);
+                        }
+
+                        var talepListesi = _context.StokParti.Where(p => p.Id == orderAyrintiList[0].IstemNo).ToList();
+
+                        if (talepListesi.Count > 0)
+                        {
+                            foreach (var talep in talepListesi)
+                            {
+                                _context.StokParti.Remove(talep);
+                            }
+                        }
+                    }
+                }
+            }
+
+            var enjTakipList = await enjTakipListTask;
+
+            for (var x = 0; x < enjTakipList.Count; x++)
+            {
+                _context.OrderUygulamaAyrinti.Remove(enjTakipList[x]);
+            }
+
+            _context.ReceteAyrinti.Remove(orderAyrinti);
+
+            _context.SaveChanges();
+
+            return status;
+        }
+    }
+}

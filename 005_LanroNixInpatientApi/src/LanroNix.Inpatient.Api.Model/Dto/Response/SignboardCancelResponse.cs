@@ -1,0 +1,8 @@
+using LanroNix.Inpatient.Api.Model.Dto.Response.Base;
+
+namespace LanroNix.Inpatient.Api.Model.Dto.Response
+{
+    public class SignboardCancelResponse : InpatientBaseResponse
+    {
+    }
+}

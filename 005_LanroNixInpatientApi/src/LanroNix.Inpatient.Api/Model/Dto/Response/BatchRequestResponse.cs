@@ -1,0 +1,9 @@
+using LanroNix.Model.Dto.Abstractions;
+using LanroNix.Inpatient.Api.Model.Dto.Response.Base;
+
+namespace LanroNix.Inpatient.Api.Model.Dto.Response;
+public class BatchRequestResponse : InpatientBaseResponse
+{
+    public int Id { get; set; }
+     
+}

@@ -1,0 +1,7 @@
+using LanroNix.Model.Dto.Abstractions;
+using LanroNix.Inpatient.Api.Model.Dto.Response.Base;
+
+namespace LanroNix.Inpatient.Api.Model.Dto.Response;
+public class OrderPhysicalApplicationResponse : InpatientBaseResponse
+{
+}

@@ -1,0 +1,39 @@
+using LanroNix.AspNetCore;
+using LanroNix.AspNetCore.Extensions;
+using LanroNix.AspNetCore.Hbys.Extensions;
+using LanroNix.AspNetCore.Hbys.Options;
+
+namespace LanroNix.Inpatient.Api;
+
+public class inpatientRes
+{
+    public inpatientRes()
+    {
+    }
+}
+
+public static class Program
+{
+    public static void Main(string[] args)
+    {
+        RaldezaHostRunner.RunWebApi(CreateHostBuilder(args));
+    }
+
+    private static IHostBuilder CreateHostBuilder(string[] args) => Host
+        .CreateDefaultBuilder(args)
+        .ConfigureAppConfiguration((context, builder) =>
+        {
+            builder.AddModuleConfiguration(context, options =>
+            {
+                options.Code = 1001114;
+                options.Name = "LanroNix inpatient Module";
+                options.Developer = "Alex Morgan";
+            });
+        })
+        .ConfigureWebHostDefaults(webBuilder =>
+        {
+            webBuilder.CaptureStartupErrors(true)
+                .UseStartup<Startup>()
+                .ConfigureRaldezaWebApi();
+        });
+}

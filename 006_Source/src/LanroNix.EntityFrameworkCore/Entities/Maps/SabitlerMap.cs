@@ -1,0 +1,125 @@
+using LanroNix.EntityFrameworkCore.Extensions;
+using LanroNix.Model;
+using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Metadata.Builders;
+
+namespace LanroNix.Inpatient.Ef.Entities.Maps
+{
+    public class SabitlerMap : IEntityTypeConfiguration<Sabit>
+    {
+        public void Configure(EntityTypeBuilder<Sabit> builder)
+        {
+            builder.ToTable("SABITLER");
+            
+            builder.Property(p => p.Id).HasColumnName("SIRA_NO").IsRequired().HasSequence("SABITLER_SIRANO");
+            builder.Property(s => s.SabitKurumId).HasColumnName("SABIT_KURUM_ID");
+            builder.Property(s => s.KpsUserId).HasColumnName("TC_USERID");
+            builder.Property(s => s.KpsPassword).HasColumnName("TC_PWD");
+            builder.Property(s => s.KpsApiKey).HasColumnName("TC_APIKEY");
+            builder.Property(s => s.KpsSecret).HasColumnName("TC_SECRET");
+            builder.Property(s => s.KpsAuthor).HasColumnName("TC_AUTHOR").HasMaxLength(11);
+            builder.Property(s => s.SaglikTesisKodu).HasColumnName("SAGLIKTESISKODU").HasMaxLength(10);
+            builder.Property(s => s.GunlukPolkAdet).HasColumnName("GUNLUKPOLADEDI");
+            builder.Property(s => s.KurumAd).HasColumnName("KURUM_ADI").HasMaxLength(4000);
+            builder.Property(s => s.KurumKodu).HasColumnName("KURUM_KODU").HasMaxLength(10);
+            builder.Property(s => s.KurumKisaltma).HasColumnName("KURUM_KISALTMA").HasMaxLength(100);
+            builder.Property(s => s.KurumIl).HasColumnName("KURUM_IL");
+            builder.Property(s => s.KurumIlce).HasColumnName("KURUM_ILCE");
+            builder.Property(s => s.KonsultasyonKodAyaktan).HasColumnName("KONSULTASYON_KOD");
+            builder.Property(s => s.IcapciMuayenesiHizmetKodu).HasColumnName("GECE_HIZMET_KODU_ICAPCI");
+            builder.Property(s => s.MesaiDisiMuayeneHizmetId).HasColumnName("GECE_HIZMET_KODU");
+            builder.Property(s => s.MesaiBaslangic).HasColumnName("MESAI_BASLANGIC").HasMaxLength(5);
+            builder.Property(s => s.MesaiBitis).HasColumnName("MESAI_BITIS").HasMaxLength(5);
+            builder.Property(s => s.IlacRaporHizmetKodu).HasColumnName("ILACRAPOR_HIZMETKODU");
+            builder.Property(s => s.EFaturaSozlesmeNo).HasColumnName("EFATURASOZLESMENO").HasMaxLength(10);
+            builder.Property(s => s.EFaturaSozlesmeTuru).HasColumnName("EFATURASOZLESMETURU").HasMaxLength(3);
+            builder.Property(s => s.SkrsKurumKodu).HasColumnName("SKRS_KURUM_KODU");
+            builder.Property(s => s.LokalGuncellemeAdres).HasColumnName("LOKAL_GUNCELLEME_ADRES").HasMaxLength(50);
+            builder.Property(s => s.SmtpKullan).HasColumnName("SMTP_KULLAN").HasMaxLength(1);
+            builder.Property(s => s.SmtpServer).HasColumnName("SMTP_SERVER").HasMaxLength(50);
+            builder.Property(s => s.SmtpPort).HasColumnName("SMTP_PORT");
+            builder.Property(s => s.SmtpSslKullan).HasColumnName("SMTP_SSL_KULLAN").HasMaxLength(1);
+            builder.Property(s => s.MailKullaniciAdi).HasColumnName("MAIL_KULLANICI_ADI").HasMaxLength(50);
+            builder.Property(s => s.MailSifre).HasColumnName("MAIL_SIFRE").HasMaxLength(20);
+            builder.Property(s => s.MailGorunenAd).HasColumnName("MAIL_GORUNENAD").HasMaxLength(50);
+            builder.Property(s => s.KurumDegismeTarihi).HasColumnName("KURUM_DEGISME_TARIHI");
+            builder.Property(s => s.VarsayilanKurumId).HasColumnName("VARSAYILAN_KURUM_ID");
+            builder.Property(s => s.ProvizyonServer).HasColumnName("PROVIZYON_SERVER").HasMaxLength(75);
+            builder.Property(s => s.SaglikNetAuthor).HasColumnName("SAGLIKNET_AUTHOR").HasMaxLength(20);
+            builder.Property(s => s.SaglikNetPassword).HasColumnName("SAGLIKNET_PASSWORD").HasMaxLength(20);
+            builder.Property(s => s.SaglikNetServer).HasColumnName("SAGLIKNET_SERVER").HasMaxLength(75);
+            builder.Property(s => s.SaglikNetServer2).HasColumnName("SAGLIKNET2_SERVER").HasMaxLength(100);
+            builder.Property(s => s.SaglikNetUserId).HasColumnName("SAGLIKNET_USERID").HasMaxLength(20);
+            builder.Property(s => s.TesisTuru).HasColumnName("TESISTURU").HasMaxLength(5);
+            builder.Property(s => s.DrgHastaneKodu).HasColumnName("DRG_HASTANE_KODU").HasMaxLength(20);
+            builder.Property(s => s.BasHekimAdi).HasColumnName("BASHEKIM").HasMaxLength(40);
+            builder.Property(s => s.BasHekimUnvani).HasColumnName("BASHEKIM_UNVANI").HasMaxLength(100);
+            builder.Property(s => s.Mudur).HasColumnName("MUDUR").HasMaxLength(40);
+            builder.Property(s => s.MudurUnvani).HasColumnName("MUDUR_UNVANI").HasMaxLength(15);
+            builder.Property(s => s.FatPolIcmalKaldir).HasColumnName("FATPOL_ICMAL_KALDIR").HasMaxLength(1);
+            builder.Property(s => s.FatYatIcmalKaldir).HasColumnName("FATYAT_ICMAL_KALDIR").HasMaxLength(1);
+            builder.Property(s => s.Saymanlik).HasColumnName("SAYMANLIK").HasMaxLength(40);
+            builder.Property(s => s.SaymanUnvani).HasColumnName("SAYMAN_UNVANI").HasMaxLength(15);
+            builder.Property(s => s.SaymanVekili).HasColumnName("SAYMANVEKILI").HasMaxLength(40);
+            builder.Property(s => s.BankaAdi).HasColumnName("BANKA_ADI").HasMaxLength(40);
+            builder.Property(s => s.TahakkukMemuru).HasColumnName("TAHAKKUK_MEMURU").HasMaxLength(40);
+            builder.Property(s => s.TahakkukMemuruUnvani).HasColumnName("TAHAKKUK_MEMURU_UNVANI").HasMaxLength(100);
+            builder.Property(s => s.OdemeMemurAdi).HasColumnName("ODEME_MEMUR_ADI").HasMaxLength(40);
+            builder.Property(s => s.OdemeMemurUnvani).HasColumnName("ODEME_MEMUR_UNVANI").HasMaxLength(20);
+            builder.Property(s => s.VergiNo).HasColumnName("VERGI_NO").HasMaxLength(40);
+            builder.Property(s => s.SinifKodu).HasColumnName("SINIF_KODU").HasMaxLength(3);
+            builder.Property(s => s.KurumOzelkod).HasColumnName("KURUM_OZELKOD").HasMaxLength(20);
+            builder.Property(s => s.IbanNo).HasColumnName("IBAN_NO").HasMaxLength(50);
+            builder.Property(s => s.Sayman).HasColumnName("SAYMAN").HasMaxLength(40);
+            builder.Property(s => s.KurulBaskani).HasColumnName("KURUL_BASKANI").HasMaxLength(40);
+            builder.Property(s => s.BashekimVekili).HasColumnName("BASHEKIM_VEKILI").HasMaxLength(40);
+            builder.Property(s => s.KurulBaskanUnvani).HasColumnName("KURUL_BASKAN_UNVANI").HasMaxLength(15);
+            builder.Property(s => s.BashekimDipNo).HasColumnName("BASHEKIM_DIP_NO").HasMaxLength(10);
+            builder.Property(s => s.BashekimTescilNo).HasColumnName("BASHEKIM_TESCIL_NO").HasMaxLength(10);
+            builder.Property(s => s.VergiDairesi).HasColumnName("VERGI_DAIRESI").HasMaxLength(200);
+            builder.Property(s => s.MhrsServer).HasColumnName("MHRS_SERVER").HasMaxLength(100);
+            builder.Property(s => s.MeslekHastaligiHizmeti).HasColumnName("MESLEK_HASTALIGI_HIZMETI");
+            builder.Property(s => s.KonsultasyonKodYatan).HasColumnName("KONSULTASYON_YATAN");
+            builder.Property(s => s.KonsultasyonKodAcil).HasColumnName("KONSULTASYON_ACIL");
+            builder.Property(s => s.KonsultasyonKodBasHasGel).HasColumnName("KONSULTASYON_BAS_HAS_GEL");
+            builder.Property(s => s.KurumUst).HasColumnName("KURUM_UST").HasMaxLength(500);
+            builder.Property(s => s.BYardimci).HasColumnName("B_YARDIMCI").HasMaxLength(40);
+            builder.Property(s => s.BYardimciUnvani).HasColumnName("B_YARDIMCI_UNVANI").HasMaxLength(15);
+            builder.Property(s => s.Veznedar).HasColumnName("VEZNEDAR").HasMaxLength(40);
+            builder.Property(s => s.AyniyatSaymani).HasColumnName("AYNIYATSAYMANI").HasMaxLength(40);
+            builder.Property(s => s.BankaHesap).HasColumnName("BANKA_HESAP").HasMaxLength(22);
+            builder.Property(s => s.AvukatAdi).HasColumnName("AVUKAT_ADI").HasMaxLength(50);
+            builder.Property(s => s.AvukatUnvani).HasColumnName("AVUKAT_UNVANI").HasMaxLength(25);
+            builder.Property(s => s.KurumTelNo).HasColumnName("KURUM_TELNO").HasMaxLength(15);
+            builder.Property(s => s.KurumFaxNo).HasColumnName("KURUM_FAXNO").HasMaxLength(15);
+            builder.Property(s => s.IcraDairesi).HasColumnName("ICRA_DAIRESI").HasMaxLength(30);
+            builder.Property(s => s.MkysUrl).HasColumnName("MKYS_URL").HasMaxLength(200);
+            builder.Property(s => s.MkysUserId).HasColumnName("MKYS_USERID").HasMaxLength(15);
+            builder.Property(s => s.MkysPassword).HasColumnName("MKYS_PASSWORD").HasMaxLength(15);
+            builder.Property(s => s.KurumMkysBirimId).HasColumnName("KURUM_MKYS_BIRIM_ID");
+            builder.Property(s => s.AhbysKurumKodu).HasColumnName("AHBYS_KURUM_KODU");
+            builder.Property(s => s.AnlasmaliKurumPolserAlt).HasColumnName("ANLASMALIKURUMPOLSERALT");
+            builder.Property(s => s.EnjPolserAlt).HasColumnName("ENJ_POLSERALT");
+            builder.Property(s => s.IntGuncellemeAdres).HasColumnName("INT_GUNCELLEME_ADRES").HasMaxLength(50);
+            builder.Property(s => s.KartServerIp).HasColumnName("KART_SERVER_IP").HasMaxLength(20);
+            builder.Property(s => s.Yuvarlamahane).HasColumnName("YUVARLAMAHANE");
+            builder.Property(s => s.BirimText).HasColumnName("BIRIM_TEXT").HasMaxLength(5);
+            builder.Property(s => s.KusuratHane).HasColumnName("KUSURAT_HANE");
+            builder.Property(s => s.KdvOrani).HasColumnName("KDV_ORANI");
+            builder.Property(s => s.HekimlikKatsayi).HasColumnName("HEKIMLIK_KATSAYI");
+            builder.Property(s => s.PolBarkodAdet).HasColumnName("POL_BARKOD_ADET");
+            builder.Property(s => s.YatBarkodAdet).HasColumnName("YAT_BARKOD_ADET");
+            builder.Property(s => s.FaturasiBasilmayanTakipGun).HasColumnName("FATURASI_BASILMAYAN_TAKIP_GUN");
+            builder.Property(s => s.TebligatUyariZamani).HasColumnName("TEBLIGAT_UYARI_ZAMANI");
+            builder.Property(s => s.AcilBasBitis).HasColumnName("ACIL_BAS_BITIS").HasMaxLength(5);
+            builder.Property(s => s.RandevuAsimSuresi).HasColumnName("RANDEVU_ASIM_SURESI");
+            builder.Property(s => s.AnesteziMuayeneKodu).HasColumnName("ANESTEZI_MUAYENE_KODU");
+            builder.Property(s => s.EFaturaSifre).HasColumnName("EFATURASIFRE").HasMaxLength(10);
+            builder.Property(s => s.VarsayilanUyelikId).HasColumnName("VARSAYILAN_UYELIK_ID");
+            builder.Property(s => s.MuaEkPuanHiz0_24).HasColumnName("MUA_EKPUAN_HIZ_0_24");
+            builder.Property(s => s.MuaEkPuanHiz25_6).HasColumnName("MUA_EKPUAN_HIZ_25_6");
+            builder.Property(s => s.MuaEkPuanHiz65Ustu).HasColumnName("MUA_EKPUAN_HIZ_65_USTU");
+            builder.Property(s => s.RaporBaslik).HasColumnName("RAPOR_BASLIK").HasMaxLength(50);
+        }
+    }
+}

@@ -1,0 +1,8 @@
+namespace LanroNix.Inpatient.Ef.Entities.Enums;
+
+public enum AntibiyotikTedaviOnayTuru
+{
+    KisitlamaYok,
+    OnaysizBaslanamaz,
+    EnGec72SaateOnayGerekli
+}

@@ -1,0 +1,8 @@
+namespace LanroNix.Inpatient.Ef.Entities.Enums;
+
+public enum DoktorOnayTuru
+{
+    Yok,
+    OrderOnay,
+    EhuOnay
+}

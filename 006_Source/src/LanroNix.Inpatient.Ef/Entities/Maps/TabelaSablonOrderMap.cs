@@ -1,0 +1,47 @@
+using LanroNix.EntityFrameworkCore.Extensions;
+using LanroNix.Inpatient.Ef.Entities.Enums;
+using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Metadata.Builders;
+
+namespace LanroNix.Inpatient.Ef.Entities.Maps
+{
+
+    class TabelaSablonOrderMap : IEntityTypeConfiguration<TabelaSablonOrder>
+    {
+
+        public void Configure(EntityTypeBuilder<TabelaSablonOrder> builder)
+        {
+
+            builder.Property(p => p.AcTok).HasColumnName("AC_TOK");
+            builder.Property(p => p.Aciklama).HasColumnName("ACIKLAMA").HasMaxLength(250);
+            builder.Property(p => p.BarkodNo).HasColumnName("BARKOD_NO").HasMaxLength(14);
+            builder.Property(p => p.IslemTarihi).HasColumnName("ISLEM_TARIHI");
+            builder.Property(p => p.IslemYapan).HasColumnName("ISLEM_YAPAN");
+            builder.Property(p => p.Krmdinsdate).HasColumnName("KRMDINSDATE");
+            builder.Property(p => p.Krmdinsoturumid).HasColumnName("KRMDINSOTURUMID");
+            builder.Property(p => p.Krmdlastupdate).HasColumnName("KRMDLASTUPDATE");
+            builder.Property(p => p.Krmdlastupoturumid).HasColumnName("KRMDLASTUPOTURUMID");
+            builder.Property(p => p.Krmdversiyon).HasColumnName("KRMDVERSIYON");
+            builder.Property(p => p.KullanimSekli).HasColumnName("KULLANIM_SEKLI");
+            builder.Property(p => p.OrderTuru).HasColumnName("ORDER_TURU");
+            builder.Property(p => p.OturumKodu).HasColumnName("OTURUM_KODU");
+            builder.Property(p => p.Saat).HasColumnName("SAAT");
+            builder.Property(p => p.Id).HasColumnName("SIRA_NO").IsRequired().HasSequence("TABELA_SABLON_ORDER_ID");
+            builder.Property(p => p.SonradanEklenen).HasColumnName("SONRADAN_EKLENEN");
+            builder.Property(p => p.StoktaMevcut).HasColumnName("STOKTA_MEVCUT").HasMaxLength(1);
+            builder.Property(p => p.UrunKodu).HasColumnName("URUN_KODU");
+            builder.Property(p => p.UstId).HasColumnName("UST_ID").IsRequired();
+            builder.Property(p => p.V1).HasColumnName("V1");
+            builder.Property(p => p.V2).HasColumnName("V2");
+            builder.Property(p => p.YanindaGetirdi).HasColumnName("YANINDA_GETIRDI").HasMaxLength(1);
+
+            // Primary Key
+            builder.HasKey(p => p.Id).HasName("PK_TABELA_SABLON_ORDER");
+
+            // Indexes
+            builder.HasIndex(p => p.UstId).HasName("NDX_TABELA_SABLON_ORD_UST");
+
+            builder.ToTable("TABELA_SABLON_ORDER");
+        }
+    }
+}

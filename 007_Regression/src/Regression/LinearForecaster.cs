@@ -1,0 +1,40 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace Lanronix.Regression
+{
+  public static class LinearForecaster
+  {
+    public static List<double> Predict(double[] xValues, double[] yValues, int forecastEnd)
+    {
+      var slopeResult = LinearRegression.Calculate(xValues, yValues);
+      List<double> predictions = new List<double>();
+      double start = xValues.LastOrDefault() + 1;
+      while (start <= forecastEnd)
+      {
+        double y = (slopeResult.Slope * start + slopeResult.Intercept);
+        predictions.Add(y);
+        start++;
+      }
+
+      return predictions;
+    }
+
+    //yValues is y of time series,return the forecast y values
+    public static List<double> Predict(List<double> yValues, int forecastEnd)
+    {
+      // x will be 1,2...n,prepare x array
+      List<double> x = Enumerable.Range(1, yValues.Count).Select((s) => (s * (double)1)).ToList();
+      var xValues = x.ToArray();
+      var y = yValues.ToArray();
+      var predictions = Predict(xValues, y, forecastEnd);
+      return predictions;
+    }
+    public static bool MayContainValueRange(List<double> yValues, int forecastEnd, Range range)
+    {
+      var results = Predict(yValues, forecastEnd);
+      return results.Any((p) => p >= range.Start.Value && p <= range.End.Value);
+    }
+  }
+}

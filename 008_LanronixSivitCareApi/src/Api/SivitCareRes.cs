@@ -1,0 +1,5 @@
+namespace Lanronix.SivitCare.Api;
+
+public class SivitCareRes
+{
+}

@@ -1,0 +1,5 @@
+namespace Lanronix.SivitCare.Api.Model.Dto.Request;
+
+public class CheckTransferStatusReq
+{
+}

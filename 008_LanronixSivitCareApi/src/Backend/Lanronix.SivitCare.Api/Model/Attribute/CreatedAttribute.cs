@@ -1,0 +1,6 @@
+namespace Lanronix.SivitCare.Api.Model.Attribute;
+
+[AttributeUsage(AttributeTargets.Property)]
+public class IgnoreMaxDateValidationAttribute : System.Attribute
+{
+}

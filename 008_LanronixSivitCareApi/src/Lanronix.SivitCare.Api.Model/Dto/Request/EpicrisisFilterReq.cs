@@ -1,0 +1,11 @@
+using System.ComponentModel.DataAnnotations;
+
+namespace Lanronix.SivitCare.Api.Model.Dto.Request
+{
+    public class EpicrisisFilterReq
+    {
+        [Required]
+        public int PatientId { get; set; }
+        public int PreRegisterId { get; set; }
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+using Lanronix.SivitCare.Ef.Entities.Enums;
+
+namespace Lanronix.SivitCare.Api.Model.Dto.Request;
+
+public class PatientDischargeReq
+{
+    public int PreRegisterId { get; set; }
+    public DateTime Date { get; set; }
+    public DischargeStatus DischargeStatus { get; set; }
+}

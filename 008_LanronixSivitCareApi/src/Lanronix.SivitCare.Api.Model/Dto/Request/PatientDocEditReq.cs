@@ -1,0 +1,9 @@
+using LanroNix.Model.Dto.Abstractions;
+
+namespace Lanronix.SivitCare.Api.Model.Dto.Request
+{
+    public class PatientDocEditReq : RaldezaDto
+    {
+        public string Description { get; set; }
+    }
+}

@@ -1,0 +1,11 @@
+using Lanronix.SivitCare.Ef.Entities.Enums;
+using Lanronix.SivitCare.Ef.Entities.Enums.Common;
+
+namespace Lanronix.SivitCare.Api.Model.Dto.Response
+{
+    public class FallingPatientFollowRes : Request.FallingPatientFollowReq
+    {
+        public int Id { get; set; }
+        public string NotifierFullName { get; set; }
+    }
+}

@@ -1,0 +1,6 @@
+namespace Lanronix.SivitCare.Api.Model.Dto.Response;
+
+public class LisFileIdRes
+{
+    public int LisFileId { get; set; }
+}

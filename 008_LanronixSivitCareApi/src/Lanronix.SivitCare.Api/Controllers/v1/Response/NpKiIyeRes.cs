@@ -1,0 +1,11 @@
+using LanroNix.Model.Dto.Abstractions;
+using Lanronix.SivitCare.Api.Model.Dto.Request;
+
+namespace Lanronix.SivitCare.Api.Model.Dto.Response
+{
+    public class NpKiIyeRes:NpKiIyeReq
+    {
+        public int Id { get; set; }
+
+    }
+}

@@ -1,0 +1,10 @@
+using LanroNix.Model.Dto.Abstractions;
+using Lanronix.SivitCare.Api.Model.Dto.Request;
+
+namespace Lanronix.SivitCare.Api.Model.Dto.Response
+{
+    public class NpSkiKdeRes:NpSkiKdeReq
+    {
+        public int Id { get; set; }
+    }
+}

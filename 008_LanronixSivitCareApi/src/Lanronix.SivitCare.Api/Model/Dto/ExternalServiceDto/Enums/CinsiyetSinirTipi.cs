@@ -1,0 +1,11 @@
+using System.ComponentModel;
+
+namespace Lanronix.SivitCare.Api.Model.Dto.ExternalServiceDto.Enums
+{
+  public enum CinsiyetSinirTipi
+  {
+    [Description("Erkek")] SadeceErkek,
+    [Description("Kadın")] SadeceKadin,
+    [Description("Tümü")] TumCinsiyetler,
+  }
+}

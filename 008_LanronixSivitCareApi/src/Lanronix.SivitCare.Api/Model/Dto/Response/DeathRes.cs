@@ -1,0 +1,12 @@
+using Lanronix.SivitCare.Api.Model.Dto.Request;
+
+namespace Lanronix.SivitCare.Api.Model.Dto.Response
+{
+    public class DeathRes : DeathReq
+    {
+        public int Id { get; set; }
+        public string DoctorFullName { get; set; }
+        public string EditedNameBy { get; set; }
+        public DateTime RecordTime { get; set; }
+    }
+}

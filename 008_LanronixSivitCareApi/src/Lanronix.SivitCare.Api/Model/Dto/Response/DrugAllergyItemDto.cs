@@ -1,0 +1,12 @@
+using LanroNix.Model.Dto.Abstractions;
+using static Lanronix.SivitCare.Ef.Configurations.Okr;
+
+namespace Lanronix.SivitCare.Api.Model.Dto.Response
+{
+    public class DrugAllergyItemDto : RaldezaDto
+    {
+        public int Id { get; set; }
+        public string Name { get; set; }
+        public string Barcode { get; set; }
+    }
+}

@@ -1,0 +1,14 @@
+using LanroNix.Model.Dto.Abstractions;
+
+namespace Lanronix.SivitCare.Api.Model.Dto
+{
+    public class SkinNoteDto : RaldezaDto
+    {
+        public int Id { get; set; }
+        public int? ProtocolNo { get; set; }
+        public string Note { get; set; }
+        public DateTime? Date { get; set; }
+        public string User { get; set; }
+
+    }
+}

@@ -1,0 +1,9 @@
+using LanroNix.Model.Dto.Abstractions;
+
+namespace Lanronix.SivitCare.Api.Model.Dto;
+
+public class IdNameDto : RaldezaDto
+{
+    public int Id { get; set; }
+    public string Name { get; set; }
+}

@@ -1,0 +1,7 @@
+using LanroNix.AspNetCore.Hbys.Controllers;
+
+namespace Lanronix.SivitCare.Api.Controllers;
+
+public class PatientAllergyController : HbysAuthorizedController
+{
+}

@@ -1,0 +1,9 @@
+namespace Lanronix.SivitCare.Api.Model.Dto.ExternalServiceDto.Enums
+{
+  public enum KuralKontrolDsDavranisTipi
+  {
+    IslemYapma,
+    PuanVer,
+    PuanVerme,
+  }
+}

@@ -1,0 +1,8 @@
+namespace Lanronix.SivitCare.Api.Model.Dto.ExternalServiceDto.Enums
+{
+  public enum KuralMaxDoktor
+  {
+    TumDoktorlar,
+    AyniDoktor,
+  }
+}

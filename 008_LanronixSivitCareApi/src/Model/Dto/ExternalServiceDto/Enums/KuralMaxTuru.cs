@@ -1,0 +1,11 @@
+namespace Lanronix.SivitCare.Api.Model.Dto.ExternalServiceDto.Enums
+{
+  public enum KuralMaxTuru
+  {
+    Belirtilmemis,
+    Gun,
+    Dosya,
+    OmurBoyu,
+    Dakika,
+  }
+}

@@ -1,0 +1,7 @@
+namespace Lanronix.SivitCare.Api.Model.Dto.ExternalServiceDto.Enums
+{
+  public enum PaketAsimNedeni
+  {
+    GerekGoruldu
+  }
+}

@@ -1,0 +1,8 @@
+namespace Lanronix.SivitCare.Api.Model.Enums
+{
+  public enum DeviceAlarmType
+  {
+    Patient,
+    Technical
+  }
+}

@@ -1,0 +1,9 @@
+namespace Lanronix.SivitCare.Api.Model.Enums
+{
+  public enum PatientListType
+  {
+    All,
+    Waiting,
+    Accepted
+  }
+}

@@ -1,0 +1,7 @@
+namespace Lanronix.SivitCare.Api.Model.Enums
+{
+  public enum ServiceListType
+  {
+    All, Lab, Rad
+  }
+}

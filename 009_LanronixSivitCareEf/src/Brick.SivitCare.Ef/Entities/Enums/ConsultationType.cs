@@ -1,0 +1,12 @@
+namespace Lanronix.SivitCare.Ef.Entities.Enums;
+
+public enum ConsultationType
+{
+    Secilmemis,
+    Poliklinik,
+    EhuOnay,
+    YerindeGoruldu,
+    DisariyaSevk,
+    DisaridanGelenSevk,
+    AkilciLaboratuvar
+}

@@ -1,0 +1,8 @@
+namespace Lanronix.SivitCare.Ef.Entities.Enums;
+
+public enum DeviceType
+{
+    Monitor,
+    Ventilator,
+    Infuzyon
+}

@@ -1,0 +1,8 @@
+namespace Lanronix.SivitCare.Ef.Entities.Enums;
+
+public enum FavoriteRefType
+{
+    Service,
+    DrugConsumable,
+    Package
+}

@@ -1,0 +1,9 @@
+namespace Lanronix.SivitCare.Ef.Entities.Enums;
+
+public enum IsolationType
+{
+    Contact,
+    Droplet,
+    Airborne,
+    Other
+}

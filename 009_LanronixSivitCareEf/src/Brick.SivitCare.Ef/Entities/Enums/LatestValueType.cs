@@ -1,0 +1,10 @@
+namespace Lanronix.SivitCare.Ef.Entities.Enums;
+
+public enum LatestValueType
+{
+    Vital,
+    Score,
+    Height,
+    Weight,
+    NutritionType
+}

@@ -1,0 +1,7 @@
+namespace Lanronix.SivitCare.Ef.Entities.Enums;
+
+public enum NutritionClassType
+{
+    Gomez,
+    Waterlow
+}

@@ -1,0 +1,23 @@
+#nullable disable
+
+using System;
+using LanroNix.EntityFrameworkCore.Abstractions;
+using LanroNix.Model.Interfaces;
+
+namespace Lanronix.SivitCare.Ef.Entities
+{
+    public class ActiveIngredientAllergy : RaldezaEntity, IRaldezaIntId
+    {
+
+        public DateTime? IslemTarihi { get; set; }
+        public string EtkinMaddeKodu { get; set; }
+        public string EtkinMaddeAdi { get; set; }
+        public int? KimlikNo { get; set; }
+        public int? Doktor { get; set; }
+        public string Aciklama { get; set; }
+        public int? Belirtiler { get; set; }
+        public int? IslemYapan { get; set; }
+        public int? OturumKodu { get; set; }
+        public int Id { get; set; }
+    }
+}

@@ -1,0 +1,63 @@
+using LanroNix.EntityFrameworkCore.Abstractions;
+using LanroNix.Model.Interfaces;
+using System;
+
+namespace Lanronix.SivitCare.Ef.Entities;
+
+public class YbGozDegerlendirme : RaldezaEntity, IRaldezaIntId
+{
+    public int Id { get; set; }
+
+    public int? SolPupilSkalasi { get; set; }
+
+    public int? SagPupilSkalasi { get; set; }
+
+    public int? SolIsikRefleksi { get; set; }
+
+    public int? SagIsikRefleksi { get; set; }
+
+    public int? SolIzokorik { get; set; }
+
+    public int? SagIzokorik { get; set; }
+
+    public int? SolAnizokorik { get; set; }
+
+    public int? SagAnizokorik { get; set; }
+
+    public int? SolMiyotik { get; set; }
+
+    public int? SagMiyotik { get; set; }
+
+    public int? SolDilate { get; set; }
+
+    public int? SagDilate { get; set; }
+
+    public int? SolFixDilate { get; set; }
+
+    public int? SagFixDilate { get; set; }
+
+    public int? SolLaterealizasyon { get; set; }
+
+    public int? SagLaterealizasyon { get; set; }
+
+    public decimal? ProtokolNo { get; set; }
+
+    public decimal? OnkayitSirano { get; set; }
+
+    public int? KayitYapanKullanici { get; set; }
+
+    public int? OturumKodu { get; set; }
+
+    public DateTime? KayitTarihi { get; set; }
+
+    public int? RaldezaInsOturumId { get; set; }
+
+    public DateTime? RaldezaInsDate { get; set; }
+
+    public int? RaldezaLastUpOturumId { get; set; }
+
+    public DateTime? RaldezaLastUpdate { get; set; }
+
+    public int? RaldezaVersiyon { get; set; }
+    public YbGozDegerlendirme() { }
+}

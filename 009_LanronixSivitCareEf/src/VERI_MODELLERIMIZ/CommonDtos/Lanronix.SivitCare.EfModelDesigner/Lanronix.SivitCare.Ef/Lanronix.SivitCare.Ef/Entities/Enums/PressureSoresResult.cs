@@ -1,0 +1,3 @@
+namespace Lanronix.SivitCare.Ef.Entities.Enums;
+
+public enum PressureSoresResult { Healed, PartiallyHealed, NoChange };

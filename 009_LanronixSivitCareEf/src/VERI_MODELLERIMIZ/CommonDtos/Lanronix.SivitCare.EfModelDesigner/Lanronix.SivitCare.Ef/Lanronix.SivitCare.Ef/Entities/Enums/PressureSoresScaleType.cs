@@ -1,0 +1,6 @@
+namespace Lanronix.SivitCare.Ef.Entities.Enums;
+
+public enum PressureSoresScaleType
+{
+    Braden, Norton, Push, BradenQ
+}

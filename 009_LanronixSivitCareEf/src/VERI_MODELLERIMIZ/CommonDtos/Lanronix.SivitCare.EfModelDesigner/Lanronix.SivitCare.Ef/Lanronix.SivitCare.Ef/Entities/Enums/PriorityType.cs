@@ -1,0 +1,10 @@
+namespace Lanronix.SivitCare.Ef.Entities.Enums;
+
+public enum PriorityType { 
+NoPriority,
+Low,
+Normal,
+Medium,
+High,
+Critical
+}

@@ -1,0 +1,8 @@
+namespace Lanronix.SivitCare.Ef.Entities.Enums
+{
+    public enum ServiceType
+    {
+        Service = 0,
+        DrugConsumable = 1
+    }
+}
