@@ -159,7 +159,7 @@ public static class EuroScoreCalculator
     private static double CalculateWeightOfInterventionScore(WeightOfIntervention weightOfIntervention)
         => weightOfIntervention switch
         {
-            WeightOfIntervention.SingleCabg => 0,
+            WeightOfIntervention.IsolatedCabg => 0,
             WeightOfIntervention.SingleNonCabg => 0.0062118,
             WeightOfIntervention.TwoProcedures => 0.5521478,
             WeightOfIntervention.ThreeProcedures => 0.9724533,

@@ -73,7 +73,7 @@ public static class ModScoreCalculator
         if (result <= 10) return 0;
         if (result >= 10.1 && result <= 15) return 1;
         if (result is >= 15.1 and <= 20) return 2;
-        if (result is >= 21 and <= 30) return 3;
+        if (result is >= 20.1 and <= 30) return 3;
         
         return 4;
     }

@@ -63,7 +63,7 @@ namespace Lanronix.Clinical.Utils
 
         private static int Po2Fio2Index(double Po2, double Fio2)
         {
-            double po2DivFio2 = Po2 / (Fio2 / 100);
+            double po2DivFio2 = Po2 / Fio2;
             if (po2DivFio2 < 0.3)
                 return 28;
 

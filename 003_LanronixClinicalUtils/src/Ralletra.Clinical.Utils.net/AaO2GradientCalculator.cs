@@ -33,7 +33,7 @@ namespace Lanronix.Clinical.Utils
 
         public static double CalcAaO2Gradient(AaO2GradientInputDto data)
         {
-            if (data.FiO2 >= 1) data.FiO2 = data.FiO2 / 100;
+            if (data.FiO2 > 1) data.FiO2 = data.FiO2 / 100;
 
             var result = (data.AtmosphericPressure - 47) * data.FiO2 - data.PaCO2 / 0.8 - data.PaO2;
 

@@ -377,6 +377,17 @@ namespace LanroNix.Utils.Extensions
         }
 
         /// <summary>
+        /// İki tarih arasındaki tam gün sayısı (saatler dikkate alınmaz, sıra önemsiz); DaysBetween ile aynı.
+        /// </summary>
+        /// <param name="before"></param>
+        /// <param name="after"></param>
+        /// <returns></returns>
+        public static int DaysBetweenDates(this DateTime before, DateTime after)
+        {
+            return before.DaysBetween(after);
+        }
+
+        /// <summary>
         /// </summary>
         /// <param name="before"></param>
         /// <param name="after"></param>

@@ -56,7 +56,6 @@ public static class SapsCalculator
             >= 70 and < 75 => 15,
             >= 75 and < 80 => 16,
             >= 80 => 18,
-            _ => throw new ArgumentException(_localizer["InvalidValue4Parameter"], nameof(age))
         };
     }
 
@@ -177,7 +176,6 @@ public static class SapsCalculator
             >= 70 and < 120 => 0,
             >= 120 and < 160 => 4,
             >= 160 => 7,
-            _ => throw new ArgumentException(_localizer["InvalidValue4Parameter"], nameof(heartRate))
         };
     }
 
@@ -230,7 +228,7 @@ public static class SapsCalculator
         if (data.ChronicDiseaseType.HasValue)
             score += CalculateChronicDiseaseScore(data.ChronicDiseaseType);
         score += CalculateSystolicBloodPressureScore(data.SystolicBloodPressure);
-        if(data.TypeOfVentilation != TypeOfVentilation.None)
+        if(data.TypeOfVentilation != VentilationType.None)
             score += CalculatePao2DivFio2Score(data.PaO2, data.Fio2);
         score += CalculateWhiteBloodCellsScore(data.WBC);
         score += CalculateBicarbonateScore(data.HCO3);
@@ -255,7 +253,6 @@ public static class SapsCalculator
             >= 60 and < 70 => 0.2739,
             >= 70 and < 80 => 0.369,
             >= 80 => 0.6645,
-            _ => throw new ArgumentException(_localizer["InvalidValue4Parameter"], nameof(age))
         };
     }
 
@@ -352,9 +349,9 @@ public static class SapsCalculator
             result.Add(_localizer["SodiumIsInvalid"]);
         if (data.SystolicBloodPressure <= 0)
             result.Add(_localizer["SystolicBloodPressureIsInvalid"]);
-        if (data.TypeOfVentilation == TypeOfVentilation.None && (data.PaO2 > 0 || data.Fio2 > 0))
+        if (data.TypeOfVentilation == VentilationType.None && (data.PaO2 > 0 || data.Fio2 > 0))
             result.Add(_localizer["VentilationError"]);
-        else if (data.TypeOfVentilation != TypeOfVentilation.None && (data.PaO2 <= 0 || data.Fio2 <= 0))
+        else if (data.TypeOfVentilation != VentilationType.None && (data.PaO2 <= 0 || data.Fio2 <= 0))
             result.Add(_localizer["VentilationNotError"]);
         if (data.WBC <= 0)
             result.Add(_localizer["WBCInvalid"]);

@@ -33,6 +33,7 @@ public static class PelodScoreCalculator
         var result = 0;
 
         result += CalcSystolicBloodPressure(DayToMonth(model.AgeAsDay), model.SystolicBloodPressure);
+        result += CalcHR(DayToMonth(model.AgeAsDay), model.HeartRate.GetValueOrDefault());
         result += CalcGlaskowComaScale(model.GlaskowComaScale);
         result += CalcPupillaryReactions(model.PupilReflex);
         result += CalcSGOT(model.AST);

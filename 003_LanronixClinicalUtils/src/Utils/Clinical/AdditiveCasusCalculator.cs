@@ -146,7 +146,7 @@ namespace Lanronix.Clinical.Utils
         {
             return neurologicalState switch
             {
-                Enums.NeurologicalState.Awake => 0,
+                Enums.NeurologicalState.AdequatOrCooperative => 0,
                 Enums.NeurologicalState.ConfusedConversation => 2,
                 Enums.NeurologicalState.Sedated => 3,
                 Enums.NeurologicalState.DiffuseNeuropathy => 4,

@@ -1,6 +1,5 @@
 using System.IO;
 using System.Xml.Serialization;
-using LanroNix.Utils.Extension;
 using LanroNix.Utils.Serialization.Base;
 
 namespace LanroNix.Utils.Serialization.DocumentSerializer

@@ -2,7 +2,6 @@ using System.IO;
 using System.Text;
 using System.Xml;
 using System.Xml.Serialization;
-using LanroNix.Utils.Extension;
 using LanroNix.Utils.Serialization.Base;
 
 namespace LanroNix.Utils.Serialization.SpecialSerializer
