@@ -100,6 +100,10 @@ namespace LanroNix.Inpatient.Ef
             modelBuilder.HasSequence<int>("DOKTOR_SIRANO").StartsAt(1).IncrementsBy(1);
             modelBuilder.HasSequence<int>("RECETE_SIRANO").StartsAt(1).IncrementsBy(1);
             modelBuilder.HasSequence<int>("RECETE_SIRANO").StartsAt(1).IncrementsBy(1);
+            modelBuilder.HasSequence<int>("KURUM_SIRANO").StartsAt(1).IncrementsBy(1);
+            modelBuilder.HasSequence<int>("SABITLER_SIRANO").StartsAt(1).IncrementsBy(1);
+            modelBuilder.HasSequence<int>("ILAC_RAPOR_TAKIP_ID").StartsAt(1).IncrementsBy(1);
+            modelBuilder.HasSequence<int>("ECZ_URUN_GIRIS_KAREKOD_ID").StartsAt(1).IncrementsBy(1);
         }
       
         public DbSet<CalistigiServis> CalistigiServis { get; set; }

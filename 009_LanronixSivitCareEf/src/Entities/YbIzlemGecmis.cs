@@ -18,5 +18,19 @@ public class YbIzlemGecmis : RaldezaEntity, IRaldezaIntId
     public LabResultFlag? LabResultFlag { get; set; }
     public string Aciklama { get; set; }
     public int? AtcId { get; set; }
+    public int? Durum { get; set; }
+    public string Etiket { get; set; }
+    public int? TinMalzemeId { get; set; }
+    public string DisKurumDeger { get; set; }
+    public int? PlanlananId { get; set; }
+    public int? SaglikKurulusKod { get; set; }
+    public int? OrderGroupNo { get; set; }
+    public int? SonucTipi { get; set; }
+    public bool? Lis { get; set; }
+    public bool? Nr { get; set; }
+    public string TestNo { get; set; }
+    public string LowLevel { get; set; }
+    public string HighLevel { get; set; }
+    public YbIzlemTanim IzlemTanim { get; set; }
     public int Id { get; set; }
 }

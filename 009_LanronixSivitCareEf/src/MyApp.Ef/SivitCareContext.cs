@@ -185,6 +185,26 @@ namespace Lanronix.SivitCare.Ef
     public virtual DbSet<SkrsSistem> SkrsSistem { get; set; }
     public virtual DbSet<SkrsKurum> SkrsKurum { get; set; }
     public virtual DbSet<SkrsKlinik> SkrsKlinik { get; set; }
+    public virtual DbSet<YbSepsisTakip> YbSepsisTakip { get; set; }
+    public virtual DbSet<YbIntobasyonTakip> YbIntobasyonTakip { get; set; }
+    public virtual DbSet<Culture> Culture { get; set; }
+    public virtual DbSet<Lab> Lab { get; set; }
+    public virtual DbSet<Vasopressor> Vasopressor { get; set; }
+    public virtual DbSet<Furosemide> Furosemide { get; set; }
+    public virtual DbSet<VitalParameter> VitalParameter { get; set; }
+    public virtual DbSet<Cryptography> Cryptography { get; set; }
+    public virtual DbSet<HdsRcp> HdsRcp { get; set; }
+    public virtual DbSet<ConnectedDevice> ConnectedDevice { get; set; }
+    public virtual DbSet<GraphValues> GraphValues { get; set; }
+    public virtual DbSet<MachineLogs> MachineLogs { get; set; }
+    public virtual DbSet<Tanilar> Tanilar { get; set; }
+    public virtual DbSet<Ybyatis> Ybyatis { get; set; }
+    public virtual DbSet<TahlilBilgi> TahlilBilgi { get; set; }
+    public virtual DbSet<Allergies> Allergies { get; set; }
+    public virtual DbSet<HastaKayitIslemRecord> HastaKayitIslemRecord { get; set; }
+    public virtual DbSet<Clinic> Clinic { get; set; }
+    public virtual DbSet<SonuclanmisDssView> SonuclanmisDssView { get; set; }
+    public virtual DbSet<VitalSignLastValues> VitalSignLastValues { get; set; }
 
 
 

@@ -1,6 +1,5 @@
 using LanroNix.EntityFrameworkCore.Abstractions;
 using LanroNix.Inpatient.Ef.Entities.Enums;
-using LanroNix.Model.Attributes;
 using LanroNix.Model.Interfaces;
 namespace LanroNix.Inpatient.Ef.Entities
 {

@@ -2,7 +2,7 @@ using LanroNix.Model.Interfaces;
 
 using System;
 
-using Lanronix.SivitCare.Ef.Entities.Enums.IcJob;
+using static Lanronix.SivitCare.Ef.Entities.Enums.IcJob;
 
 namespace Lanronix.SivitCare.Ef.Entities;
 

@@ -1,6 +1,6 @@
 using LanroNix.EntityFrameworkCore.Abstractions;
 
-using Lanronix.SivitCare.Ef.Entities.Enums.IcJob;
+using static Lanronix.SivitCare.Ef.Entities.Enums.IcJob;
 
 using LanroNix.Model.Interfaces;
 

@@ -1,4 +1,4 @@
-using Lanronix.SivitCare.Ef.Entities.Enums.IcJob;
+using static Lanronix.SivitCare.Ef.Entities.Enums.IcJob;
 
 namespace Lanronix.SivitCare.Ef.Entities.Attribute;
 [AttributeUsage(AttributeTargets.Field)]

@@ -18,5 +18,6 @@ public enum DeathCause
     [Description("İntihar")]Intihar,
     [Description("Asayiş Kuv. Çatışma Son. Ölüm")]Asayis,
     [Description("Nedeni Bilinmeyen Ölüm")]NedeniBilinmeyenOlum,
-    [Description("Ölü Kabul Edilme Hali")]OluKabulEdilmeHali
+    [Description("Ölü Kabul Edilme Hali")]OluKabulEdilmeHali,
+    [Description("Bilinmiyor")]Bilinmiyor = NedeniBilinmeyenOlum
 }

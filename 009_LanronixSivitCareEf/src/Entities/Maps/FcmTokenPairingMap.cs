@@ -1,7 +1,7 @@
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Metadata.Builders;
 
-namespace Lanronix.VelviLio.Ef.Entities.Maps;
+namespace Lanronix.SivitCare.Ef.Entities.Maps;
 
 public class FcmTokenPairingMap : IEntityTypeConfiguration<FcmTokenPairing>
 {

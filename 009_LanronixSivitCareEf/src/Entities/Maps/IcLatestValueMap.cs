@@ -2,7 +2,6 @@ using System;
 using LanroNix.EntityFrameworkCore;
 using LanroNix.EntityFrameworkCore.Extensions;
 using Lanronix.SivitCare.Ef.Entities;
-using Lanronix.SivitCare.Ef.Entities.Maps.Utils;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 using Microsoft.EntityFrameworkCore.Metadata.Builders;

@@ -1,6 +1,5 @@
 using LanroNix.EntityFrameworkCore.Extensions;
 using Lanronix.SivitCare.Ef.Entities;
-using Lanronix.SivitCare.Ef.Entities.Maps.Utils;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Metadata.Builders;
 

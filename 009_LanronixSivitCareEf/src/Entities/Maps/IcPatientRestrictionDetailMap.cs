@@ -1,4 +1,3 @@
-using Lanronix.SivitCare.Ef.Entities.Maps.Utils;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Metadata.Builders;
 using Lanronix.SivitCare.Ef.Entities.Enums.Restriction;

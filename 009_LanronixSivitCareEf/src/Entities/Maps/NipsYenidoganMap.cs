@@ -1,6 +1,5 @@
 using Lanronix.SivitCare.Ef.Entities;
 using LanroNix.EntityFrameworkCore.Extensions;
-using LanroNix.EntityFrameworkCore.MsSql.Extensions;
 
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Metadata.Builders;

@@ -1,5 +1,4 @@
 using LanroNix.EntityFrameworkCore.Extensions;
-using LanroNix.EntityFrameworkCore.MsSql.Extensions;
 
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Metadata.Builders;

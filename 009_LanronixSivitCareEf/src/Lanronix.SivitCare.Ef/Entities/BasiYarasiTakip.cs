@@ -24,6 +24,7 @@ namespace Lanronix.SivitCare.Ef.Entities
         public string Boyutu { get; set; }
         public string Aciklama { get; set; }
         public int Id { get; set; }
+        public int? Deleted { get; set; }
         public DateTime TransactionDate { get; set; }
         public int TransactionByUser { get; set; }
     }

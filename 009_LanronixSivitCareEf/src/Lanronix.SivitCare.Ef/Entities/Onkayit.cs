@@ -37,4 +37,6 @@ public class Onkayit:RaldezaEntity,IRaldezaIntId
     public string? HastaAdi { get; set; }
     public string? HastaSoyadi { get; set; }
     public string? UssTakipNo { get; set; }
+    public int? OnkayitTuru { get; set; }
+    public int? Yas { get; set; }
 }

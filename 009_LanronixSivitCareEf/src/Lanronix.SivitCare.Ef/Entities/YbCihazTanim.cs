@@ -28,6 +28,10 @@ public class YbCihazTanim : RaldezaEntity, IRaldezaIntId, ISabitKurumId
     public DeviceConType? BaglantiTuru { get; set; }
 
     public string SeriNo { get; set; }
+
+    public string CihazAdi { get; set; }
+
+    public int? ZilUc { get; set; }
     public int Id { get; set; }
 
     public int? SabitKurumId { get; set; }

@@ -12,4 +12,6 @@ public class DytRasyonOgunleri : RaldezaEntity, IRaldezaIntId
     public DateTime? SilinmeTarihi { get; set; }
     public int? OturumKodu { get; set; }
     public int Id { get; set; }
+    public DytOgunler OgunNavigation { get; set; }
+    public DytPaketTanimlari BeslenmeSekliNavigation { get; set; }
 }

@@ -26,6 +26,8 @@ internal class SequenceConvention : IModelFinalizingConvention
             if (modelBuilder.Metadata.FindSequence(name) == null)
                 RelationalModelBuilderExtensions.HasSequence(modelBuilder, name);
             property.Builder.HasDefaultValueSql(DatabaseFacadeExtensions.NextValSql(_databaseType, name));
+            // Npgsql would otherwise make the key an identity column and drop the sequence default.
+            property.Builder.HasAnnotation("Npgsql:ValueGenerationStrategy", null);
         }
     }
 }

@@ -90,7 +90,7 @@ public static class InpatientUtil
         { 1, "Taze Donmuş Plazma" }, { 2, "Havuzlanmış Trombosit" }, { 4, "Eritrosit" }
     };
 
-    public static string? TabelaIslemTuruString(TabelaIslemTuru aTur, int aDeger)
+    public static string? TabelaIslemTuruString(this TabelaIslemTuru aTur, int aDeger)
     {
         string videService = "";
         int count = 0;

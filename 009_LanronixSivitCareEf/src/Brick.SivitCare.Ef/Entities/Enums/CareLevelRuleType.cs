@@ -16,5 +16,20 @@ public enum CareLevelRuleType
     MultipleTrauma,
     SevereInfection,
     PregnancyComplication,
-    Hemothorax
+    Hemothorax,
+    AlcoholConsumption,
+    Diabetes,
+    HearingDisorder,
+    IntellectualDisability,
+    MobilityLimitation,
+    Necessitates,
+    NecessitatesPain,
+    ProgressiveNeurologicalDiseases,
+    ReasoningCapacity,
+    SexuallyTransmittedDisease,
+    SkinProblems,
+    SkinSusceptibility,
+    SmokingPerson,
+    SpeechDisorders,
+    VisionDisorder
 }

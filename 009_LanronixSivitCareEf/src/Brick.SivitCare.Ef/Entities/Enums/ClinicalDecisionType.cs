@@ -3,5 +3,6 @@ namespace Lanronix.SivitCare.Ef.Entities.Enums;
 public enum ClinicalDecisionType
 {
     Diagnosis,
-    Lab
+    Lab,
+    Dss
 }

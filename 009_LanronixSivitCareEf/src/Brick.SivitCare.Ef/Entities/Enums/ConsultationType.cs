@@ -8,5 +8,7 @@ public enum ConsultationType
     YerindeGoruldu,
     DisariyaSevk,
     DisaridanGelenSevk,
-    AkilciLaboratuvar
+    AkilciLaboratuvar,
+    Ehu = EhuOnay,
+    FollowUp = AkilciLaboratuvar + 1
 }

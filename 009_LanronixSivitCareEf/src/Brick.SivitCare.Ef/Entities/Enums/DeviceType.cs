@@ -4,5 +4,8 @@ public enum DeviceType
 {
     Monitor,
     Ventilator,
-    Infuzyon
+    Infuzyon,
+    Infusion = Infuzyon,
+    Bed = Infuzyon + 1,
+    Anne
 }

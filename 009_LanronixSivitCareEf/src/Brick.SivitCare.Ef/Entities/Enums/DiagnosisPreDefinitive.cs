@@ -4,5 +4,7 @@ public enum DiagnosisPreDefinitive
 {
     NotSelected,
     PreDiagnosis,
-    DefinitiveDiagnosis
+    DefinitiveDiagnosis,
+    Preliminary,
+    Temporary
 }

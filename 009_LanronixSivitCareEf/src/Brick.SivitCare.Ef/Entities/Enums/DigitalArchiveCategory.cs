@@ -8,5 +8,7 @@ public enum DigitalArchiveCategory
     Ekg,
     Endo,
     VoiceMemo,
-    Other
+    Other,
+    Assignment,
+    Obtants
 }

@@ -6,5 +6,8 @@ public enum DigitalArchiveFileType
     Document,
     Video,
     Audio,
-    Unknown
+    Unknown,
+    Sound = Audio,
+    Other = Unknown,
+    None = Unknown + 1
 }

@@ -10,4 +10,5 @@ public enum DoctorNoteSelectionType
     Sepsis,
     SevereSepsis,
     Septic,
+    SuspiciousSepsis
 }

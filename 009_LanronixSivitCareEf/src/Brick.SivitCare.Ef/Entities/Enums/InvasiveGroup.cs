@@ -4,5 +4,7 @@ public enum InvasiveGroup
 {
     Catheter,
     Drain,
-    Other
+    Other,
+    Belirsiz,
+    Date
 }

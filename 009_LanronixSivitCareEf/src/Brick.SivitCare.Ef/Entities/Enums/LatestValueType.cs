@@ -6,5 +6,6 @@ public enum LatestValueType
     Score,
     Height,
     Weight,
-    NutritionType
+    NutritionType,
+    Nutrition = NutritionType
 }

@@ -1,11 +1,8 @@
-using Lanronix.Clinical.Utils.DataAccess;
-using Lanronix.VelviLio.Model.Enums.Sql;
 using LanroNix.EntityFrameworkCore.Extensions;
-using LanroNix.Model.CloudOptimized;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Metadata.Builders;
 
-namespace Lanronix.VelviLio.Ef.Entities.Maps
+namespace Lanronix.SivitCare.Ef.Entities.Maps
 {
     internal class DigerBilgilerMap : IEntityTypeConfiguration<DigerBilgiler>
     {

@@ -1,12 +1,9 @@
-using Lanronix.Clinical.Utils.DataAccess;
-using Lanronix.VelviLio.Model.Enums.Sql;
-using Lanronix.VelviLio.Ef.Entities.Enums;
+using Lanronix.SivitCare.Ef.Entities.Enums;
 using LanroNix.EntityFrameworkCore.Extensions;
-using LanroNix.Model.CloudOptimized;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Metadata.Builders;
 
-namespace Lanronix.VelviLio.Ef.Entities.Maps
+namespace Lanronix.SivitCare.Ef.Entities.Maps
 {
     internal class DoctorNoteMap : IEntityTypeConfiguration<DoctorNote>
     {

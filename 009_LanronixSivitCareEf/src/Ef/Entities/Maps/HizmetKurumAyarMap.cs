@@ -1,7 +1,6 @@
 using System;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Metadata.Builders;
-using Lanronix.SivitCare.Model.Entities;
 using LanroNix.EntityFrameworkCore.Extensions;
 
 namespace Lanronix.SivitCare.Ef.Entities.Maps

@@ -2,7 +2,6 @@ using System;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Metadata.Builders;
 using LanroNix.EntityFrameworkCore.Extensions;
-using Lanronix.SivitCare.Model.Entities;
 
 namespace Lanronix.SivitCare.Ef.Entities.Maps
 {

@@ -1,6 +1,5 @@
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Metadata.Builders;
-using SivitCare.Ef.Entities.Models;
 using LanroNix.EntityFrameworkCore.Extensions;
 
 namespace Lanronix.SivitCare.Ef.Entities.Maps

@@ -1,10 +1,8 @@
-using LanroNix.EntityFrameworkCore.Entity;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 using Microsoft.EntityFrameworkCore.Metadata;
 using Microsoft.EntityFrameworkCore.Metadata.Builders;
 using Microsoft.EntityFrameworkCore.Storage.ValueConversion;
-using SivitCare.Ef.Entities.Models;
 
 namespace Lanronix.SivitCare.Ef.Entities.Maps
 {

@@ -1,6 +1,5 @@
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Metadata.Builders;
-using SivitCare.Ef.Entities.Models;
 
 namespace Lanronix.SivitCare.Ef.Entities.Maps
 {

@@ -27,6 +27,8 @@ namespace Lanronix.SivitCare.Ef.Entities.Maps
             builder.Property(p => p.BaglantiTuru).HasColumnName("BAGLANTI_TURU").HasMaxLength(20);
             builder.Property(p => p.SeriNo).HasColumnName("SERI_NO").HasMaxLength(100);
             builder.Property(p => p.SabitKurumId).HasColumnName("SABIT_KURUM_ID");
+            builder.Property(p => p.CihazAdi).HasColumnName("CIHAZ_ADI").HasMaxLength(100);
+            builder.Property(p => p.ZilUc).HasColumnName("ZIL_UC");
 
             builder.HasKey(p => p.Id).HasName("PK_YB_CIHAZ_TANIM");
             builder.ToTable("YB_CIHAZ_TANIM");

@@ -2,12 +2,12 @@ using System;
 
 using LanroNix.EntityFrameworkCore.Extensions;
 
-using Lanronix.VelviLio.Ef.Entities.Enums;
+using Lanronix.SivitCare.Ef.Entities.Enums;
 
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Metadata.Builders;
 
-namespace Lanronix.VelviLio.Ef.Entities.Maps
+namespace Lanronix.SivitCare.Ef.Entities.Maps
 {
     public class ReceteMap: IEntityTypeConfiguration<Recete>
     {

@@ -26,6 +26,7 @@ namespace Lanronix.SivitCare.Ef.Entities.Maps
             builder.Property(p => p.SkalaTuru).HasColumnName("SKALA_TURU");
             builder.Property(p => p.Boyutu).HasColumnName("BOYUTU").HasMaxLength(50);
             builder.Property(p => p.Aciklama).HasColumnName("ACIKLAMA");
+            builder.Property(p => p.Deleted).HasColumnName("DELETED");
 
             builder.HasKey(p => p.Id).HasName("PK_BASIYARASITAKIP");
             builder.HasIndex(p => p.KimlikNo).HasDatabaseName("INX_BASIYARASITAKIP_KIMLIKNO");

@@ -1,5 +1,4 @@
 using Lanronix.SivitCare.Ef.Entities.Enums;
-using Lanronix.SivitCare.Ef.Entities.Views;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Metadata.Builders;
 

@@ -1,9 +1,9 @@
-using Lanronix.VelviLio.Ef.Entities;
+using Lanronix.SivitCare.Ef.Entities;
 
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Metadata.Builders;
 
-namespace Lanronix.VelviLio.Ef.Entities.Maps
+namespace Lanronix.SivitCare.Ef.Entities.Maps
 {
 	internal class Icd10ZorunluFormMap : IEntityTypeConfiguration<Icd10ZorunluForm>
 	{

@@ -1,9 +1,9 @@
-using Lanronix.VelviLio.Ef.Entities;
+using Lanronix.SivitCare.Ef.Entities;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Metadata.Builders;
 using LanroNix.EntityFrameworkCore.Extensions;
 
-namespace Lanronix.VelviLio.Ef.Entities.Maps
+namespace Lanronix.SivitCare.Ef.Entities.Maps
 {
     public class IcStateOfConsciousnessMap : IEntityTypeConfiguration<IcStateOfConsciousness>
     {

@@ -1,10 +1,10 @@
-using Lanronix.VelviLio.Ef.Entities;
-using Lanronix.VelviLio.Ef.Entities.Enums;
+using Lanronix.SivitCare.Ef.Entities;
+using Lanronix.SivitCare.Ef.Entities.Enums;
 using LanroNix.EntityFrameworkCore.Extensions;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Metadata.Builders;
 
-namespace Lanronix.VelviLio.Ef.Entities.Maps
+namespace Lanronix.SivitCare.Ef.Entities.Maps
 {
     internal class IcWarningRuleMap : IEntityTypeConfiguration<IcWarningRule>
     {

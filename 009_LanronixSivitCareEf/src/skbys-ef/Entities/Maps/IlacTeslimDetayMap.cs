@@ -2,7 +2,7 @@ using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Metadata.Builders;
 using LanroNix.EntityFrameworkCore.Extensions;
 
-namespace Lanronix.VelviLio.Ef.Entities.Maps
+namespace Lanronix.SivitCare.Ef.Entities.Maps
 {
     internal class IlacTeslimDetayMap : IEntityTypeConfiguration<IlacTeslimDetay>
     {

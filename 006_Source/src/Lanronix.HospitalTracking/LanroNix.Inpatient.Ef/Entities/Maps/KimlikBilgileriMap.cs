@@ -1,5 +1,4 @@
 using LanroNix.EntityFrameworkCore.Extensions;
-using LanroNix.Model.Entity.General.Identity;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Metadata.Builders;
 

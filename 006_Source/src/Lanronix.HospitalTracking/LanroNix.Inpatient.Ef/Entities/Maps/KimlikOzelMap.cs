@@ -1,4 +1,3 @@
-using LanroNix.Model.Entity.General.Identity;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Metadata.Builders;
 

@@ -1,5 +1,4 @@
 using LanroNix.EntityFrameworkCore.Extensions;
-using LanroNix.Model.Entity.General.Diagnose;
 
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Metadata.Builders;

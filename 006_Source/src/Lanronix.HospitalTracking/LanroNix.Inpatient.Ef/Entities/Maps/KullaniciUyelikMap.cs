@@ -1,4 +1,3 @@
-using LanroNix.Model.Entity.General.Base;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Metadata.Builders;
 

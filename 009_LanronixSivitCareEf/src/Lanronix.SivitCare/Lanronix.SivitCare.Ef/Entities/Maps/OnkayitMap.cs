@@ -44,6 +44,8 @@ internal class OnkayitMap : IEntityTypeConfiguration<Onkayit>
         builder.Property(p => p.HastaSoyadi).HasColumnName("SOYADI");
         builder.Property(p => p.UssTakipNo).HasColumnName("USS_TAKIPNO");
 
+        builder.Property(p => p.OnkayitTuru).HasColumnName("ONKAYIT_TURU");
+        builder.Property(p => p.Yas).HasColumnName("YAS");
         builder.HasKey(p => p.Id).HasName("PK_ONKAYIT");
         builder.HasIndex(p => p.YatPol).HasDatabaseName("ONK_PROT");
         builder.HasIndex(p => p.CikisTarihi).HasDatabaseName("ONKAYIT_CIKIS_DT");

@@ -31,6 +31,13 @@ namespace Lanronix.SivitCare.Ef.Entities.Maps
             builder.Property(p => p.OturumKodu)
                 .HasColumnName("OTURUM_KODU");
 
+            builder.HasOne(p => p.OgunNavigation)
+                .WithMany()
+                .HasForeignKey(p => p.Ogun);
+            builder.HasOne(p => p.BeslenmeSekliNavigation)
+                .WithMany()
+                .HasForeignKey(p => p.BeslenmeSekli);
+
             builder.HasKey(p => p.Id)
                 .HasName("PK_DYT_RASYON_OGUNLERI");
             builder.ToTable("DYT_RASYON_OGUNLERI");

@@ -71,6 +71,32 @@ namespace Lanronix.SivitCare.Ef.Entities.Enums
         [Description("Vent Mod")]
         VentMod,
         [Description("Rsb")]
-        Rsb
+        Rsb,
+        [Description("Hipoglisemi")]
+            Hypoglycaemia = Hypoglycemia,
+        [Description("Hiperglisemi")]
+            Hyperglycaemia = Hyperglycemia,
+        [Description("Düşük Solunum")]
+            BreathingLow = LowBreathing,
+        [Description("Yüksek Solunum")]
+            BreathingHigh = HighBreathing,
+        [Description("Hipo Tidal Volüm (VT)")]
+            LowTital = HypoVt,
+        [Description("Hiper Tidal Volüm (VT)")]
+            HighTital = HyperVt,
+        [Description("Hipofrekans")]
+            LowFrequency = HypoFrequency,
+        [Description("Hiperfrekans")]
+            HighFrequency = HyperFrequency,
+        [Description("Peak")]
+            HighPeak = Peak,
+        [Description("Sepsis")]
+            SepsisPts = Sepsis,
+        [Description("Kardiyak Arrest")]
+            CardiacShockPts = Cardiac,
+        [Description("Septik Şok")]
+            SepticSockPts = Septic,
+        [Description("Apache")]
+            Apach = Rsb + 1
     }
 }

@@ -11,6 +11,7 @@ public enum PatientServiceType
     Lab = 6,
     Rad = 7,
     Pat = 8,
-    Surgical = 9
+    Surgical = 9,
+    All = 10
     
 }

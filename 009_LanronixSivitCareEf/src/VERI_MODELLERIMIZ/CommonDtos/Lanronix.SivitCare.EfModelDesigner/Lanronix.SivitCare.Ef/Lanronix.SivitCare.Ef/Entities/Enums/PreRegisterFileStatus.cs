@@ -26,5 +26,6 @@ public enum PreRegisterFileStatus
 
     TedavisiDevamEden = 11,
 
-    TaksitlendirmeYapildi = 12
+    TaksitlendirmeYapildi = 12,
+    Limited = 13
 }

@@ -7,7 +7,8 @@ public enum PrescriptionOrderType
     Order,
     Treatment,
     Approval,
-    DischargedOrder
+    DischargedOrder,
+    Ethical
 
 
 }

@@ -6,5 +6,10 @@ Low,
 Normal,
 Medium,
 High,
-Critical
+Critical,
+    Black,
+    Red,
+    Orange,
+    HighRisk,
+    Suspicious
 }

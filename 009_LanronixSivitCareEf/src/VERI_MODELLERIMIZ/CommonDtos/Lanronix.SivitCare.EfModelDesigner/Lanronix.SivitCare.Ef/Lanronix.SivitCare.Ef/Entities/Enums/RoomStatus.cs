@@ -13,5 +13,7 @@ public enum RoomStatus
     [Description("Arızalı")]
     Defective,
     [Description("Rezerve")]
-    ReservedRoom
+    ReservedRoom,
+    [Description("Boş")] Empty = Vacant,
+    [Description("Kirli")] Dirty = ReservedRoom + 1
 }

@@ -1,7 +1,7 @@
 using Lanronix.Clinical.Utils;
 using Lanronix.Clinical.Utils.Dto;
 using Lanronix.SivitCare.Ef.Entities.Attribute;
-using Lanronix.SivitCare.Ef.Entities.Enums.IcJob;
+using static Lanronix.SivitCare.Ef.Entities.Enums.IcJob;
 using Lanronix.SivitCare.Ef.Entities.Interface.ScoreLogger;
 using Lanronix.SivitCare.Ef.Model.Dto;
 
@@ -39,6 +39,12 @@ public enum ScoreType
     [ScoreType(typeof(EmaInputDto), typeof(EmaResultDto), JobType.Ema, TriggerTimeType.Ema)]
     Ema,
     [ScoreType(typeof(QSofaInputDto), typeof(QSofaResultDto), JobType.QSofa, TriggerTimeType.QSofa)]
-    QSofa
+    QSofa,
+    [ScoreType(typeof(ApacheInputDto), typeof(ApacheResultDto), JobType.Apache, TriggerTimeType.Apache), ScoreLoggerType(typeof(IApacheScoreLogger))]
+    ApacheIIScore = Apache,
+    [ScoreType(typeof(NewGlasgowInputDto), typeof(GlasgowResultDto), JobType.Gks, TriggerTimeType.Gks)]
+    GKS = Gks,
+    [ScoreType(typeof(NewGlasgowInputDto), typeof(GlasgowResultDto), JobType.Gks, TriggerTimeType.Gks)]
+    Glasgow = Gks
 
 }

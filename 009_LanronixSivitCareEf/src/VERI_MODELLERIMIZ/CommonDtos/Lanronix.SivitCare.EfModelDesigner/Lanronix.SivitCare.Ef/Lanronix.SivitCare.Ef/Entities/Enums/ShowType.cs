@@ -1,3 +1,5 @@
 namespace Lanronix.SivitCare.Ef.Entities.Enums;
 
-public enum ShowType { Text, Number, Boolean };
+public enum ShowType { Text, Number, Boolean,
+    Digital = Number,
+    YesNo = Boolean };

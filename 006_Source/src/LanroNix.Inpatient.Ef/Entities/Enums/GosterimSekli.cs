@@ -1,0 +1,6 @@
+namespace LanroNix.Inpatient.Ef.Entities.Enums;
+
+public enum GosterimSekli
+{
+    Urun
+}

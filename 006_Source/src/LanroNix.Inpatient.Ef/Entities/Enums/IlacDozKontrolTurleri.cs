@@ -1,0 +1,9 @@
+namespace LanroNix.Inpatient.Ef.Entities.Enums;
+
+public enum IlacDozKontrolTurleri
+{
+    YuklemeDozu,
+    IdameDozu,
+    KullanimSuresi,
+    YasaGoreDoz
+}

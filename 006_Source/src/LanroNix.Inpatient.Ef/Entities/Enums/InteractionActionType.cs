@@ -1,0 +1,5 @@
+namespace LanroNix.Inpatient.Ef.Entities.Enums;
+
+public enum InteractionActionType
+{
+}

@@ -1,0 +1,7 @@
+namespace LanroNix.Inpatient.Ef.Entities.Enums;
+
+public enum IslemYetkiTuru
+{
+    OrderEkleme,
+    Silme
+}

@@ -1,0 +1,9 @@
+namespace LanroNix.Inpatient.Ef.Entities.Enums;
+
+public enum OrderDuplicateType
+{
+    Nothing,
+    Tarih,
+    Tedavi,
+    DoctorOrderDuplicate
+}

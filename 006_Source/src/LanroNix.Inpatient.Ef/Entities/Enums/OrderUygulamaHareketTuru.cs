@@ -1,0 +1,8 @@
+namespace LanroNix.Inpatient.Ef.Entities.Enums;
+
+public enum OrderUygulamaHareketTuru
+{
+    Iptal = 1,
+    IPTAL = Iptal,
+    TedaviOrderuUygulamaSonlandirildi = 2
+}
