@@ -202,11 +202,11 @@ internal class UserAuthSvc : IUserAuthSvc
         ServisYetkiDto result = new ServisYetkiDto();
 
         //kullanicinin ait oldugu gruplar
-        Kullanici? lKullanici = await _context.Kullanicilars.FirstOrDefaultAsync(a => a.SiraNo == userId && a.Turu == (int?)KullaniciTuru.Kullanici);
+        Kullanici? lKullanici = await _context.Kullanicilar.FirstOrDefaultAsync(a => a.Id == userId && a.Turu == (int?)KullaniciTuru.Kullanici);
 
         if (lKullanici is null) return result;
 
-        result.YetkiliServisListe = await _authCore.ServisleriGetirAsync(lKullanici.ServisNo);
+        result.YetkiliServisListe = await _authCore.ServisleriGetirAsync(lKullanici.Id);
 
         IntListDto uyeler = await KullaniciUyeliklerAsync(userId);
 
@@ -355,10 +355,10 @@ internal class UserAuthSvc : IUserAuthSvc
     {
         string key = $"{CRootKey}_{nameof(AnyTableUyelikValueGetirAsync)}_{tableName}_{fieldName}_{userId}";
         return await SqlQueryAsync<ValueDto<T?>>("SELECT KYT." + SafeIdentifier(fieldName) + " AS \"Value\" \n" +
-                                                    "FROM KULLANICI_UYELIK UYE \n" +
-                                                    "JOIN KULLANICILAR K ON K.SIRA_NO=UYE.GRUP_KODU AND K.TURU=1 \n" +
-                                                    $"JOIN {SafeIdentifier(tableName)} KYT ON KYT.{SafeIdentifier(kullaniciFieldName)} = K.SIRA_NO \n" +
-                                                    "WHERE UYE.KULLANICI_KODU = :KULLANICI_KODU", new[] { KullaniciYetkiTanimKullaniciField }, new object[] { userId }, key);
+                                                    "FROM \"KULLANICI_UYELIK\" UYE \n" +
+                                                    "JOIN \"KULLANICILAR\" K ON K.\"SIRA_NO\"=UYE.\"GRUP_KODU\" AND K.\"TURU\"=1 \n" +
+                                                    $"JOIN {SafeIdentifier(tableName)} KYT ON KYT.{SafeIdentifier(kullaniciFieldName)} = K.\"SIRA_NO\" \n" +
+                                                    "WHERE UYE.\"KULLANICI_KODU\" = :KULLANICI_KODU", new[] { KullaniciYetkiTanimKullaniciField }, new object[] { userId }, key);
     }
 
     public async Task<bool> YetkiAnyTableGetirIsNullAsync<T>(int userId, 
@@ -587,7 +587,7 @@ internal class UserAuthSvc : IUserAuthSvc
     {
         string key = $"{CRootKey}_{nameof(KullaniciListValueGetirAsync)}_{fieldName}_{userId}";
 
-        return await SqlQueryAsync<ValueDto<T?>>("SELECT K." + SafeIdentifier(fieldName) + " AS \"Value\" FROM KULLANICILAR K WHERE K.SIRA_NO = :SIRA_NO", new[] { "SIRA_NO" }, new object[] { userId }, key);
+        return await SqlQueryAsync<ValueDto<T?>>("SELECT K." + SafeIdentifier(fieldName) + " AS \"Value\" FROM \"KULLANICILAR\" K WHERE K.\"SIRA_NO\" = :SIRA_NO", new[] { "SIRA_NO" }, new object[] { userId }, key);
     }
 
     private async Task<List<ValueDto<T?>>?> KullaniciUyelikValueGetirAsync<T>(int userId, string fieldName)
@@ -595,9 +595,9 @@ internal class UserAuthSvc : IUserAuthSvc
         string key = $"{CRootKey}_Get_{nameof(KullaniciUyelikValueGetirAsync)}_{fieldName}_{userId}";
         return await SqlQueryAsync<ValueDto<T?>>("SELECT \n" +
                                                  $"  K.{SafeIdentifier(fieldName)} AS \"Value\" \n" +
-                                                 "FROM KULLANICI_UYELIK UYE \n" +
-                                                 "JOIN KULLANICILAR K ON K.SIRA_NO = UYE.GRUP_KODU AND K.TURU = 1 \n" +
-                                                 "WHERE UYE.KULLANICI_KODU = :KULLANICI_KODU",
+                                                 "FROM \"KULLANICI_UYELIK\" UYE \n" +
+                                                 "JOIN \"KULLANICILAR\" K ON K.\"SIRA_NO\" = UYE.\"GRUP_KODU\" AND K.\"TURU\" = 1 \n" +
+                                                 "WHERE UYE.\"KULLANICI_KODU\" = :KULLANICI_KODU",
                                                   new[] { KullaniciYetkiTanimKullaniciField },
                                                   new object[] { userId },
                                                   key);
@@ -743,7 +743,8 @@ internal class UserAuthSvc : IUserAuthSvc
         if (name is null || !IdentifierRegex.IsMatch(name))
             throw new ArgumentException($"Invalid SQL identifier: {name}", nameof(name));
 
-        return name;
+        // Tablolar ve alanlar büyük harfle, tırnak içinde tanımlı (PostgreSQL); Oracle'da tırnaksız ad da büyük harftir.
+        return string.Join(".", name.Split('.').Select(part => "\"" + part.ToUpperInvariant() + "\""));
     }
 
     private async Task<List<T>> SqlQueryAsync<T>(string sql, string[] paramNames, object[] paramValues, string cacheKey) where T : class, new()

@@ -33,7 +33,7 @@ namespace LanroNix.AspNetCore.Hbys.Services
       if (!_cache.TryGetValue(key, out object re))
       {
         Assertions.AssertSqlInjection(name);
-        string rawSql = "select " + name + " from sabitler where sabit_kurum_id = :p_sabit_kurum_id";
+        string rawSql = "select \"" + name.ToUpperInvariant() + "\" from \"SABITLER\" where \"SABIT_KURUM_ID\" = :p_sabit_kurum_id";
         re = await _context.Database.SqlScalarAsync(rawSql, new[] { ":p_sabit_kurum_id" }, institutionId);
         _cache.Set(key, re, DateTime.Now.AddSeconds(CCacheTimeout));
         _logger.LogDebug(key + " read from db.");

@@ -25,6 +25,13 @@ namespace LanroNix.AspNetCore.Hbys.Services
     public int InstutionId => Convert.ToInt32(_user?.FindFirstValue(LanronixClaimTypes.CInstutionId));
     public string Username => _user?.FindFirstValue(ClaimTypes.Name);
     public string FullName => _user?.FindFirstValue(ClaimTypes.GivenName);
+    public string Name => _user?.FindFirstValue(LanronixClaimTypes.CName);
+    public string Surname => _user?.FindFirstValue(ClaimTypes.Surname);
+    public int DilId => Convert.ToInt32(_user?.FindFirstValue(LanronixClaimTypes.CDilId));
+    public int AudienceId => Convert.ToInt32(_user?.FindFirstValue(LanronixClaimTypes.CAudienceId));
+    public int ActiveDepartmentId => Convert.ToInt32(_user?.FindFirstValue(LanronixClaimTypes.CActiveDepartmentId));
+    public string ActiveDepartmentName => _user?.FindFirstValue(LanronixClaimTypes.CActiveDepartmentName);
+    public bool DepartmanBelirtildiMi => ActiveDepartmentId > 0;
     public List<string> Role => _user?.FindAll(ClaimTypes.Role).Select(c => c.Value).ToList();
 
     public bool IsAdmin => Role.Contains("admin");

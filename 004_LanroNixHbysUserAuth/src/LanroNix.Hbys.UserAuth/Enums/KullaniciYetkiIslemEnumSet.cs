@@ -4,5 +4,6 @@ public enum KullaniciYetkiIslemEnumSet
 {
     SadeceKullanici,
     Or,
-    And
+    And,
+    HicBirsine
 }

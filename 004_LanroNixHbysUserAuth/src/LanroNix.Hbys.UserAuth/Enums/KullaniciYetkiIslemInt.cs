@@ -4,5 +4,6 @@ public enum KullaniciYetkiIslemInt
 {
     SadeceKullanici,
     Min,
-    Max
+    Max,
+    HicBirsine
 }

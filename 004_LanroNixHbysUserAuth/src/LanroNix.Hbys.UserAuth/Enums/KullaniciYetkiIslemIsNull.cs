@@ -4,5 +4,6 @@ public enum KullaniciYetkiIslemIsNull
 {
     SadeceKullanici,
     Any,
-    All
+    All,
+    HicBirsine
 }

@@ -3,5 +3,6 @@ namespace LanroNix.Hbys.UserAuth.Enums;
 public enum KullaniciYetkiIslemList
 {
     SadeceKullanici,
-    TumUyelikler
+    TumUyelikler,
+    HicBirsine
 }

@@ -3,5 +3,6 @@ namespace LanroNix.Hbys.UserAuth.Enums;
 public enum KullaniciYetkiIslemStr
 {
     SadeceKullanici,
-    Topla
+    Topla,
+    HicBirsine
 }

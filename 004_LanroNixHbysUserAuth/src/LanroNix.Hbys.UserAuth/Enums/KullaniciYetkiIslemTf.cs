@@ -4,5 +4,6 @@ public enum KullaniciYetkiIslemTf
 {
     SadeceKullanici,
     AnyT,
-    AnyF
+    AnyF,
+    HicBirsine
 }

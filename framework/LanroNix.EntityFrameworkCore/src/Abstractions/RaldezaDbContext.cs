@@ -13,6 +13,8 @@ public abstract class RaldezaDbContext : DbContext
 {
     protected RaldezaDbContext(DbContextOptions options) : base(options)
     {
+        // Every SaveChanges runs in a transaction, so the commit interceptors (audit rows) see each save.
+        Database.AutoTransactionBehavior = AutoTransactionBehavior.Always;
     }
 
     public bool DisableApplyConfigurationsFromAssembly { get; set; }

@@ -84,7 +84,14 @@ public static class DatabaseFacadeExtensions
             await database.OpenConnectionAsync();
         DbCommand command = connection.CreateCommand();
         command.CommandText = sql;
-        command.Transaction = database.CurrentTransaction?.GetDbTransaction();
+        try
+        {
+            command.Transaction = database.CurrentTransaction?.GetDbTransaction();
+        }
+        catch (InvalidOperationException)
+        {
+            // The transaction has completed (its commit is being reported, e.g. to an interceptor): run without it.
+        }
         for (int i = 0; i < (paramNames?.Length ?? 0); i++)
         {
             DbParameter parameter = command.CreateParameter();

@@ -16,6 +16,20 @@ namespace LanroNix.AspNetCore.Hbys.Services.Contracts
 
         string FullName { get; }
 
+        string Name { get; }
+
+        string Surname { get; }
+
+        int DilId { get; }
+
+        int AudienceId { get; }
+
+        int ActiveDepartmentId { get; }
+
+        string ActiveDepartmentName { get; }
+
+        bool DepartmanBelirtildiMi { get; }
+
         List<string> Role { get; }
 
         bool IsAdmin { get; }

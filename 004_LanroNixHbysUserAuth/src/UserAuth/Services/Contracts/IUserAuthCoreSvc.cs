@@ -20,6 +20,8 @@ internal interface IUserAuthCoreSvc
     Task<List<BinaYetkiDto>> KullaniciBinaYetkiGetirAsync(int? userId);
     Task<List<int>> KullaniciUyelikleriGetirAsync();
     Task<List<int>> KullaniciUyelikleriGetirAsync(int? userId);
+    Task<List<ServisDto>> ServisleriGetirAsync(int? userId);
+    Task<List<ServisDto>> YetkiliServisAltGetirAsync(int? userId);
 
     bool YetkiGetirIsNull<T>(ValueDto<T> kullaniciValue, List<ValueDto<T>> uyelikValue,
         KullaniciYetkiIslemIsNull islem);

@@ -201,6 +201,72 @@ class UserAuthCoreSvc : Contracts.IUserAuthCoreSvc
         return uyelikler;
     }
 
+    /// <summary>
+    /// Kullanıcının SERVIS_YETKI tablosunda servis olarak (SERVIS = 'T') yetkili olduğu servisler
+    /// </summary>
+    public async Task<List<ServisDto>> ServisleriGetirAsync(
+        int? userId)
+    {
+        int id = _curUser.UserId;
+
+        if (userId is not null and not 0)
+            id = userId.Value;
+
+        return await _context.ServisYetkileri
+            .AsNoTracking()
+            // where
+            .Where(p => p.KullaniciId == id && p.Servis == "T")
+            // join
+            .Join(
+                _context.Servisler,
+                sy => sy.ServisId,
+                s => (int?)s.Id,
+                (sy, s) => s)
+            // distinct
+            .Distinct()
+            // select
+            .Select(s => new ServisDto
+            {
+                ServisId = s.Id,
+                ServisAdi = s.Ad,
+                Servis = "T"
+            })
+            // toListAsync
+            .ToListAsync();
+    }
+
+    /// <summary>
+    /// Kullanıcının (ya da grubun) SERVIS_YETKI satırları; servis ve alt servis adlarıyla.
+    /// Servis = 'T' ise servis, değilse poliklinik yetkisidir.
+    /// </summary>
+    public async Task<List<ServisDto>> YetkiliServisAltGetirAsync(
+        int? userId)
+    {
+        int id = _curUser.UserId;
+
+        if (userId is not null and not 0)
+            id = userId.Value;
+
+        return await (
+                from sy in _context.ServisYetkileri.AsNoTracking()
+                join s in _context.Servisler on sy.ServisId equals (int?)s.Id into servisler
+                from s in servisler.DefaultIfEmpty()
+                join sa in _context.ServisAltlar on sy.ServisAltId equals (int?)sa.Id into servisAltlar
+                from sa in servisAltlar.DefaultIfEmpty()
+                where sy.KullaniciId == id
+                select new ServisDto
+                {
+                    Id = sy.Id,
+                    ServisId = sy.ServisId,
+                    ServisAltId = sy.ServisAltId,
+                    ServisAdi = s.Ad,
+                    ServisAltAdi = sa.Ad,
+                    Servis = sy.Servis
+                })
+            // toListAsync
+            .ToListAsync();
+    }
+
     #region Yetki Getirme
 
     /// <summary>

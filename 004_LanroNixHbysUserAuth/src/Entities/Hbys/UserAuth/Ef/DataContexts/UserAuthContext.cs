@@ -1,6 +1,7 @@
 using LanroNix.EntityFrameworkCore.Abstractions;
 using LanroNix.Hbys.UserAuth.Ef.Entities;
 using Microsoft.EntityFrameworkCore;
+using Maps = LanroNix.Hbys.UserAuth.Ef.Entities.Maps;
 
 namespace LanroNix.Hbys.UserAuth.Ef
 {

@@ -1,4 +1,3 @@
-using LanroNix.Hbys.UserAuth.Entities;
 
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Metadata.Builders;

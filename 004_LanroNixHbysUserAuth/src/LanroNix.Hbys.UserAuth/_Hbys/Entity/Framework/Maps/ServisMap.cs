@@ -1,5 +1,4 @@
 using LanroNix.EntityFrameworkCore.Extensions;
-using LanroNix.Hbys.UserAuth.Entities;
 
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Metadata.Builders;
