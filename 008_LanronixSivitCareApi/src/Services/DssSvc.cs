@@ -1,5 +1,3 @@
-using Lanronix.SivitCare.Api.Model.Dto.Base;
-using Lanronix.SivitCare.Api.Model.Dto.IntDto;
 using Lanronix.SivitCare.Api.Model.Dto.Request;
 using Lanronix.SivitCare.Api.Model.Dto.Response;
 using Lanronix.SivitCare.Api.Services.Base;

@@ -467,6 +467,21 @@ namespace LanroNix.Utils.Extensions
         }
 
         /// <summary>
+        /// Yaş (yıl). asMonthAndYearText: yıl, IkiTarihArasiYilAyGun metnindeki yıl sayısı (tamamlanan takvim yılı) olarak hesaplanır.
+        /// </summary>
+        /// <param name="dogumTarihi"></param>
+        /// <param name="now"></param>
+        /// <param name="usteYuvarla"></param>
+        /// <param name="asMonthAndYearText"></param>
+        /// <returns></returns>
+        public static int YasHesapla(this DateTime dogumTarihi, DateTime now, bool usteYuvarla = false, bool asMonthAndYearText = false)
+        {
+            return asMonthAndYearText
+                ? dogumTarihi.YearsBetween(now)
+                : dogumTarihi.YasHesapla(now, usteYuvarla);
+        }
+
+        /// <summary>
         /// </summary>
         /// <param name="aTarih"></param>
         /// <param name="aDefaultDateTime"></param>

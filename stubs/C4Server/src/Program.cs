@@ -15,11 +15,12 @@ builder.Services.AddSingleton<IC4Servis, C4Servis>();
 
 var app = builder.Build();
 
-// HTTP Basic credentials, when the settings name a user (the client sends them after the challenge).
+// HTTP Basic credentials on the SOAP calls, when the settings name a user (the client sends them after the
+// challenge); a plain GET (the service page, as health checks read it) needs none.
 var settings = builder.Configuration.GetSection("C4Server").Get<C4ServerSettings>() ?? new C4ServerSettings();
 app.Use(async (context, next) =>
 {
-    if (!string.IsNullOrEmpty(settings.Username))
+    if (!string.IsNullOrEmpty(settings.Username) && !HttpMethods.IsGet(context.Request.Method))
     {
         var expected = "Basic " + Convert.ToBase64String(Encoding.UTF8.GetBytes($"{settings.Username}:{settings.Password}"));
         if (context.Request.Headers.Authorization.ToString() != expected)

@@ -1,5 +1,8 @@
+using LanroNix.AspNetCore.Hbys.Ef;
 using LanroNix.AspNetCore.Hbys.Ef.Entities;
 using LanroNix.AspNetCore.Hbys.Services.Contracts;
+using LanroNix.EntityFrameworkCore.Extensions;
+using LanroNix.Model.Dto;
 
 namespace LanroNix.AspNetCore.Hbys.Services;
 
@@ -7,11 +10,13 @@ internal class ProgramConstantsSvc : IProgramConstantsSvc
 {
     private readonly IProgramConstantsCoreSvc _coreSvc;
     private readonly ICurrentUserSvc _currentUser;
+    private readonly HbysContext _context;
 
-    public ProgramConstantsSvc(ICurrentUserSvc currentUser, IProgramConstantsCoreSvc coreSvc)
+    public ProgramConstantsSvc(ICurrentUserSvc currentUser, IProgramConstantsCoreSvc coreSvc, HbysContext context)
     {
         _currentUser = currentUser;
         _coreSvc = coreSvc;
+        _context = context;
     }
 
     public async Task<ProgramSabiti> GetAsync(string name)
@@ -77,5 +82,16 @@ internal class ProgramConstantsSvc : IProgramConstantsSvc
     public async Task<DateTime> GetAsDateTimeAsync(string name, DateTime defaultValue)
     {
         return await _coreSvc.GetAsDateTimeAsync(_currentUser.InstutionId, name, defaultValue);
+    }
+
+    public async Task<StatusDto<HseKontrolCevap>> CheckVPatientHseAsync(Dictionary<string, object> parameters)
+    {
+        var status = new StatusDto<HseKontrolCevap> { Result = new HseKontrolCevap() };
+        string sql = await GetAsStringAsync("CHECK_V_PATIENT_HSE");
+        if (string.IsNullOrWhiteSpace(sql))
+            return status;
+        object hata = await _context.Database.SqlScalarAsync(sql, parameters.Keys.ToArray(), parameters.Values.ToArray());
+        status.Result.Hata = hata?.ToString();
+        return status;
     }
 }

@@ -1,27 +1,27 @@
 using LanroNix.AspNetCore.Hbys.Services.Contracts;
 using LanroNix.Model.Dto;
-using Lanronix.VelviLio.Api.Model.Dto;
-using Lanronix.VelviLio.Api.Model.Dto.Request;
-using Lanronix.VelviLio.Api.Model.Dto.Response;
-using Lanronix.VelviLio.Api.Services.Base;
-using Lanronix.VelviLio.Api.Services.Contracts;
-using Lanronix.VelviLio.Ef;
-using Lanronix.VelviLio.Ef.Entities;
-using Lanronix.VelviLio.Ef.Entities.Enums;
+using Lanronix.SivitCare.Api.Model.Dto;
+using Lanronix.SivitCare.Api.Model.Dto.Request;
+using Lanronix.SivitCare.Api.Model.Dto.Response;
+using Lanronix.SivitCare.Api.Services.Base;
+using Lanronix.SivitCare.Api.Services.Contracts;
+using Lanronix.SivitCare.Ef;
+using Lanronix.SivitCare.Ef.Entities;
+using Lanronix.SivitCare.Ef.Entities.Enums;
 using LanroNix.Utils.Converter;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Localization;
 using System.Linq.Expressions;
 using System.Net;
 
-namespace Lanronix.VelviLio.Api.Services
+namespace Lanronix.SivitCare.Api.Services
 {
     public class CareLevelSvc : CrudSvc<IcLevel, CareLevelRes, CareLevelReq>, ICareLevelSvc
     {
         private readonly IProgramConstantsSvc _pSvc;
         private readonly IServiceSharedSvc _serviceSharedSvc;
 
-        public CareLevelSvc(VelviLioContext context, IStringLocalizer<VelviLioRes> localizer,
+        public CareLevelSvc(SivitCareContext context, IStringLocalizer<SivitCareRes> localizer,
            ICurrentUserSvc currentUserSvc, IServiceSharedSvc serviceSharedSvc, IProgramConstantsSvc pSvc) : base(context, localizer, currentUserSvc)
         {
             _serviceSharedSvc = serviceSharedSvc;

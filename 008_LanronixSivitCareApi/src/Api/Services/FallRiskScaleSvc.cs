@@ -46,6 +46,32 @@ public class FallRiskScaleSvc : CrudSvc<FallRiskScale, FallRiskScaleDto, FallRis
 
         return status;
     }
+
+    public async Task<StatusDto<IEnumerable<FallRiskFactorDto>>> GetRiskFactorsAsync(int? scaleId)
+    {
+        StatusDto<IEnumerable<FallRiskFactorDto>> status = new();
+
+        status.Result = await _context.FallRiskFactor
+            .Where(w => w.Aktif == 1)
+            .OrderBy(o => o.Turu).ThenBy(o => o.Siralama)
+            .Select(s => new FallRiskFactorDto
+            {
+                Id = s.Id,
+                GroupType = s.Turu,
+                Sorting = s.Siralama,
+                Name = s.Tanimi,
+                ScaleScore = s.Puan,
+                Score = _context.FallRiskScore
+                    .Where(w => w.OlcekId == scaleId && w.FaktorId == s.Id)
+                    .Select(x => x.Puan)
+                    .FirstOrDefault()
+            }).ToListAsync();
+
+        if (!status.Result.Any())
+            status.Set(HttpStatusCode.NoContent);
+
+        return status;
+    }
     #endregion
 
     #region Set

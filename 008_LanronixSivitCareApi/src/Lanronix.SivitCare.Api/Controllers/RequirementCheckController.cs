@@ -1,4 +1,3 @@
-using Lanronix.SivitCare.Api.Model.Request;
 using Lanronix.SivitCare.Api.Services.Contracts;
 using Lanronix.SivitCare.Ef.Entities.Enums;
 using LanroNix.AspNetCore.Hbys.Controllers;

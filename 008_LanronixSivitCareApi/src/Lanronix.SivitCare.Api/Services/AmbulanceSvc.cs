@@ -1,15 +1,11 @@
 using LanroNix.Model.Dto;
 using LanroNix.Utils.Converter;
-using LanroNix.Utils.String;
-using Lanronix.SivitCare.Api.Model.Dto.Model;
 using Lanronix.SivitCare.Api.Model.Dto.Request;
 using Lanronix.SivitCare.Api.Model.Dto.Response;
-using Lanronix.SivitCare.Api.Model.Dto.Validator;
 using Lanronix.SivitCare.Api.Services.Base;
 using Lanronix.SivitCare.Api.Services.Contracts;
 using Lanronix.SivitCare.Api.UssWcf.Abstracts;
 using Lanronix.SivitCare.Api.UssWcf.ServiceReference;
-using Lanronix.SivitCare.Api.UssWcf.UssOrchestrator;
 using Lanronix.SivitCare.Ef;
 using Lanronix.SivitCare.Ef.Entities;
 using LanroNix.AspNetCore.Hbys.Services.Contracts;

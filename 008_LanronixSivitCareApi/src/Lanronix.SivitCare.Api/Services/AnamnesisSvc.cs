@@ -27,7 +27,7 @@ namespace Lanronix.SivitCare.Api.Services
 
         public async Task<StatusDto<IEnumerable<AnamnesisRes>>> GetAllAsync(int patientId)
         {
-            return await base.GetAllAsync();
+            return await base.GetAllAsync(w => w.KimlikNo == patientId && w.SilmeTarihi == null);
         }
 
         protected override Task AddValidAsync(StatusDto<AnamnesisRes> status, AnamnesisReq dto)

@@ -6,7 +6,6 @@ using FluentValidation;
 using LanroNix.AspNetCore.Hbys.Services.Contracts;
 using LanroNix.Model.Dto;
 
-using Lanronix.SivitCare.Api.ModelExtensions;
 using Lanronix.SivitCare.Api.Model.Dto.Request;
 using Lanronix.SivitCare.Api.Model.Dto.Response;
 using Lanronix.SivitCare.Api.Services.Contracts;
@@ -111,7 +110,7 @@ public class DeviceSvc : CrudSvc<YbCihazTanim, DeviceRes, DeviceReq>, IDeviceSvc
     {
         StatusDto<IEnumerable<DeviceSummaryDetailDto>> status = new()
         {
-            Result = await GetQuery(w => w.DeviceType == deviceType).Select(s => new DeviceSummaryDetailDto
+            Result = await GetQuery(w => w.CihazTuru == deviceType).Select(s => new DeviceSummaryDetailDto
             {
                 DeviceType = s.DeviceType,
                 ModelName = s.Model,

@@ -53,6 +53,11 @@ public class FallRiskScale2Svc : CrudSvc<FallRiskScale2, FallRiskScale2Res, Fall
         return status;
     }
 
+    private IQueryable<FallRiskScale2Res> GetQuery(int protocolNo) => Table
+        .Where(w => w.ProtokolNo == protocolNo && w.YatPol == "Y")
+        .OrderByDescending(o => o.KayitTarihi).ThenByDescending(o => o.Id)
+        .Select(ToDto());
+
     protected override Task AddValidAsync(StatusDto<FallRiskScale2Res> status, FallRiskScale2Req dto)
     {
         return Task.CompletedTask;

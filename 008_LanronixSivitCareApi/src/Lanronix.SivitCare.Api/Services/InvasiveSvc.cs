@@ -12,7 +12,7 @@ using Microsoft.Extensions.Localization;
 using System.Linq.Expressions;
 using System.Net;
 using CreateRuleAssignDto = Lanronix.SivitCare.Api.Model.Dto.CreateRuleAssignDto;
-using Lanronix.SivitCare.Ef.Entities.Enums.IcJob;
+using static Lanronix.SivitCare.Ef.Entities.Enums.IcJob;
 
 namespace Lanronix.SivitCare.Api.Services;
 
@@ -32,7 +32,7 @@ public class InvasiveSvc : CrudSvc<Invasive, InvasiveDto, InvasiveReq>, IInvasiv
     {
         StatusDto<IEnumerable<InvasiveDto>> status = new();
         status.Result = await _context.Invasive.Where(w => w.ProtokolNo == protocolNo && (w.Deleted ?? 0) == 0)
-            .ToDto()
+            .Select(ToDto())
             .OrderByDescending(o => o.RecordDate)
             .ToListAsync();
 
@@ -46,7 +46,7 @@ public class InvasiveSvc : CrudSvc<Invasive, InvasiveDto, InvasiveReq>, IInvasiv
 
         status.Result = await _context.Invasive
             .Where(w => w.ProtokolNo == protocolNo && (w.Deleted ?? 0) == 0 && w.Cikaran == null && w.TakilmaYeri != null)
-            .ToDto()
+            .Select(ToDto())
             .ToListAsync();
 
         return !status.Result.Any() ? status.Set(HttpStatusCode.NoContent) : status;
@@ -99,7 +99,7 @@ public class InvasiveSvc : CrudSvc<Invasive, InvasiveDto, InvasiveReq>, IInvasiv
 
     private IQueryable<InvasiveDto> GetInvasiveDateToChangeQuery(int protocolNo)
     {
-        return _context.Invasive.Where(w => w.ProtokolNo == protocolNo && (w.Deleted ?? 0) == 0 && w.Cikaran == null && w.CikarilmaTarihi == null && w.CikarilmaNedeni == null && w.PlanlananDegisimTarihi != null).ToDto();
+        return _context.Invasive.Where(w => w.ProtokolNo == protocolNo && (w.Deleted ?? 0) == 0 && w.Cikaran == null && w.CikarilmaTarihi == null && w.CikarilmaNedeni == null && w.PlanlananDegisimTarihi != null).Select(ToDto());
     }
 
     protected override async Task AddValidAsync(StatusDto<InvasiveDto> status, InvasiveReq dto)

@@ -3,7 +3,7 @@ using Lanronix.SivitCare.Api.Model.Dto.Request;
 using Lanronix.SivitCare.Api.Services.Contracts;
 using Lanronix.SivitCare.Api.Utils.Helper;
 using Lanronix.SivitCare.Ef;
-using Lanronix.SivitCare.Ef.Entities.Enums.IcJob;
+using static Lanronix.SivitCare.Ef.Entities.Enums.IcJob;
 using Microsoft.EntityFrameworkCore;
 using System;
 using System.Collections.Generic;

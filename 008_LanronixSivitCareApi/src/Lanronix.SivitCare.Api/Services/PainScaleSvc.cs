@@ -1,8 +1,6 @@
 using FirebaseAdmin.Messaging;
 using Lanronix.SivitCare.Api.Model.Dto;
-using Lanronix.SivitCare.Api.Model.Dto.DesignPainScale;
 using Lanronix.SivitCare.Api.Model.Dto.Request;
-using Lanronix.SivitCare.Api.Model.Dto.Respone;
 using Lanronix.SivitCare.Api.Services.Base;
 using Lanronix.SivitCare.Api.Services.Contracts;
 using Lanronix.SivitCare.Api.Utils.Extensions;
@@ -13,8 +11,6 @@ using LanroNix.Model.Dto;
 using LanroNix.Utils;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Localization;
-using OfficeOpenXml.Sorting;
-using Org.BouncyCastle.Asn1.Tsp;
 using System.Linq.Expressions;
 using System.Net;
 using Microsoft.AspNetCore.StaticFiles;
@@ -120,7 +116,8 @@ namespace Lanronix.SivitCare.Api.Services
         {
             if (entity.SkalaTuru == Ef.Entities.Enums.Pain.PainScaleType.NIPSneonatalAgriSkalasi)
             {
-                var nips = NipsYenidogan.Where(x => x.AgriTaniLamaId == entity.Id).FirstOrDefault();
+                var agriTanilamaId = entity.Id;
+                var nips = NipsYenidogan.Where(x => x.AgriTaniLamaId == agriTanilamaId).FirstOrDefault();
                 if (nips is not null)
                 {
                     var nipsChild = NipsYenidoganAgriSkalasi.Where(x => x.UstSiraNo == nips.Id).FirstOrDefault();

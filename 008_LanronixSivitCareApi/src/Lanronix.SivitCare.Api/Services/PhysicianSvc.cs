@@ -156,6 +156,25 @@ namespace Lanronix.SivitCare.Api.Services
                 .OrderBy(o => o.Adsoyad);
         }
 
+        private Expression<Func<DoktorBilgi, PhysicianDepartmentDto>> ToPhysicianDepartmentDto()
+        {
+            return s => new PhysicianDepartmentDto
+            {
+                DoctorId = s.Id,
+                Doctor = s.Adsoyad,
+                Title = s.Unvan,
+                CitizenId = s.Tckimlikno,
+                DepartmentId = s.Bransi ?? 0,
+                Department = _context.Servis.Where(w => w.Id == s.Bransi).Select(x => x.Ad).FirstOrDefault(),
+                SubDepartmentId = _context.CalistigiServis.Where(w => w.DoktorKodu == s.Id)
+                    .Select(x => x.GorevServisAlt ?? 0).FirstOrDefault(),
+                SubDepartment = (from c in _context.CalistigiServis
+                    join sa in _context.ServisAlt on c.GorevServisAlt equals sa.Id
+                    where c.DoktorKodu == s.Id
+                    select sa.ServisAdi).FirstOrDefault()
+            };
+        }
+
         private Expression<Func<DoktorBilgi, PhysicianDto>> ToPhysicianDto()
         {
             return s => new PhysicianDto

@@ -73,7 +73,7 @@ public class ReferredSvc : CrudSvc<SevkBilgileri, ReferredRes, ReferredReq>, IRe
         base.SaveChangeValid(status, dto);
 
         //EsevkNo yok!
-        status.PropertyRequiredValidation(dto, _localizer, req => new
+        dto.PropertyRequiredValidation(status, _localizer, req => new
         {
             req.SevkYeri,
             req.Nakleden,

@@ -32,7 +32,7 @@ namespace Lanronix.SivitCare.Api.Services
 
             var query = from pr in patincentData
                         from @by in _context.BasiYarasiTakip.Where(x => x.OnkayitId == pr.Id && x.Deleted != 1).DefaultIfEmpty()
-                        where dto.EpSeviyeId == null || dto.EpSeviyeId == @by.EpSeviye
+                        where dto.EpSeviyeId == null || dto.EpSeviyeId == @by.Evresi
                         orderby pr.ServisAdi
                         select new StagedPressureSoreReportDto
                         {
@@ -45,7 +45,7 @@ namespace Lanronix.SivitCare.Api.Services
                             Cinsiyet = pr.Cinsiyet,
                             Yas = pr.Yas,
                             ProtocolNo = pr.ProtocolNo,
-                            DaysSinceApplication = @by == null ? 0 : LanroNix.Utils.Extensions.DateTimeExtensions.DaysBetweenDates(@by.EkleneTarih.Date, DateTime.Now.Date),
+                            DaysSinceApplication = @by == null ? 0 : LanroNix.Utils.Extensions.DateTimeExtensions.DaysBetweenDates(@by.TransactionDate.Date, DateTime.Now.Date),
                             AdmissionDate = pr.AdmissionDate,
                             DischargeDate = pr.DischargeDate,
                             BirthDate = pr.ogumTarihi,
@@ -53,9 +53,9 @@ namespace Lanronix.SivitCare.Api.Services
                             CountDaysInIntensiveCare = pr.CountDaysInIntensiveCare,
                             DayOfStay = pr.DayOfStay,
 
-                            EpOlusmaZamani = @by == null ? null : @by.EpOlusmaZamani,
-                            EpSeviyeId = @by == null ? (int?)null : @by.EpSeviye,
-                            LokAlan = @by == null ? null : @by.LokAlan,
+                            EpOlusmaZamani = @by == null ? null : @by.TransactionDate,
+                            EpSeviyeId = @by == null ? (int?)null : @by.Evresi,
+                            LokAlan = @by == null ? null : @by.Bolge,
 
                             BasiYarasiDurumu = pr.BasiYarasiDurumu,
                             BasiYarasiDurumuId = pr.BasiYarasiDurumuId
@@ -258,12 +258,12 @@ namespace Lanronix.SivitCare.Api.Services
         {
             var patDatas = from onk in _context.Onkayit
                            from cr in _context.Cryptography.Where(x => x.OnkayitId == onk.Id && x.Deleted == 0).OrderBy(x => x.EkleneTarih).Take(1).DefaultIfEmpty()
-                           from rep in _context.HdsRcp.Where(x => x.OnkayitId == onk.Id && onk.Deleted == 0).OrderBy(x => x.EkleneTarih).Take(1).DefaultIfEmpty()
-                           where dto.InsertDate == null || onk.EklenmeTarihi.Date == dto.InsertDate.Value.Date
+                           from rep in _context.HdsRcp.Where(x => x.OnkayitId == onk.Id && onk.Durum != Lanronix.SivitCare.Ef.Entities.Enums.PreRegisterFileStatus.KayitIptal).OrderBy(x => x.EkleneTarih).Take(1).DefaultIfEmpty()
+                           where dto.InsertDate == null || onk.KayitTarihi.Date == dto.InsertDate.Value.Date
                            select new ReceivingDeviceDataPatientDto
                            {
                                Id = onk.Id,
-                               RowVersion = onk.RowVersion,
+                               RowVersion = null,
                                ServisAdi = cr.ServisAdi,
                                HastaAdi = cr.HastaAdi,
                                HastaSoyadi = cr.HastaSoyadi,
@@ -271,15 +271,15 @@ namespace Lanronix.SivitCare.Api.Services
                                Cinsiyet = cr.Cinsiyet,
                                Yas = cr.Yas,
                                KabulDurumu = rep.KabulDurumu,
-                               ProtocolNo = onk.ProtocolNo,
+                               ProtocolNo = onk.ProtokolNo,
                                HdsRcp = cr.HastaTuru,
                                TaniAdi = cr.TaniAdi,
-                               ogumTarihi = onk.DogumTarihi,
-                               ApplicationCount = _context.ConnectedDevice.Count(x => x.OnkayitId == onk.Id && x.ProtocolNo == onk.ProtocolNo),
+                               ogumTarihi = _context.KimlikBilgi.Where(k => k.Id == onk.KimlikNo).Select(k => k.DogumTarihi).FirstOrDefault(),
+                               ApplicationCount = _context.ConnectedDevice.Count(x => x.OnkayitId == onk.Id && x.ProtocolNo == onk.ProtokolNo),
                                AdmissionDate = rep != null ? rep.EkleneTarih : (DateTime?)null,
                                DischargeDate = onk.CikisTarihi,
-                               NameOfConnectedPerson = onk.KullaniciAdi,
-                               CountDaysInIntensiveCare = (onk.CikisTarihi != null ? onk.CikisTarihi.Value.Date : DateTime.Now.Date).Subtract(rep != null ? rep.EkleneTarih.Date : onk.EklenmeTarihi.Date).Days,
+                               NameOfConnectedPerson = null,
+                               CountDaysInIntensiveCare = (onk.CikisTarihi != null ? onk.CikisTarihi.Value.Date : DateTime.Now.Date).Subtract(rep != null ? rep.EkleneTarih.Date : onk.KayitTarihi.Date).Days,
                                HastaUyumBarkod = cr.HastaUyumBarkod
                            };
 

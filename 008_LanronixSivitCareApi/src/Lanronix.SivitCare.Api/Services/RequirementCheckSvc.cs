@@ -125,9 +125,9 @@ namespace Lanronix.SivitCare.Api.Services
 
             var date = DateTime.Now.StartOfDay();
 
-            var parameters = (await _vitalSvc.GetVitalParameterAsync(vitalType, protocolNo, date)).Result;
+            var parameters = (await _vitalSvc.GetVitalParameterAsync(vitalType, protocolNo, date, null)).Result;
 
-            var taskParameters = parameters.Select(async x => (await _vitalSvc.GetVitalParameterDetailAsync(x.Id, protocolNo, date)).Result);
+            var taskParameters = parameters.Select(async x => (await _vitalSvc.GetVitalParameterDetailAsync(x.Id, protocolNo, date, null)).Result);
 
             status.Result = taskParameters.Any(x => x.Result.Any(a => !string.IsNullOrEmpty(a.Value)));
 

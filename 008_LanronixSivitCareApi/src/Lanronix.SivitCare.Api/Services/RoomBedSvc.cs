@@ -78,7 +78,7 @@ namespace Lanronix.SivitCare.Api.Services
 						)
 						.OrderByDescending(y => y.y.Id)
 						.Select(s => s.k)
-						.Select(s => $"{s.Adi} {s.Soyadi}")
+						.Select(s => $"{s.HastaAdi} {s.Soyadi}")
 						.FirstOrDefault(),
 					VisitId = _context.Ybyatis
 						.Where(w => !w.CikisTarihi.HasValue && w.KimlikNo == _context.Ybyatis

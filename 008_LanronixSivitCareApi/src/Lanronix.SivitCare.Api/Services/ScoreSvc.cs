@@ -16,7 +16,6 @@ using LanroNix.Model.Dto;
 using LanroNix.Utils.Converter;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Localization;
-using Sivitcare.HSEML.Model;
 using System;
 using System.Collections.Generic;
 using System.Globalization;

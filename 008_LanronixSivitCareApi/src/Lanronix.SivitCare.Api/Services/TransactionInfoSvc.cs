@@ -10,7 +10,6 @@ using Lanronix.SivitCare.Api.Services.Base;
 using Lanronix.SivitCare.Api.Services.Contracts;
 using Lanronix.SivitCare.Ef;
 using Lanronix.SivitCare.Ef.Entities;
-using Lanronix.SivitCare.Ef.Helpers;
 using LanroNix.AspNetCore.Hbys.Services.Contracts;
 using LanroNix.Model.Dto;
 using Microsoft.EntityFrameworkCore;

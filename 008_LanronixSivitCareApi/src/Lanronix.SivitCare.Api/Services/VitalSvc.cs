@@ -9,7 +9,6 @@ using Lanronix.SivitCare.Api.Model.Enums;
 using Lanronix.SivitCare.Api.Services.Base;
 using Lanronix.SivitCare.Api.Services.Contracts;
 using Lanronix.SivitCare.Api.Utils.Extensions;
-using Lanronix.SivitCare.Api.Utils.Localization;
 using Lanronix.SivitCare.Ef;
 using Lanronix.SivitCare.Ef.Entities;
 using Lanronix.SivitCare.Ef.Entities.Enums;
@@ -37,6 +36,17 @@ public class VitalSvc : CrudSvc<YbIzlemTanim, VitalRes, VitalReq>, IVitalSvc
     private readonly ISignalRSvc _signalRSvc;
     private readonly IUserVitalFavoriteSvc _userVitalFavoriteSvc;
     protected override DbSet<YbIzlemTanim> Table => _context.YbIzlemTanim;
+
+    public VitalSvc(SivitCareContext context, IStringLocalizer<SivitCareRes> localizer, ICurrentUserSvc currentUserSvc,
+        IFileControlOperationSvc fcoSvc, ILatestValuesSvc latestValuesSvc, IRulesSvc rulesSvc, ISignalRSvc signalRSvc,
+        IUserVitalFavoriteSvc userVitalFavoriteSvc) : base(context, localizer, currentUserSvc)
+    {
+        _fcoSvc = fcoSvc;
+        _latestValuesSvc = latestValuesSvc;
+        _rulesSvc = rulesSvc;
+        _signalRSvc = signalRSvc;
+        _userVitalFavoriteSvc = userVitalFavoriteSvc;
+    }
 
     #region Base
     public async Task<StatusDto<IEnumerable<VitalRes>>> GetAllAsync()

@@ -1,13 +1,13 @@
-using Lanronix.VelviLio.Api.Middleware.Permission.Attributes;
-using Lanronix.VelviLio.Api.Middleware.Permission.Enums;
-using Lanronix.VelviLio.Api.Model.Dto.Request;
-using Lanronix.VelviLio.Api.Model.Dto.Response;
-using Lanronix.VelviLio.Api.Services.Contracts;
+using Lanronix.SivitCare.Api.Middleware.Permission.Attributes;
+using Lanronix.SivitCare.Api.Middleware.Permission.Enums;
+using Lanronix.SivitCare.Api.Model.Dto.Request;
+using Lanronix.SivitCare.Api.Model.Dto.Response;
+using Lanronix.SivitCare.Api.Services.Contracts;
 using LanroNix.AspNetCore.Hbys.Controllers;
 using LanroNix.Model.Dto;
 using Microsoft.AspNetCore.Mvc;
 
-namespace Lanronix.VelviLio.Api.Controllers;
+namespace Lanronix.SivitCare.Api.Controllers;
 
 public class EpicrisisTemplateController : HbysAuthorizedController
 {

@@ -1,12 +1,12 @@
-using Lanronix.VelviLio.Api.Model.Dto;
-using Lanronix.VelviLio.Api.Model.Dto.Request;
-using Lanronix.VelviLio.Api.Model.Dto.Response;
-using Lanronix.VelviLio.Api.Services.Contracts;
+using Lanronix.SivitCare.Api.Model.Dto;
+using Lanronix.SivitCare.Api.Model.Dto.Request;
+using Lanronix.SivitCare.Api.Model.Dto.Response;
+using Lanronix.SivitCare.Api.Services.Contracts;
 using LanroNix.AspNetCore.Hbys.Controllers;
 using LanroNix.Model.Dto;
 using Microsoft.AspNetCore.Mvc;
 
-namespace Lanronix.VelviLio.Api.Controllers;
+namespace Lanronix.SivitCare.Api.Controllers;
 
 public class FallRiskPrecautionController : HbysAuthorizedController
 {

@@ -3,6 +3,7 @@ namespace Lanronix.SivitCare.Api.Model.Enums
   public enum DeviceAlarmType
   {
     Patient,
-    Technical
+    Technical,
+    Decrease
   }
 }

@@ -4,6 +4,7 @@ namespace Lanronix.SivitCare.Api.Model.Enums
   {
     All,
     Waiting,
-    Accepted
+    Accepted,
+    NotAccepted = Waiting
   }
 }

@@ -2,6 +2,6 @@ namespace Lanronix.SivitCare.Api.Model.Enums
 {
   public enum ServiceListType
   {
-    All, Lab, Rad
+    All, Lab, Rad, CLINIC, LAB = Lab
   }
 }

@@ -1,13 +1,13 @@
 using FluentValidation;
-using Lanronix.VelviLio.Api.Model.Dto.Request;
-using Lanronix.VelviLio.Ef;
+using Lanronix.SivitCare.Api.Model.Dto.Request;
+using Lanronix.SivitCare.Ef;
 using Microsoft.Extensions.Localization;
 
-namespace Lanronix.VelviLio.Api.Model.FluentValidator;
+namespace Lanronix.SivitCare.Api.Model.FluentValidator;
 
 public class ConsultationFilterValidator : RaldezaBaseValidator<ConsultationFilterReq>
 {
-    public ConsultationFilterValidator(VelviLioContext context, IStringLocalizer<VelviLioRes> localizer) : base(context, localizer)
+    public ConsultationFilterValidator(SivitCareContext context, IStringLocalizer<SivitCareRes> localizer) : base(context, localizer)
     {
     }
 }

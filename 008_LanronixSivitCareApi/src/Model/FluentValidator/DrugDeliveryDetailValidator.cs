@@ -1,15 +1,15 @@
 using FluentValidation;
-using Lanronix.VelviLio.Api.Model.Dto.Request;
-using Lanronix.VelviLio.Ef;
-using Lanronix.VelviLio.Ef.Entities;
+using Lanronix.SivitCare.Api.Model.Dto.Request;
+using Lanronix.SivitCare.Ef;
+using Lanronix.SivitCare.Ef.Entities;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Localization;
 
-namespace Lanronix.VelviLio.Api.Model.FluentValidator
+namespace Lanronix.SivitCare.Api.Model.FluentValidator
 {
     public class DrugDeliveryDetailValidator : RaldezaBaseValidator<DrugDeliveryDetailReq>
     {
-        public DrugDeliveryDetailValidator(VelviLioContext context, IStringLocalizer<VelviLioRes> localizer) : base(context, localizer)
+        public DrugDeliveryDetailValidator(SivitCareContext context, IStringLocalizer<SivitCareRes> localizer) : base(context, localizer)
         {
             RuleFor(f => f.ParentId)
                 .NotNull()

@@ -1,13 +1,13 @@
 using FluentValidation;
-using Lanronix.VelviLio.Api.Model.Dto.Request;
-using Lanronix.VelviLio.Ef;
+using Lanronix.SivitCare.Api.Model.Dto.Request;
+using Lanronix.SivitCare.Ef;
 using Microsoft.Extensions.Localization;
 
-namespace Lanronix.VelviLio.Api.Model.FluentValidator;
+namespace Lanronix.SivitCare.Api.Model.FluentValidator;
 
 public class DrugDeliveryValidator : RaldezaBaseValidator<DrugDeliveryReq>
 {
-    public DrugDeliveryValidator(VelviLioContext context, IStringLocalizer<VelviLioRes> localizer) : base(context, localizer)
+    public DrugDeliveryValidator(SivitCareContext context, IStringLocalizer<SivitCareRes> localizer) : base(context, localizer)
     {
         RuleFor(f => f.PreRegisterId)
             .NotNull().Must(FileValid).WithMessage(WithMessageNotFound());

@@ -1,16 +1,16 @@
 using FluentValidation;
-using Lanronix.VelviLio.Api.Model.Dto.Request;
-using Lanronix.VelviLio.Ef;
-using Lanronix.VelviLio.Ef.Entities;
+using Lanronix.SivitCare.Api.Model.Dto.Request;
+using Lanronix.SivitCare.Ef;
+using Lanronix.SivitCare.Ef.Entities;
 using Microsoft.Extensions.Localization;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Logging;
 
-namespace Lanronix.VelviLio.Api.Model.FluentValidator;
+namespace Lanronix.SivitCare.Api.Model.FluentValidator;
 
 public class DssApprovalValidator : RaldezaBaseValidator<DssApprovalReq>
 {
-    public DssApprovalValidator(VelviLioContext context, IStringLocalizer<VelviLioRes> localizer) : base(context, localizer)
+    public DssApprovalValidator(SivitCareContext context, IStringLocalizer<SivitCareRes> localizer) : base(context, localizer)
     {
         RuleFor(f => f.PreRegisterId)
             .NotNull()

@@ -1,14 +1,14 @@
 using FluentValidation;
-using Lanronix.VelviLio.Api.Model.Dto.Request;
-using Lanronix.VelviLio.Ef;
-using Lanronix.VelviLio.Ef.Entities.Enums;
+using Lanronix.SivitCare.Api.Model.Dto.Request;
+using Lanronix.SivitCare.Ef;
+using Lanronix.SivitCare.Ef.Entities.Enums;
 using Microsoft.Extensions.Localization;
 
-namespace Lanronix.VelviLio.Api.Model.FluentValidator
+namespace Lanronix.SivitCare.Api.Model.FluentValidator
 {
     public class EdemaReqValidator : RaldezaBaseValidator<EdemaReq>
     {
-        public EdemaReqValidator(VelviLioContext context, IStringLocalizer<VelviLioRes> localizer) : base(context,
+        public EdemaReqValidator(SivitCareContext context, IStringLocalizer<SivitCareRes> localizer) : base(context,
             localizer)
         {
             RuleFor(f => f.PreRegisterId)

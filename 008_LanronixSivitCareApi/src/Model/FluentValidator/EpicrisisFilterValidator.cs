@@ -1,14 +1,14 @@
 using FluentValidation;
-using Lanronix.VelviLio.Api.Model.Dto.Request;
-using Lanronix.VelviLio.Ef;
-using Lanronix.VelviLio.Ef.Entities;
+using Lanronix.SivitCare.Api.Model.Dto.Request;
+using Lanronix.SivitCare.Ef;
+using Lanronix.SivitCare.Ef.Entities;
 using Microsoft.Extensions.Localization;
 
-namespace Lanronix.VelviLio.Api.Model.FluentValidator
+namespace Lanronix.SivitCare.Api.Model.FluentValidator
 {
     public class EpicrisisFilterValidator : RaldezaBaseValidator<EpicrisisFilterReq>
     {
-        public EpicrisisFilterValidator(VelviLioContext context, IStringLocalizer<VelviLioRes> localizer) : base(context, localizer)
+        public EpicrisisFilterValidator(SivitCareContext context, IStringLocalizer<SivitCareRes> localizer) : base(context, localizer)
         {
             RuleFor(f => f.PatientId)
                 .NotNull()

@@ -1,14 +1,14 @@
 using FluentValidation;
-using Lanronix.VelviLio.Api.Model.Dto.Request;
-using Lanronix.VelviLio.Ef;
-using Lanronix.VelviLio.Ef.Entities;
+using Lanronix.SivitCare.Api.Model.Dto.Request;
+using Lanronix.SivitCare.Ef;
+using Lanronix.SivitCare.Ef.Entities;
 using Microsoft.Extensions.Localization;
 
-namespace Lanronix.VelviLio.Api.Model.FluentValidator;
+namespace Lanronix.SivitCare.Api.Model.FluentValidator;
 
 public class EpicrisisValidator : RaldezaBaseValidator<EpicrisisReq>
 {
-    public EpicrisisValidator(VelviLioContext context, IStringLocalizer<VelviLioRes> localizer) : base(context, localizer)
+    public EpicrisisValidator(SivitCareContext context, IStringLocalizer<SivitCareRes> localizer) : base(context, localizer)
     {
         RuleFor(f => f.PreRegisterId).NotNull().Must(FileValid).WithMessage(WithMessageNotFound());
         RuleFor(f => f.History).NotNull();

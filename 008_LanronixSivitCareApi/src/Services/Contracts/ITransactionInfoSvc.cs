@@ -1,7 +1,6 @@
 using LanroNix.Model.Dto;
 using Lanronix.SivitCare.Api.Model.Dto.Request;
 using Lanronix.SivitCare.Api.Model.Dto.Response;
-using LanroNix.Model.SubModels;
 using Lanronix.SivitCare.Ef.Entities.Enums;
 
 namespace Lanronix.SivitCare.Api.Services.Contracts;

@@ -5,7 +5,6 @@ using System.Net;
 using LanroNix.Model.Dto;
 using Lanronix.SivitCare.Api.Services.Base;
 using Lanronix.SivitCare.Api.Model.Dto.Request;
-using Lanronix.SivitCare.Api.Resources;
 using Lanronix.SivitCare.Api.Model.Dto.Response;
 using Lanronix.SivitCare.Api.Services.Contracts;
 using Lanronix.SivitCare.Ef;

@@ -8,7 +8,6 @@ using Lanronix.SivitCare.Api.Middleware.Permission.Attributes;
 using Lanronix.SivitCare.Api.Middleware.Permission.Enums;
 using LanroNix.Model;
 using Lanronix.SivitCare.Ef.Entities.Enums;
-using LanroNix.Model.Contracts;
 using Lanronix.SivitCare.Api.Model.Dto;
 using Lanronix.SivitCare.Api.Model.Enums;
 

@@ -4,7 +4,6 @@ using System.Net;
 using System.Threading.Tasks;
 using Lanronix.SivitCare.Api.Model.Dto.Request;
 using Lanronix.SivitCare.Api.Model.Dto.Response;
-using Lanronix.SivitCare.Api.Resource;
 using Lanronix.SivitCare.Api.Services.Base;
 using Lanronix.SivitCare.Api.Services.Contracts;
 using Lanronix.SivitCare.Ef;

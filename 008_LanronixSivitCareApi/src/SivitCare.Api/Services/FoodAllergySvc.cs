@@ -1,7 +1,6 @@
 using LanroNix.Model.Dto;
 using Lanronix.SivitCare.Api.Model.Dto.Request;
 using Lanronix.SivitCare.Api.Model.Dto.Response;
-using Lanronix.SivitCare.Api.Model.Enum;
 using Lanronix.SivitCare.Api.Services.Base;
 using Lanronix.SivitCare.Api.Services.Contracts;
 using LanroNix.AspNetCore.Hbys.Services.Contracts;
@@ -13,7 +12,6 @@ using Microsoft.Extensions.Localization;
 using System.Linq.Expressions;
 using System.Net;
 using LanroNix.Utils.Extensions;
-using Lanronix.SivitCare.Api.Model.Dto.Base;
 
 namespace Lanronix.SivitCare.Api.Services;
 

@@ -1,5 +1,4 @@
 using Lanronix.SivitCare.Api.Model.Dto;
-using Lanronix.SivitCare.Api.Model.Dto.Request.SelectOptions;
 using Lanronix.SivitCare.Api.Model.Dto.Response;
 using Lanronix.SivitCare.Api.Services.Base;
 using Lanronix.SivitCare.Api.Services.Contracts;
@@ -209,7 +208,7 @@ namespace Lanronix.SivitCare.Api.Services
         {
             base.SaveChangeValid(status, dto);
 
-            status.PropertyRequiredValidation(dto, _localizer, static d => new
+            dto.PropertyRequiredValidation(status, _localizer, static d => new
             {
                 d.Date,
                 d.RefId,
@@ -221,7 +220,7 @@ namespace Lanronix.SivitCare.Api.Services
 
             if (IsRequiredNutritionType())
             {
-                status.PropertyRequiredValidation(dto, _localizer, static d => new
+                dto.PropertyRequiredValidation(status, _localizer, static d => new
                 {
                     d.NutritionType
                 });

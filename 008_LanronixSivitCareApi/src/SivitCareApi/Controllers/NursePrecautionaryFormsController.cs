@@ -1,6 +1,4 @@
 using LanroNix.AspNetCore.Hbys.Controllers;
-using LanroNix.AspNetCore.Hbys.Validation;
-using Lanronix.SivitCare.Api.Midleware.Authorization;
 using Lanronix.SivitCare.Api.Model.Dto.Request;
 using Lanronix.SivitCare.Api.Model.Dto.Response;
 using Lanronix.SivitCare.Api.Services.Contracts;

@@ -11,6 +11,7 @@ using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Localization;
 using System.Linq.Expressions;
 using System.Net;
+using IConstantsSvc = Lanronix.SivitCare.Api.Services.Contracts.IConstantsSvc;
 
 namespace Lanronix.SivitCare.Api.Services
 {

@@ -7,10 +7,8 @@ using Lanronix.SivitCare.Ef;
 using Lanronix.SivitCare.Ef.Entities;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Localization;
-using Lanronix.SivitCare.Api.Common;
 using LanroNix.AspNetCore.Hbys.Services.Contracts;
 using LanroNix.Model.Dto;
-using LanroNixCommon.Hbys;
 using System.Net;
 
 namespace Lanronix.SivitCare.Api.Services

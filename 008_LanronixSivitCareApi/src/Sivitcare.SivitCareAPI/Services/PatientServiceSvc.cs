@@ -7,7 +7,6 @@ using Lanronix.SivitCare.Api.Model.Dto.ExternalServiceDto.Request;
 using Lanronix.SivitCare.Api.Model.Dto.ExternalServiceDto.Response.Hizmet;
 using Lanronix.SivitCare.Api.Model.Dto.Request;
 using Lanronix.SivitCare.Api.Model.Dto.Response;
-using Lanronix.SivitCare.Api.Resource.Localization;
 using Lanronix.SivitCare.Api.Services.Base;
 using Lanronix.SivitCare.Api.Services.Contracts;
 using Lanronix.SivitCare.Api.Utils.Extensions;

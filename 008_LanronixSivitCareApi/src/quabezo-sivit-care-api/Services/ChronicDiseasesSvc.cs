@@ -7,7 +7,6 @@ using Lanronix.SivitCare.Ef.Entities;
 using LanroNix.Model.Dto;
 using Microsoft.EntityFrameworkCore;
 using LanroNix.AspNetCore.Hbys.Services.Contracts;
-using Lanronix.SivitCare.Core.Resource;
 using Microsoft.Extensions.Localization;
 using System.Net;
 

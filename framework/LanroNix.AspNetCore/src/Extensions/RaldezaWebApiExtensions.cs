@@ -75,6 +75,7 @@ public static class RaldezaWebApiExtensions
                 options.SubstituteApiVersionInUrl = true;
             });
 
+        services.AddCors();
         services.AddAuthorization();
         services.AddHttpContextAccessor();
         return services;
@@ -82,7 +83,7 @@ public static class RaldezaWebApiExtensions
 
     /// <summary>
     /// The pipeline of a module's web API: errors and bodiless error answers as problem details (a
-    /// RaldezaHttpException with its own status), request localization, routing, authentication, authorization,
+    /// RaldezaHttpException with its own status), request localization, routing, CORS (the endpoints' own policies), authentication, authorization,
     /// and the controllers. <paramref name="apiVersionProvider"/> describes the versions the controllers declare.
     /// </summary>
     public static IApplicationBuilder UseRaldezaWebApi(this IApplicationBuilder app, IWebHostEnvironment env,
@@ -97,6 +98,7 @@ public static class RaldezaWebApiExtensions
         app.UseStatusCodePages();
         app.UseRequestLocalization();
         app.UseRouting();
+        app.UseCors();
         app.UseAuthentication();
         app.UseAuthorization();
         app.UseEndpoints(endpoints => endpoints.MapControllers());

@@ -1,4 +1,5 @@
 using LanroNix.AspNetCore.Hbys.Ef.Entities;
+using LanroNix.Model.Dto;
 
 namespace LanroNix.AspNetCore.Hbys.Services.Contracts;
 
@@ -26,4 +27,16 @@ public interface IProgramConstantsSvc
 
     Task<DateTime> GetAsDateTimeAsync(string name);
     Task<DateTime> GetAsDateTimeAsync(string name, DateTime defaultValue);
+
+    /// <summary>
+    /// Hastanın havalesi (HSE) öncesi kurumun kontrolü: CHECK_V_PATIENT_HSE program sabitindeki sorgu, parametreler
+    /// (:type, :havaleId, :patientId, :visitId) ile çalışır; dönen metin hatadır. Sabit yoksa kontrol yapılmaz.
+    /// </summary>
+    Task<StatusDto<HseKontrolCevap>> CheckVPatientHseAsync(Dictionary<string, object> parameters);
+}
+
+/// <summary>Havale (HSE) kontrolünün cevabı: boş değilse havale yapılamaz.</summary>
+public class HseKontrolCevap
+{
+    public string Hata { get; set; }
 }

@@ -94,6 +94,23 @@ public class JobAssignSvc : BaseSvc, IJobAssignSvc
         return status;
     }
 
+    private IQueryable<JobAssignRes> GetQuery(IQueryable<IcJobAssign> jobAssignQuery) => jobAssignQuery
+        .Join(_context.IcJobRules, ja => ja.JobId, jr => jr.Id, (ja, jr) => new { ja, jr })
+        .OrderBy(o => o.ja.StartDate)
+        .Select(s => new JobAssignRes
+        {
+            Id = s.ja.Id,
+            JobId = s.ja.JobId,
+            JobType = s.jr.JobType,
+            Description = s.ja.Description,
+            FullName = _context.Onkayit.Where(o => o.Id == s.ja.VisitId)
+                .Join(_context.KimlikBilgi, o => o.KimlikNo, k => k.Id, (o, k) => k.HastaAdi + " " + k.Soyadi)
+                .FirstOrDefault(),
+            StartDate = s.ja.StartDate,
+            EndDate = s.ja.EndDate,
+            ApplyTime = s.ja.ApplyTime
+        });
+
     private async Task<System.Linq.Expressions.Expression<Func<IcJobAssign, bool>>?> GetUserTypePredicateAsync()
     {
         var activeUserType = await _userSvc.GetActiveUserType();
@@ -106,10 +123,10 @@ public class JobAssignSvc : BaseSvc, IJobAssignSvc
                     StatusDto<UserDto> user = await _userSvc.GetUserByIdAsync(_currentUserSvc.UserId);
                     StatusDto<PhysicianDto> doctor = await _physicianSvc.GetByCitizenIdAsync(user.Result!.CitizenId);
 
-                    return w => (w.AssignType == 1) || (w.AssignType == 2 &&
+                    return w => ((int)w.AssignType == 1) || ((int)w.AssignType == 2 &&
                                 _context.Onkayit.Any(a => a.Id == w.VisitId && a.Doktor == (int?)doctor.Result!.Id));
                 case DoctorAndNurseType.Nurse:
-                    return w => (w.AssignType == 3) || (w.AssignType == 4 &&
+                    return w => ((int)w.AssignType == 3) || ((int)w.AssignType == 4 &&
                                 _context.Onkayit.Any(a => a.Id == w.VisitId && a.HemsireId == (int?)_currentUserSvc.UserId));
             }
         }

@@ -87,7 +87,7 @@ public static class DataTransferObjectsExtension
     /// <param name="expression"></param>
     /// <typeparam name="TClass"></typeparam>
     public static void PropertyValidation<TClass>(this TClass source, StatusDto status,
-        IStringLocalizer<SivitCareRes> localizer, IEnumerable<DtoValid<TClass>> expression)
+        IStringLocalizer<SivitCareRes> localizer, params IEnumerable<DtoValid<TClass>> expression)
         where TClass : RaldezaDto
     {
         var valid = expression?.FirstOrDefault(w => w.Expression.Compile().Invoke(source));

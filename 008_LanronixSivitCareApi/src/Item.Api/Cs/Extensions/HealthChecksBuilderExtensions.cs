@@ -36,7 +36,7 @@ public static class HealthChecksBuilderExtensions
             .AddVirtualMemorySizeHealthCheck(1024 * 1024 * 1024)
             .AddAuthServiceHc()
             .AddEfHc(provider)
-            .AddC4ServiceHttpStatusHc()
+            .AddC4ServiceHttpStatusHc(provider)
             .AddSignalrHc(options)
             .AddLanroNixApiHc(provider);
 
@@ -98,9 +98,10 @@ public static class HealthChecksBuilderExtensions
         return builder.AddDbContextCheck<SivitCareContext>("database", HealthStatus.Degraded, new[] { TagSivitcare },
             async (SivitCareContext context, CancellationToken token) => { return await context.Database.CanConnectAsync(token); }, provider);
     }
-    private static IHealthChecksBuilder AddC4ServiceHttpStatusHc(this IHealthChecksBuilder builder)
+    private static IHealthChecksBuilder AddC4ServiceHttpStatusHc(this IHealthChecksBuilder builder, IServiceProvider provider)
     {
-        var uri = $"http://c4host.example:5101/C4Servis";
+        var c4Host = provider.GetRequiredService<IConfiguration>()["LanroNix:Hbys:C4Server:Host"];
+        var uri = $"http://{c4Host}:5101/C4Servis";
 
         return builder.AddUrlGroup(new Uri(uri),"c4servis",tags:new []{TagSivitcare});
     }

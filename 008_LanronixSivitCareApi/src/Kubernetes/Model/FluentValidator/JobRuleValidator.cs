@@ -1,7 +1,7 @@
 using FluentValidation;
 using Lanronix.SivitCare.Api.Model.Dto.Request;
 using Lanronix.SivitCare.Ef;
-using Lanronix.SivitCare.Ef.Entities.Enums.IcJob;
+using static Lanronix.SivitCare.Ef.Entities.Enums.IcJob;
 using Microsoft.Extensions.Localization;
 
 namespace Lanronix.SivitCare.Api.Model.FluentValidator;

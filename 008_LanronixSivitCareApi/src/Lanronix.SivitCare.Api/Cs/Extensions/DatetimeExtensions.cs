@@ -13,7 +13,7 @@ public static class DatetimeExtension
     /// <param name="usteYuvarla"></param>
     /// <returns>age</returns>
     /// </summary>
-    public static int AgeCalculate(this DateTime birthDate, DateTime now, bool usteYuvarla)
+    public static int AgeCalculate(this DateTime birthDate, DateTime now, bool usteYuvarla = false)
     {
         return DateTimeExtensions.YasHesapla(birthDate, now, usteYuvarla);
     }

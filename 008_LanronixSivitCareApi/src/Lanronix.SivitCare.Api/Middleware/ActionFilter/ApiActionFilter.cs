@@ -1,4 +1,3 @@
-using LanroNix.Model.Dto.Response;
 using Lanronix.SivitCare.Api.Utils.Extensions;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.AspNetCore.Mvc.Filters;

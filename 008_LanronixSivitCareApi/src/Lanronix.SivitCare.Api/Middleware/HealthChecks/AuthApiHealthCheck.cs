@@ -3,11 +3,11 @@ using Microsoft.Extensions.Diagnostics.HealthChecks;
 
 namespace Lanronix.SivitCare.Api.Middleware.HealthChecks;
 
-public abstract class AuthApiHealthCheck : IHealthCheck
+public class AuthApiHealthCheck : IHealthCheck
 {
     private readonly IHbysAuthSvc _auth;
 
-    protected AuthApiHealthCheck(IHbysAuthSvc authSvc)
+    public AuthApiHealthCheck(IHbysAuthSvc authSvc)
     {
         _auth = authSvc;
     }

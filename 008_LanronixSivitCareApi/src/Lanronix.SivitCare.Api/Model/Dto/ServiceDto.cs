@@ -10,5 +10,6 @@ namespace Lanronix.SivitCare.Api.Model.Dto
         public string CodeSearch { get; set; }
         public string GroupName { get; set; }
         public int? Level { get; set; }
+        public decimal? Cost { get; set; }
     }
 }

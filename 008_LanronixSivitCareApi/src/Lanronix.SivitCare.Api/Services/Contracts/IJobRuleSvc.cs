@@ -1,6 +1,6 @@
 using Lanronix.SivitCare.Api.Model.Dto.Request;
 using Lanronix.SivitCare.Api.Model.Dto.Response;
-using Lanronix.SivitCare.Ef.Entities.Enums.IcJob;
+using static Lanronix.SivitCare.Ef.Entities.Enums.IcJob;
 using LanroNix.Model.Dto;
 
 namespace Lanronix.SivitCare.Api.Services.Contracts;

@@ -1,7 +1,6 @@
 using Lanronix.SivitCare.Api.Model.Dto.Hubs;
 using Lanronix.SivitCare.Api.Model.Dto.Response;
 using Microsoft.AspNetCore.SignalR;
-using Lanronix.SivitCare.Api.Services.SignalR;
 
 namespace Lanronix.SivitCare.Api.Services.Contracts;
 

@@ -11,11 +11,13 @@ using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Localization;
 using System.Net;
 using Entities = Lanronix.SivitCare.Ef.Entities;
+using IConstantsSvc = Lanronix.SivitCare.Api.Services.Contracts.IConstantsSvc;
 
 namespace Lanronix.SivitCare.Api.Services
 {
     public class ConstantsSvc : BaseSvc, IConstantsSvc
     {
+        private const int SearchMinLength = 3;
         private readonly IDistributedCacheSvc _cacheSvc;
         public ConstantsSvc(SivitCareContext context,
             IStringLocalizer<SivitCareRes> localizer, ICurrentUserSvc currentUserSvc, IDistributedCacheSvc cacheSvc) : base(context, localizer, currentUserSvc)
@@ -167,7 +169,7 @@ namespace Lanronix.SivitCare.Api.Services
             var retVal = new StatusDto<IEnumerable<IdNameDto>>();
             if (!SearchKeyValid(retVal, key, 3))
                 return retVal;
-            IQueryable<Entities.HsbPlaniSabitleri> queryParam = _context.HsbPlaniSabitleri.Where(w => w.TaniKodu == ndId && w.Turu == (int?)type);
+            IQueryable<Entities.HsbPlaniSabitleri> queryParam = _context.HsbPlaniSabitleri.Where(w => w.TaniKodu == ndId && w.Turu == type);
             if (!key.IsAllKey())
             {
                 var (keyLow, keyUp) = key.ToCase();
@@ -193,6 +195,33 @@ namespace Lanronix.SivitCare.Api.Services
             }
             retVal.Result = await query.Select(s => new ServiceDto { Code = s.Kodu, Id = s.Id, Name = s.Adi,Cost = s.Tutar })
                 .ToTakeListAsync(key.IsAllKey());
+            if (!retVal.Result.Any())
+                retVal.Set(HttpStatusCode.NoContent);
+            return retVal;
+        }
+
+        /// <summary>
+        /// Adı aranan metni içeren hizmet paketlerini (PAKET_GRUBU) hizmetleriyle (PAKET_HIZMETI → HIZMET_KALEMI) getirir
+        /// </summary>
+        public async Task<StatusDto<IEnumerable<QuickPackageDto>>> GetSearchPackageServicesAsync(string key)
+        {
+            var retVal = new StatusDto<IEnumerable<QuickPackageDto>>();
+            if (!SearchKeyValid(retVal, key, SearchMinLength))
+                return retVal;
+            IQueryable<Entities.PaketGrubu> query = _context.PaketGrubu.Where(w => w.Goster == null);
+            if (!key.IsAllKey())
+            {
+                var (keyLow, keyUp) = key.ToCase();
+                query = query.Where(w => w.PaketIsmi.ToLower().Contains(keyLow) || w.PaketIsmi.ToUpper().Contains(keyUp));
+            }
+            retVal.Result = await query.OrderBy(o => o.PaketIsmi).Select(s => new QuickPackageDto
+            {
+                PackageName = s.PaketIsmi,
+                ServiceDtos = _context.PaketHizmeti.Where(w => w.PaketKodu == s.Id)
+                    .Join(_context.HizmetKalemi, ph => ph.TetkikSira, hk => hk.Id, (ph, hk) => new { ph, hk })
+                    .OrderBy(o => o.ph.Siralama)
+                    .Select(x => new ServiceDto { Id = x.hk.Id, Code = x.hk.HizmetKodu, Name = x.hk.TetkikIsmi }).ToList()
+            }).ToTakeListAsync(key.IsAllKey());
             if (!retVal.Result.Any())
                 retVal.Set(HttpStatusCode.NoContent);
             return retVal;

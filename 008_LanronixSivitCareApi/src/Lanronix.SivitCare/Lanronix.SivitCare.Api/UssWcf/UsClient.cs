@@ -31,4 +31,10 @@ public class UssClient : IUssClient
             await _client.CloseAsync();
         }
     }
+
+    public Task AbortAsync()
+    {
+        _client.Abort();
+        return Task.CompletedTask;
+    }
 }

@@ -3,14 +3,14 @@ using System.Threading.Tasks;
 using LanroNix.AspNetCore.Hbys.Controllers;
 using LanroNix.Model.Dto;
 using LanroNix.Utils;
-using Lanronix.VelviLio.Api.Model.Dto;
-using Lanronix.VelviLio.Api.Model.Dto.Request;
-using Lanronix.VelviLio.Api.Model.Dto.Response;
-using Lanronix.VelviLio.Api.Services.Contracts;
-using Lanronix.VelviLio.Ef.Entities;
+using Lanronix.SivitCare.Api.Model.Dto;
+using Lanronix.SivitCare.Api.Model.Dto.Request;
+using Lanronix.SivitCare.Api.Model.Dto.Response;
+using Lanronix.SivitCare.Api.Services.Contracts;
+using Lanronix.SivitCare.Ef.Entities;
 using Microsoft.AspNetCore.Mvc;
 
-namespace Lanronix.VelviLio.Api.Controllers
+namespace Lanronix.SivitCare.Api.Controllers
 {
     public class FallRiskScaleController : HbysAuthorizedController
     {

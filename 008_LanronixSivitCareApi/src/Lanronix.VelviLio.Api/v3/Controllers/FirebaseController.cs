@@ -1,14 +1,14 @@
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using LanroNix.AspNetCore.Hbys.Controllers;
-using Lanronix.VelviLio.Api.Model.Dto;
-using Lanronix.VelviLio.Api.Model.Dto.Request;
-using Lanronix.VelviLio.Api.Model.Dto.Response;
-using Lanronix.VelviLio.Api.Services.Contracts;
+using Lanronix.SivitCare.Api.Model.Dto;
+using Lanronix.SivitCare.Api.Model.Dto.Request;
+using Lanronix.SivitCare.Api.Model.Dto.Response;
+using Lanronix.SivitCare.Api.Services.Contracts;
 using Microsoft.AspNetCore.Mvc;
 
 
-namespace Lanronix.VelviLio.Api.Controllers
+namespace Lanronix.SivitCare.Api.Controllers
 {
     /// <summary>
     /// FCM pairing operations

@@ -24,7 +24,7 @@ using Lanronix.SivitCare.Api.Utils.Extensions;
 using Lanronix.SivitCare.Ef;
 using Lanronix.SivitCare.Ef.Entities;
 using Lanronix.SivitCare.Ef.Entities.Enums;
-using Lanronix.SivitCare.Ef.Entities.Enums.IcJob;
+using static Lanronix.SivitCare.Ef.Entities.Enums.IcJob;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Localization;
 
@@ -818,6 +818,81 @@ public class PatientSvc : BaseSvc, IPatientSvc
 				await _context.SaveChangesAsync();
 			}
 		}
+	}
+
+	/// <summary>
+	/// Yatan hasta dosyaları (ONKAYIT, YAT_POL = Y): kimlik, servis, hekim, hemşire, oda/yatak, kurum ve son vital değerleriyle.
+	/// departmentId: alt servis (POL_SER_ALT), 0 ise tümü. Kabul edilen: YATIS = Y; kabul bekleyen ve kabul edilen listeleri çıkışı yapılmamış dosyalardır.
+	/// </summary>
+	private IQueryable<PatientRes> PatientQuery(int departmentId, PatientListType type)
+	{
+		IQueryable<Onkayit> visits = _context.Onkayit.Where(w => w.YatPol == "Y");
+		if (departmentId > 0)
+			visits = visits.Where(w => w.PolSerAlt == departmentId);
+		visits = type switch
+		{
+			PatientListType.Accepted => visits.Where(w => w.Yatis == "Y" && w.CikisTarihi == null),
+			PatientListType.NotAccepted => visits.Where(w => (w.Yatis ?? "") != "Y" && w.CikisTarihi == null),
+			_ => visits
+		};
+
+		return from o in visits
+			join k in _context.KimlikBilgi on o.KimlikNo equals k.Id
+			join sa in _context.ServisAlt on o.PolSerAlt equals sa.Id into saj
+			from sa in saj.DefaultIfEmpty()
+			join r in _context.OdaBilgisi on o.OdaNo equals r.Id into rj
+			from r in rj.DefaultIfEmpty()
+			orderby o.KayitTarihi descending
+			select new PatientRes
+			{
+				Id = k.Id,
+				CitizenId = k.TckimlikNo,
+				Name = k.HastaAdi,
+				SurName = k.Soyadi,
+				BirthDate = k.DogumTarihi,
+				Gender = k.Cinsiyet,
+				Doctor = _context.DoktorBilgi.Where(d => d.Id == o.Doktor).Select(d => d.Adsoyad).FirstOrDefault(),
+				DoctorId = o.Doktor ?? 0,
+				ResponsibleDoctor = _context.DoktorBilgi.Where(d => d.Id == o.SorumluDoktor).Select(d => d.Adsoyad).FirstOrDefault(),
+				ResponsibleDoctorId = o.SorumluDoktor,
+				RecordDate = o.KayitTarihi,
+				PrtNo = (o.YatPol == "Y" ? o.YprotokolNo : o.ProtokolNo) ?? 0,
+				PreRegisterId = o.Id,
+				BloodGroupCode = k.KanGrubu,
+				FileType = o.DosyaTuru,
+				RoomBed = r == null ? null : r.OdaAdi + " / " + r.YatakNo,
+				BedId = o.OdaNo,
+				RoomNo = r == null ? null : r.Odano,
+				EstimatedDay = o.TahminiYatacagiGun,
+				Diagnoses = string.Join(", ", _context.TaniOnTani.Where(t => t.KayitId == o.Id)
+					.Join(_context.Icd10, t => t.TaniOntani, i => i.Id, (t, i) => i.Kod)),
+				IsAccepted = o.Yatis == "Y",
+				NurseId = o.HemsireId,
+				Nurse = _context.Kullanicilar.Where(u => u.Id == o.HemsireId).Select(u => u.AdSoyad).FirstOrDefault(),
+				DischargeStatus = o.CikisDurumu,
+				PreprationStatus = (DischargeStatus?)o.CikisDurumuHazirlik,
+				DischargeDate = o.CikisTarihi,
+				SubDepartmentId = o.PolSerAlt,
+				SubDepartmentName = sa == null ? null : sa.ServisAdi,
+				AdmissionDate = o.DosyaAcmaTarihi,
+				PayerId = o.KurumKodu,
+				Payer = _context.Kurumlar.Where(p => p.KurumKodu == o.KurumKodu).Select(p => p.KurumAdi).FirstOrDefault(),
+				PolicyId = o.GrupTipi,
+				Policy = _context.GrupTipi.Where(g => g.GrupKodu == o.GrupTipi).Select(g => g.GrupAdi).FirstOrDefault(),
+				Hr = _context.IcLatestValues.Where(v => v.PreRegisterId == o.Id && v.VitalType == VitalDefType.Hr)
+					.OrderByDescending(v => v.Date).Select(v => v.Value).FirstOrDefault(),
+				Spo2 = _context.IcLatestValues.Where(v => v.PreRegisterId == o.Id && v.VitalType == VitalDefType.Spo2)
+					.OrderByDescending(v => v.Date).Select(v => v.Value).FirstOrDefault(),
+				Abps = _context.IcLatestValues.Where(v => v.PreRegisterId == o.Id && v.VitalType == VitalDefType.AbpS)
+					.OrderByDescending(v => v.Date).Select(v => v.Value).FirstOrDefault(),
+				Abpd = _context.IcLatestValues.Where(v => v.PreRegisterId == o.Id && v.VitalType == VitalDefType.AbpD)
+					.OrderByDescending(v => v.Date).Select(v => v.Value).FirstOrDefault(),
+				Temp = _context.IcLatestValues.Where(v => v.PreRegisterId == o.Id && v.VitalType == VitalDefType.Temp)
+					.OrderByDescending(v => v.Date).Select(v => v.Value).FirstOrDefault(),
+				Glucose = _context.IcLatestValues.Where(v => v.PreRegisterId == o.Id && v.VitalType == VitalDefType.Glucose)
+					.OrderByDescending(v => v.Date).Select(v => v.Value).FirstOrDefault(),
+				YatPol = o.YatPol
+			};
 	}
 
 	private async Task<bool> IsValidCitizenId(long key)

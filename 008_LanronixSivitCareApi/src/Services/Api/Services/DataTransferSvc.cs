@@ -3,6 +3,7 @@ using System.Linq;
 using System.Net;
 using System.Threading.Tasks;
 
+using Lanronix.SivitCare.Api.Model.Enums;
 using Lanronix.SivitCare.Api.Model.Dto.Request;
 using Lanronix.SivitCare.Api.Model.Dto.Response;
 using Lanronix.SivitCare.Api.Services.Base;
@@ -93,7 +94,7 @@ public class DataTransferSvc : BaseSvc, IDataTransferSvc {
         var kod = req.DeviceAlarmType == DeviceAlarmType.Decrease ? VitalDefType.VitalDown : VitalDefType.VitalUp;
 
         var defId = await _context.YbIzlemTanim
-            .Where(w => w.Tip == (int)VitalType.Parameter && w.Kod == (int)kod && (w.SabitKurumId ?? 1) == _currentUserSvc.InstutionId)
+            .Where(w => w.Tip == VitalType.Parameter && w.Kod == kod && (w.SabitKurumId ?? 1) == _currentUserSvc.InstutionId)
             .Select(s => s.Id)
             .FirstOrDefaultAsync();
 

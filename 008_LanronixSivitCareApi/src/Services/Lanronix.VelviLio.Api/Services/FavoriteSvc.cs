@@ -1,24 +1,24 @@
 using System.Linq.Expressions;
 using System.Net;
-using Lanronix.VelviLio.Api.Model.Dto.Request;
-using Lanronix.VelviLio.Api.Model.Dto.Response;
-using Lanronix.VelviLio.Api.Services.Base;
-using Lanronix.VelviLio.Api.Services.Contracts;
-using Lanronix.VelviLio.Ef;
-using Lanronix.VelviLio.Ef.Entities;
-using Lanronix.VelviLio.Ef.Entities.Enums;
+using Lanronix.SivitCare.Api.Model.Dto.Request;
+using Lanronix.SivitCare.Api.Model.Dto.Response;
+using Lanronix.SivitCare.Api.Services.Base;
+using Lanronix.SivitCare.Api.Services.Contracts;
+using Lanronix.SivitCare.Ef;
+using Lanronix.SivitCare.Ef.Entities;
+using Lanronix.SivitCare.Ef.Entities.Enums;
 using LanroNix.AspNetCore.Hbys.Services.Contracts;
 using LanroNix.Model.Dto;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Localization;
 
-namespace Lanronix.VelviLio.Api.Services;
+namespace Lanronix.SivitCare.Api.Services;
 
 public class FavoriteSvc : CrudSvc<IcFavorite, FavoriteRes, FavoriteReq>, IFavoriteSvc
 {
     private readonly IDistributedCacheSvc _cacheSvc;
 
-    public FavoriteSvc(VelviLioContext context, IStringLocalizer<VelviLioRes> localizer, ICurrentUserSvc currentUserSvc, IDistributedCacheSvc cacheSvc) : base(context, localizer, currentUserSvc)
+    public FavoriteSvc(SivitCareContext context, IStringLocalizer<SivitCareRes> localizer, ICurrentUserSvc currentUserSvc, IDistributedCacheSvc cacheSvc) : base(context, localizer, currentUserSvc)
     {
         _cacheSvc = cacheSvc;
     }

@@ -1,8 +1,8 @@
-using Lanronix.VelviLio.Api.Model.Dto.Fcm;
-using Lanronix.VelviLio.Api.Services.Contracts;
+using Lanronix.SivitCare.Api.Model.Dto.Fcm;
+using Lanronix.SivitCare.Api.Services.Contracts;
 using FirebaseAdmin.Messaging;
 
-namespace Lanronix.VelviLio.Api.Services
+namespace Lanronix.SivitCare.Api.Services
 {
     public class FcmService : IFcmService
     {

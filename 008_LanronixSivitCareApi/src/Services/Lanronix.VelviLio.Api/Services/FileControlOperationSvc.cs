@@ -1,22 +1,22 @@
 using System.Net;
-using Lanronix.VelviLio.Api.Model.Enums;
-using Lanronix.VelviLio.Api.Services.Base;
-using Lanronix.VelviLio.Api.Services.Contracts;
-using Lanronix.VelviLio.Api.Utils.Extensions;
-using Lanronix.VelviLio.Ef;
-using Lanronix.VelviLio.Ef.Entities;
-using Lanronix.VelviLio.Ef.Entities.Enums;
+using Lanronix.SivitCare.Api.Model.Enums;
+using Lanronix.SivitCare.Api.Services.Base;
+using Lanronix.SivitCare.Api.Services.Contracts;
+using Lanronix.SivitCare.Api.Utils.Extensions;
+using Lanronix.SivitCare.Ef;
+using Lanronix.SivitCare.Ef.Entities;
+using Lanronix.SivitCare.Ef.Entities.Enums;
 using LanroNix.AspNetCore.Hbys.Services.Contracts;
 using LanroNix.Model.Exceptions;
 using Microsoft.AspNetCore.Http;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Localization;
 
-namespace Lanronix.VelviLio.Api.Services;
+namespace Lanronix.SivitCare.Api.Services;
 
 public partial class FileControlOperationSvc : BaseSvc, IFileControlOperationSvc
 {
-    public FileControlOperationSvc(VelviLioContext context, IStringLocalizer<VelviLioRes> localizer,
+    public FileControlOperationSvc(SivitCareContext context, IStringLocalizer<SivitCareRes> localizer,
         ICurrentUserSvc currentUserSvc) : base(context, localizer, currentUserSvc)
     {
     }

@@ -2,7 +2,7 @@ using System.Runtime.CompilerServices;
 using FirebaseAdmin;
 using Google.Apis.Auth.OAuth2;
 
-namespace Lanronix.VelviLio.Api.Services;
+namespace Lanronix.SivitCare.Api.Services;
 
 public static class FirebaseInitializer
 {

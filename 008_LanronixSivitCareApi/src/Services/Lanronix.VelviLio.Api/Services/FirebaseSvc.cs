@@ -1,21 +1,21 @@
 using System.Net;
-using Lanronix.VelviLio.Api.Model.Dto;
-using Lanronix.VelviLio.Api.Model.Dto.Request;
-using Lanronix.VelviLio.Api.Model.Dto.Response;
-using Lanronix.VelviLio.Api.Services.Contracts;
-using Lanronix.VelviLio.Ef;
-using Lanronix.VelviLio.Ef.Entities;
+using Lanronix.SivitCare.Api.Model.Dto;
+using Lanronix.SivitCare.Api.Model.Dto.Request;
+using Lanronix.SivitCare.Api.Model.Dto.Response;
+using Lanronix.SivitCare.Api.Services.Contracts;
+using Lanronix.SivitCare.Ef;
+using Lanronix.SivitCare.Ef.Entities;
 using LanroNix.C4Client;
 using Microsoft.EntityFrameworkCore;
 
-namespace Lanronix.VelviLio.Api.Services;
+namespace Lanronix.SivitCare.Api.Services;
 
 public partial class FirebaseSvc : IFirebaseSvc
 {
-    private readonly VelviLioContext _context;
+    private readonly SivitCareContext _context;
     private readonly IC4SoapClient _c4SoapClient;
 
-    public FirebaseSvc(IC4SoapClient c4SoapClient, VelviLioContext context)
+    public FirebaseSvc(IC4SoapClient c4SoapClient, SivitCareContext context)
     {
         _c4SoapClient = c4SoapClient;
         _context = context;

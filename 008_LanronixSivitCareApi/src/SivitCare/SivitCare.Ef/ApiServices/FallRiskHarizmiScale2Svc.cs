@@ -3,7 +3,6 @@ using LanroNix.AspNetCore.Hbys.Services.Contracts;
 using LanroNix.Model.Dto;
 using Lanronix.SivitCare.Api.Model.Dto.Request;
 using Lanronix.SivitCare.Api.Model.Dto.Response;
-using Lanronix.SivitCare.Api.Model.ValidationRules;
 using Lanronix.SivitCare.Api.Services.Base;
 using Lanronix.SivitCare.Api.Services.Contracts;
 using Lanronix.SivitCare.Ef;
@@ -13,7 +12,7 @@ using Microsoft.Extensions.Localization;
 using System.Net;
 using Lanronix.SivitCare.Ef.Entities.Enums;
 using Lanronix.SivitCare.Api.Model.Dto;
-using Lanronix.SivitCare.Ef.Entities.Enums.IcJob;
+using static Lanronix.SivitCare.Ef.Entities.Enums.IcJob;
 
 namespace Lanronix.SivitCare.Api.Services;
 
@@ -58,6 +57,11 @@ public class FallRiskHarizmiScale2Svc : CrudSvc<HarizmiOlcegiV2, FallRiskHarizmi
 
         return status;
     }
+
+    private IQueryable<FallRiskHarizmiScale2Res> GetQuery(int protocolNo) => Table
+        .Where(w => w.ProtokolNo == protocolNo && w.YatPol == "Y")
+        .OrderByDescending(o => o.KayitTarihi).ThenByDescending(o => o.Id)
+        .Select(ToDto());
 
     protected override async Task AddOtherPropertyAsync(HarizmiOlcegiV2 entity)
     {

@@ -4,13 +4,10 @@ using Lanronix.SivitCare.Api.Model.Dto.Uss;
 using Lanronix.SivitCare.Api.Services.Contracts;
 using Lanronix.SivitCare.Ef;
 using Lanronix.SivitCare.Ef.Entities.Enums;
-using LanroNix.AspNetCore.Hbys.Abstractions;
 using LanroNix.AspNetCore.Hbys.Services.Contracts;
 using Lanronix.Clinical.Utils.Dto;
 using Lanronix.Clinical.Utils.Enums;
 using LanroNix.Model.Dto;
-using LanroNix.Model.Utils.Token;
-using LanroNix.Model.Utils.Token.Uss;
 using LanroNix.Utils.Converter;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Localization;
@@ -199,7 +196,7 @@ public class UssSvc : Base.BaseSvc, IUssSvc
 
     private async Task Score(UssDataDto data)
     {
-        var resScore = await _scoreSvc.GetAllAsync(data.VisitId);
+        var resScore = await _scoreSvc.GetScoresAsync(data.VisitId, ScoreType.Apache, ScoreType.Glasgow, ScoreType.Sofa, ScoreType.Saps);
         if (!resScore.IsSuccess || !resScore.Result.Any()) return;
 
         var scores = resScore.Result.ToList();
@@ -265,8 +262,8 @@ public class UssSvc : Base.BaseSvc, IUssSvc
     {
         return eye switch
         {
-            BestEyeRespone.Spontanous => 4,
-            BestEyeRespone.ToSpeech => 3,
+            BestEyeRespone.Spontaneously => 4,
+            BestEyeRespone.ToVerbalCommand => 3,
             BestEyeRespone.ToPain => 2,
             _ => 1
         };
@@ -288,11 +285,11 @@ public class UssSvc : Base.BaseSvc, IUssSvc
     {
         return motor switch
         {
-            BestMotorResponse.ObeyCommands => 6,
-            BestMotorResponse.LocalisesPain => 5,
-            BestMotorResponse.FleetWithdrawal => 4,
-            BestMotorResponse.AbnormalFlexion => 3,
-            BestMotorResponse.ExtensionOfUpperLimbs => 2,
+            BestMotorResponse.ObeysCommands => 6,
+            BestMotorResponse.LocalizesPain => 5,
+            BestMotorResponse.WithdrawalFromPain => 4,
+            BestMotorResponse.FlexionToPain => 3,
+            BestMotorResponse.ExtensionToPain => 2,
             _ => 1
         };
     }
@@ -301,7 +298,7 @@ public class UssSvc : Base.BaseSvc, IUssSvc
     {
         data.Ventilation = await (from hc in _context.YbHastaCihaz
             join ct in _context.YbCihazTanim on hc.CihazId equals ct.Id
-            where hc.OnkayitId == data.VisitId && ct.CihazTuru == CihazTuru.VentilatorCihaz
+            where hc.OnkayitId == data.VisitId && ct.CihazTuru == DeviceType.Ventilator
             select new UssVentilationDto
             {
                 MethodCode = hc.VentilasyonYontemi.GetValueOrDefault(),

@@ -38,5 +38,17 @@ namespace Lanronix.SivitCare.Api.Model.Dto.Uss
         public List<UssBloodGasDto> BloodGas { get; set; }
         public List<int> Catheter { get; set; }       
         public List<UssVentilationDto> Ventilation { get; set; }
+        public DateTime? AdmissionDate { get; set; }
+        public string Barkod { get; set; }
+        public string BaseReason { get; set; }
+        public string Diagnosis { get; set; }
+        public DateTime? DischargeDate { get; set; }
+        public string LocationUnitName { get; set; }
+        public string PayerGroup { get; set; }
+        public string ReceivingUnitName { get; set; }
+        public DateTime? RegisteredDate { get; set; }
+        public string SendingUnitName { get; set; }
+        public string ServiceUnitName { get; set; }
+        public string TransferResult { get; set; }
     }
 }

@@ -10,7 +10,7 @@ using Microsoft.EntityFrameworkCore;
 
 namespace Lanronix.SivitCare.Api.Utils.Helper.ScoreLogger
 {
-    public class ApacheScoreLogger : Ef.Entities.ScoreLogger, IApacheScoreLogger
+    public class ApacheScoreLogger : ScoreLogger, IApacheScoreLogger
     {
 
         public ApacheScoreLogger(SivitCareContext context, ICurrentUserSvc currentUserSvc) : base(context, currentUserSvc)

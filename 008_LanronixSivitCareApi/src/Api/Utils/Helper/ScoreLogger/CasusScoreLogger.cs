@@ -6,7 +6,7 @@ using Microsoft.EntityFrameworkCore;
 
 namespace Lanronix.SivitCare.Api.Utils.Helper.ScoreLogger
 {
-    public class CasusScoreLogger : Ef.Entities.ScoreLogger,ICasusScoreLogger
+    public class CasusScoreLogger : ScoreLogger,ICasusScoreLogger
     {
         public CasusScoreLogger(SivitCareContext context, ICurrentUserSvc currentUserSvc) : base(context, currentUserSvc)
         {

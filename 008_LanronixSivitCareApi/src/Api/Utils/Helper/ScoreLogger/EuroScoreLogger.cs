@@ -6,7 +6,7 @@ using Microsoft.EntityFrameworkCore;
 
 namespace Lanronix.SivitCare.Api.Utils.Helper.ScoreLogger
 {
-    public class EuroScoreLogger : Ef.Entities.ScoreLogger,IEuroScoreLogger
+    public class EuroScoreLogger : ScoreLogger,IEuroScoreLogger
     {
         public EuroScoreLogger(SivitCareContext context, ICurrentUserSvc currentUserSvc) : base(context, currentUserSvc)
         {

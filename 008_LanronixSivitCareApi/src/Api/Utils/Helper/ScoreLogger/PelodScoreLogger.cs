@@ -10,7 +10,7 @@ using Microsoft.EntityFrameworkCore;
 
 namespace Lanronix.SivitCare.Api.Utils.Helper.ScoreLogger
 {
-    public class PelodScoreLogger : Ef.Entities.ScoreLogger,IPelodScoreLogger
+    public class PelodScoreLogger : ScoreLogger,IPelodScoreLogger
     {
         public PelodScoreLogger(SivitCareContext context, ICurrentUserSvc currentUserSvc) : base(context, currentUserSvc)
         {

@@ -1,5 +1,4 @@
 using Lanronix.SivitCare.Ef.Entities.Enums;
-using Lanronix.SivitCare.Ef.Entities.Enums.Common;
 
 namespace Lanronix.SivitCare.Api.Model.Dto.Response
 {

@@ -1,6 +1,5 @@
 using System;
 using LanroNix.Model.Dto.Abstractions;
-using Lanronix.SivitCare.Ef.Entities.Enums.FoodAllergy;
 
 namespace Lanronix.SivitCare.Api.Model.Dto.Response
 {

@@ -1,6 +1,5 @@
 using Lanronix.SivitCare.Api.Model.Dto.Request;
 using Lanronix.SivitCare.Ef.Entities.Enums;
-using static Lanronix.SivitCare.Ef.Entities.Enums.LookupClass;
 
 namespace Lanronix.SivitCare.Api.Model.Dto.Response
 {

@@ -10,5 +10,6 @@ namespace Lanronix.SivitCare.Api.Model.Dto.Response
         public string PackageName { get; set; }
         public int NutritionType { get; set; }
         public int RationId { get; set; }
+        public int PackageId { get; set; }
     }
 }

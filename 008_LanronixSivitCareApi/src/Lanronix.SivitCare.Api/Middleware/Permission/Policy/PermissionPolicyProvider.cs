@@ -30,6 +30,6 @@ internal class PermissionPolicyProvider : IAuthorizationPolicyProvider
 
     public async Task<AuthorizationPolicy> GetFallbackPolicyAsync()
     {
-        return await FallbackPolicyProvider.GetDefaultPolicyAsync();
+        return await FallbackPolicyProvider.GetFallbackPolicyAsync();
     }
 }

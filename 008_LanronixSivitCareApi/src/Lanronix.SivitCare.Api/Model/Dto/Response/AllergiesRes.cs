@@ -10,5 +10,6 @@ namespace Lanronix.SivitCare.Api.Model.Dto.Response
         public string Description { get; set; }
         public string Code { get; set; }
         public string Name { get; set; }
+        public int PatientId { get; set; }
     }
 }

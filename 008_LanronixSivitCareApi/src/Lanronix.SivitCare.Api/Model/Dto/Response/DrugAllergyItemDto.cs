@@ -1,5 +1,4 @@
 using LanroNix.Model.Dto.Abstractions;
-using static Lanronix.SivitCare.Ef.Configurations.Okr;
 
 namespace Lanronix.SivitCare.Api.Model.Dto.Response
 {

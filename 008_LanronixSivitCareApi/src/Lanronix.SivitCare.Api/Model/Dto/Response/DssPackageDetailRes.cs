@@ -14,5 +14,12 @@ namespace Lanronix.SivitCare.Api.Model.Dto.Response
         public string ConditionValue { get; set; }
         public int? RedirectType { get; set; }
         public int Type { get; set; }
+        public int PreRegisterId { get; set; }
+        public bool ReadOnly { get; set; }
+        public int? MandatoryPackageDetailId { get; set; }
+        public int PackageDetailId { get; set; }
+        public bool IsMandatory { get; set; }
+        public string Explanation { get; set; }
+        public string ExplanationDetail { get; set; }
     }
 }

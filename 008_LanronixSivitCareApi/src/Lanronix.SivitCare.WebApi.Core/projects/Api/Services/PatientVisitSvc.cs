@@ -4,7 +4,6 @@ using Lanronix.SivitCare.Api.Model.Dto.Request;
 using Lanronix.SivitCare.Api.Model.Enums;
 using Lanronix.SivitCare.Api.Services.Base;
 using Lanronix.SivitCare.Api.Services.Contracts;
-using Lanronix.SivitCare.Api.Services.Resources;
 using Lanronix.SivitCare.Ef;
 using Lanronix.SivitCare.Ef.Entities;
 using Lanronix.SivitCare.Ef.Entities.Enums;
@@ -202,6 +201,50 @@ public class PatientVisitSvc : BaseSvc, IPatientVisitSvc
 		await _context.SaveChangesAsync();
 
 		return result;
+	}
+
+	/// <summary>
+	/// Hastanın yatış dosyaları (ONKAYIT, YAT_POL = Y): servis, hekim, hemşire, oda/yatak, kurum, tanılar ve başvuru şikâyeti (epikriz) ile, en yeni önce.
+	/// </summary>
+	private IQueryable<PatientVisitDto> GetQuery()
+	{
+		return from o in _context.Onkayit.Where(w => w.YatPol == "Y")
+			join sa in _context.ServisAlt on o.PolSerAlt equals sa.Id into saj
+			from sa in saj.DefaultIfEmpty()
+			join r in _context.OdaBilgisi on o.OdaNo equals r.Id into rj
+			from r in rj.DefaultIfEmpty()
+			orderby o.KayitTarihi descending
+			select new PatientVisitDto
+			{
+				VisitId = o.Id,
+				PatientId = o.KimlikNo,
+				DepartmentId = o.PolSerAlt,
+				Department = sa == null ? null : sa.ServisAdi,
+				Doctor = _context.DoktorBilgi.Where(d => d.Id == o.Doktor).Select(d => d.Adsoyad).FirstOrDefault(),
+				DoctorId = o.Doktor,
+				ResponsibleDoctor = _context.DoktorBilgi.Where(d => d.Id == o.SorumluDoktor).Select(d => d.Adsoyad).FirstOrDefault(),
+				ResponsibleDoctorId = o.SorumluDoktor,
+				RecordDate = o.KayitTarihi,
+				AdmissionDate = o.DosyaAcmaTarihi,
+				ProtocolNo = ((o.YatPol == "Y" ? o.YprotokolNo : o.ProtokolNo) ?? 0).ToString(),
+				Diagnosis = _context.TaniOnTani.Where(t => t.KayitId == o.Id)
+					.Join(_context.Icd10, t => t.TaniOntani, i => i.Id, (t, i) => new DiagnosisDto { Code = i.Kod, Name = i.Aciklama })
+					.ToList(),
+				FileType = o.DosyaTuru,
+				RoomBed = r == null ? null : r.OdaAdi + " / " + r.YatakNo,
+				BedId = o.OdaNo,
+				RoomNo = r == null ? null : r.Odano,
+				IsAccepted = o.Yatis == "Y",
+				Nurse = _context.Kullanicilar.Where(u => u.Id == o.HemsireId).Select(u => u.AdSoyad).FirstOrDefault(),
+				NurseId = o.HemsireId,
+				PayerId = o.KurumKodu,
+				Payer = _context.Kurumlar.Where(p => p.KurumKodu == o.KurumKodu).Select(p => p.KurumAdi).FirstOrDefault(),
+				PolicyId = o.GrupTipi,
+				Policy = _context.GrupTipi.Where(g => g.GrupKodu == o.GrupTipi).Select(g => g.GrupAdi).FirstOrDefault(),
+				DischargeStatus = o.CikisDurumu,
+				DischargeDate = o.CikisTarihi,
+				Complaint = _context.DigerBilgiler.Where(e => e.MuayeneId == o.Id).Select(e => e.Sikayeti).FirstOrDefault()
+			};
 	}
 
 	private int LabRadCount(int patientId, int preRegisterId, string labRad)

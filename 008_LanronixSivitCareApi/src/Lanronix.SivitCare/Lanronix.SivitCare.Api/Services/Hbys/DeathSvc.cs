@@ -218,7 +218,7 @@ public class DeathSvc : CrudSvc<OlumBilgi, DeathRes, DeathReq>, IDeathSvc
             EditedBy = i.DuzenleyenMemur,
             EditedNameBy = _context.Personel
                 .Where(w => w.Id == (i.DuzenleyenMemur ?? 0))
-                .Select(s => s.PersonelAdi + " " + s.PersonelSoyadi).FirstOrDefault(),
+                .Select(s => s.PersonelAdi + " " + s.Soyadi).FirstOrDefault(),
             DeathCause = i.OlumNedeni.GetValueOrDefault(0),
             DeathCauseIcd = i.OlumNedeniIcd,
             RecordTime = i.KayitTarihi.GetValueOrDefault(),
@@ -249,13 +249,13 @@ public class DeathSvc : CrudSvc<OlumBilgi, DeathRes, DeathReq>, IDeathSvc
             OtopsiyleFazlaBilgiEdilir = "T".Equals(i.OtopsiyleFazlaBilgiEdilir),
             NufusKagidiniImhaEden = i.NufusKagidiniImhaEden,
             NufusKagidiniImhaEdenAdSoyad = _context.Personel.Where(w => w.Id == i.NufusKagidiniImhaEden)
-                .Select(s => s.PersonelAdi + " " + s.PersonelSoyadi).FirstOrDefault(),
+                .Select(s => s.PersonelAdi + " " + s.Soyadi).FirstOrDefault(),
             ImhayiOnaylayan = i.ImhayiOnaylayan,
             ImhayiOnaylayanAdSoyad = _context.Personel.Where(w => w.Id == i.ImhayiOnaylayan)
-                .Select(s => s.PersonelAdi + " " + s.PersonelSoyadi).FirstOrDefault(),
+                .Select(s => s.PersonelAdi + " " + s.Soyadi).FirstOrDefault(),
             DuzenlemeyiOnaylayan = i.DuzenlemeyiOnaylayan,
             DuzenlemeyiOnaylayanAdSoyad = _context.Personel.Where(w => w.Id == i.DuzenlemeyiOnaylayan)
-                .Select(s => s.PersonelAdi + " " + s.PersonelSoyadi).FirstOrDefault(),
+                .Select(s => s.PersonelAdi + " " + s.Soyadi).FirstOrDefault(),
             ImhaTarihi = i.ImhaTarihi,
             ImhaOnayTarihi = i.ImhaOnayTarihi,
             DuzenlemeOnayTarihi = i.DuzenlemeOnayTarihi,

@@ -3,7 +3,6 @@ using Lanronix.SivitCare.Api.Services.Contracts;
 using Lanronix.SivitCare.Api.Utils.Helper.ScoreLogger;
 using Lanronix.SivitCare.Ef;
 using Lanronix.SivitCare.Ef.Entities.Interface.ScoreLogger;
-using LanroNix.Utils.Constants;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.AspNetCore.Builder.Extensions;

@@ -1,8 +1,5 @@
 using System.Linq;
-using Lanronix.Clinical.Utils.Exceptions;
 using LanroNix.Utils.Converter;
-using LanroNix.Utils.ExceptionHelper;
-using LanroNix.Utils.Resource;
 using Microsoft.Extensions.Localization;
 
 namespace Lanronix.SivitCare.Api.Utils.Extensions

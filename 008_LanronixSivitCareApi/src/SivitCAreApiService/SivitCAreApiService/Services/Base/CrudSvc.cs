@@ -96,6 +96,14 @@ public abstract class CrudSvc<TEntity, TDto, TReqDto> : BaseSvc where TEntity : 
 
     protected async Task CommitAsync() => await _context.SaveChangesAsync();
 
+    protected async Task<StatusDto<IEnumerable<TDto>>> GetAllAsync(Expression<Func<TEntity, bool>> predicate = null) {
+        var status = new StatusDto<IEnumerable<TDto>>();
+        var query = predicate is null ? Table : Table.Where(predicate);
+        status.Result = await query.Select(ToDto()).ToListAsync();
+
+        return status.Result.Any() ? status : status.Set(System.Net.HttpStatusCode.NoContent);
+    }
+
     public async Task<StatusDto<TDto>> GetByIdAsync(int id) {
         var status = new StatusDto<TDto>();
         var entity = await Table.FirstOrDefaultAsync(k => k.Id == id);

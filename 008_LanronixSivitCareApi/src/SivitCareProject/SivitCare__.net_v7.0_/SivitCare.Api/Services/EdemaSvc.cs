@@ -8,7 +8,7 @@ using Lanronix.SivitCare.Api.Services.Contracts;
 using Lanronix.SivitCare.Ef;
 using Lanronix.SivitCare.Ef.Entities;
 using Lanronix.SivitCare.Ef.Entities.Enums;
-using Lanronix.SivitCare.Ef.Entities.Enums.IcJob;
+using static Lanronix.SivitCare.Ef.Entities.Enums.IcJob;
 using LanroNix.AspNetCore.Hbys.Services.Contracts;
 using LanroNix.Model.Dto;
 using Microsoft.EntityFrameworkCore;

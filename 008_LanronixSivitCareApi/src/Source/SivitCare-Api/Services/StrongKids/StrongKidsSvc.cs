@@ -9,7 +9,6 @@ using Lanronix.SivitCare.Ef;
 using Lanronix.SivitCare.Ef.Entities;
 using LanroNix.AspNetCore.Hbys.Services.Contracts;
 using LanroNix.Model.Dto;
-using LanroNix.Model.Dto.Clinical.Response;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Localization;
 

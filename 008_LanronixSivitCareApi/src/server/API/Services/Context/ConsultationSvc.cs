@@ -174,6 +174,39 @@ namespace Lanronix.SivitCare.Api.Services
             entity.KonsulteEdenBrans = onPR?.Doktor is null or <= 0 ? null : onPR?.PolSer;
         }
 
+        /// <summary>
+        /// Konsültasyonları hasta, isteyen/istenen doktor ve servis adlarıyla dto'ya çevirir.
+        /// </summary>
+        private IQueryable<ConsultationRes> GetRawQuery(IQueryable<KonsulteBilgi> query)
+            => from con in query
+                join kb in _context.KimlikBilgi on con.KimlikNo equals kb.Id into patients
+                from kb in patients.DefaultIfEmpty()
+                select new ConsultationRes()
+                {
+                    Id = con.Id,
+                    PreRegisterId = con.IsteyenOnkayitId.GetValueOrDefault(),
+                    PatientId = con.KimlikNo.GetValueOrDefault(),
+                    CitizenId = kb.TckimlikNo,
+                    FullName = kb.HastaAdi + " " + kb.Soyadi,
+                    CallDate = con.CagirmaTarihi,
+                    ComingDate = con.GelmeTarihi,
+                    ExaminationFinding = con.KonsMuaBulgulari,
+                    ExaminationSummary = con.KonsMuaOzeti,
+                    ConsultationType = con.KonsulteTuru,
+                    ConsultingDoctorId = con.KonsulteEdenDoktor,
+                    ConsultingDoctor = _context.DoktorBilgi.Where(w => w.Id == con.KonsulteEdenDoktor).Select(s => s.Adsoyad).FirstOrDefault(),
+                    ConsultingDepartmentId = con.KonsulteEdenBrans,
+                    ConsultingDepartment = _context.Servis.Where(w => w.Id == con.KonsulteEdenBrans).Select(s => s.Ad).FirstOrDefault(),
+                    ConsultedDepartmentId = con.ServisKodu,
+                    ConsultedDepartment = _context.Servis.Where(w => w.Id == con.ServisKodu).Select(s => s.Ad).FirstOrDefault(),
+                    ConsultedDoctorId = con.KonsulteEdilenDr,
+                    ConsultedDoctor = _context.DoktorBilgi.Where(w => w.Id == con.KonsulteEdilenDr).Select(s => s.Adsoyad).FirstOrDefault(),
+                    Reason = con.IstemSebebi,
+                    TransactionUserId = con.IslemYapan,
+                    TransactionUser = _context.Kullanicilar.Where(w => w.Id == con.IslemYapan).Select(s => s.AdSoyad).FirstOrDefault(),
+                    TransactionDate = con.IslemTarihi
+                };
+
         protected override Expression<Func<KonsulteBilgi, ConsultationRes>> ToDto()
             => con => new ConsultationRes()
             {

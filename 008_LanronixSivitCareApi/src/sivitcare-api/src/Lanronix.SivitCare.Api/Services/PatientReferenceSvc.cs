@@ -4,7 +4,6 @@ using Lanronix.SivitCare.Api.Model.Dto.Response;
 using Lanronix.SivitCare.Api.Model.Dto;
 using Lanronix.SivitCare.Api.Services.Base;
 using Lanronix.SivitCare.Api.Services.Contracts;
-using Lanronix.SivitCare.Api.Utils.Filter.Constants;
 using Lanronix.SivitCare.Ef;
 using Lanronix.SivitCare.Ef.Entities.Enums;
 using Lanronix.SivitCare.Ef.Entities;

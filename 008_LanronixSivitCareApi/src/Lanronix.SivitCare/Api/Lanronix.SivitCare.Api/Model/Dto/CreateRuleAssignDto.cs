@@ -1,4 +1,4 @@
-using Lanronix.SivitCare.Ef.Entities.Enums.IcJob;
+using static Lanronix.SivitCare.Ef.Entities.Enums.IcJob;
 using LanroNix.Model.Dto.Abstractions;
 
 namespace Lanronix.SivitCare.Api.Model.Dto;

@@ -11,4 +11,8 @@ public class DeviceSummaryDetailDto : RaldezaDto
     public string? DeviceName { get; set; }
     public string? RoomNo { get; set; }
     public string? BedNo { get; set; }
+    public string ModelName { get; set; }
+    public int Count { get; set; }
+    public int ActiveCount { get; set; }
+    public int PassiveCount { get; set; }
 }

@@ -8,4 +8,7 @@ public class DeviceSummaryDto : RaldezaDto
     public DeviceType DeviceType { get; set; }
     public int Total { get; set; }
     public int Connected { get; set; }
+    public int Count { get; set; }
+    public int ActiveCount { get; set; }
+    public int PassiveCount { get; set; }
 }

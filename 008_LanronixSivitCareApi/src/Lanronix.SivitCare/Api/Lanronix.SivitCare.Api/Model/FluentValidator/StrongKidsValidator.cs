@@ -1,6 +1,5 @@
 using FluentValidation;
 using Lanronix.SivitCare.Api.Model.Dto.Request;
-using Lanronix.SivitCare.Api.Model.FluentValidator.Extensions;
 using Lanronix.SivitCare.Ef;
 using Lanronix.SivitCare.Ef.Entities;
 using Microsoft.EntityFrameworkCore;

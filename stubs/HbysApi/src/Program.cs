@@ -1,0 +1,97 @@
+// Stand-in for the main HBYS API ("karmedapi", SivitCare:LanronixApiUrl) that 008 PatientSvc forwards to. It takes
+// the calls PatientSvc sends and does them on the hbys database (ONKAYIT, ODABILGISI, SERVIS_ALT,
+// YUKLENEN_HIZMETLER), answering in the shapes PatientSvc reads:
+//   POST   api/yatis/kabul                     admission: bed, unit, nurse          -> {Islem, Hata}
+//   POST   api/yatis/nakil                     transfer to another unit/physician    -> {Islem, Hata}
+//   DELETE api/yatis/nakil?onkayitId=          undo the last transfer of the stay    -> true/false
+//   POST   api/yatis/taburcu                   discharge                             -> {Islem, Hata}
+//   DELETE api/yatis/taburcu/{id}              cancel the discharge (or its preparation) -> {Islem, Hata}
+//   POST   api/yatis/taburcu/hazirlik          discharge preparation                 -> {Islem, Hata}
+//   POST   api/yatis/taburcu/kontrol           can the stay be discharged            -> {Islem, Hata}
+//   POST   api/yatis/taburcu/kesinlestir       discharge with the prepared status    -> {Islem, Hata}
+//   POST   api/yatis/havale/{type}             referral (HSE): a new stay in the unit -> its id
+//   PUT    api/hastakabul/hizmettarihguncelle  service dates of the stay             -> OrderDateUpdateRes
+//   GET    api/Generic/Version                 the version of this stand-in (health check)
+// PatientSvc builds its URLs as "{BaseAddress}/api/...", so a doubled slash in the path is collapsed first.
+using System.Reflection;
+using System.Text.Json;
+using HbysApi;
+
+var builder = WebApplication.CreateBuilder(new WebApplicationOptions
+{
+    Args = args,
+    ContentRootPath = AppContext.BaseDirectory
+});
+// PatientSvc reads the answers with System.Text.Json defaults: property names as declared (Islem, Hata).
+builder.Services.ConfigureHttpJsonOptions(o => o.SerializerOptions.PropertyNamingPolicy = null);
+builder.Services.AddSingleton(new StayStore(builder.Configuration.GetConnectionString("Hbys")));
+
+var app = builder.Build();
+app.Use(async (context, next) =>
+{
+    var path = context.Request.Path.Value ?? "";
+    while (path.Contains("//")) path = path.Replace("//", "/");
+    context.Request.Path = path.Length > 1 ? path.TrimEnd('/') : path;
+    await next();
+});
+app.UseRouting();
+
+app.MapGet("/api/Generic/Version", () => Results.Ok(new { VersionStr = Assembly.GetExecutingAssembly().GetName().Version!.ToString() }));
+
+app.MapPost("/api/yatis/kabul", async (JsonElement body, StayStore store) =>
+    Results.Ok(await store.AdmitAsync(body.Int("onkayit_id"), body.Int("yatakId"), body.Int("yatisBirimi"), body.Int("hemsirekodu"))));
+
+app.MapPost("/api/yatis/nakil", async (JsonElement body, StayStore store) =>
+    Results.Ok(await store.TransferAsync(body.Int("onkayit_id"), body.Int("eskiBaskonsServisGrup"),
+        body.Int("eskiBaskonsServisAlt"), body.Int("hekimKodu"))));
+
+app.MapDelete("/api/yatis/nakil", async (int onkayitId, StayStore store) => Results.Ok(await store.UndoTransferAsync(onkayitId)));
+
+app.MapPost("/api/yatis/taburcu", async (JsonElement body, StayStore store) =>
+    Results.Ok(await store.DischargeAsync(body.Int("onkayit_id"), body.Int("taburcuDurumu"), body.Date("taburcuTarihi"))));
+
+app.MapDelete("/api/yatis/taburcu/{id:int}", async (int id, StayStore store) => Results.Ok(await store.CancelDischargeAsync(id)));
+
+app.MapPost("/api/yatis/taburcu/hazirlik", async (JsonElement body, StayStore store) =>
+    Results.Ok(await store.PrepareDischargeAsync(body.Int("onkayit_id"), body.Int("durum"))));
+
+app.MapPost("/api/yatis/taburcu/kontrol", async (JsonElement body, StayStore store) =>
+    Results.Ok(await store.CheckDischargeAsync(body.Int("onkayitId"), body.Date("taburcuTarihi"))));
+
+app.MapPost("/api/yatis/taburcu/kesinlestir", async (JsonElement body, StayStore store) =>
+    Results.Ok(await store.ConfirmDischargeAsync(body.Int("preRegisterId"), body.Date("date"), body.Int("preprationStatus"))));
+
+app.MapPost("/api/yatis/havale/{type:int}", async (int type, JsonElement body, StayStore store) =>
+{
+    var (id, error) = await store.ReferAsync(body.Int("onkayit_id"), type, body.Int("istemAlanKullaniciBirimi"), body.Int("tahminiYatacagiGun"));
+    return error == null ? Results.Ok(id) : Results.Problem(title: error, statusCode: StatusCodes.Status400BadRequest);
+});
+
+app.MapPut("/api/hastakabul/hizmettarihguncelle", async (JsonElement body, StayStore store) =>
+{
+    var ids = body.TryGetProperty("hizmetidleri", out var list) && list.ValueKind == JsonValueKind.Array
+        ? list.EnumerateArray().Select(e => e.GetInt32()).ToArray()
+        : Array.Empty<int>();
+    return Results.Ok(await store.UpdateServiceDatesAsync(body.Int("onkayitid"), body.Date("hizmetzamani"), ids));
+});
+
+app.Run();
+
+namespace HbysApi
+{
+    internal static class JsonBody
+    {
+        public static int? Int(this JsonElement body, string name) =>
+            body.TryGetProperty(name, out var v) && v.ValueKind == JsonValueKind.Number ? v.GetInt32() : null;
+
+        public static DateTime? Date(this JsonElement body, string name) =>
+            body.TryGetProperty(name, out var v) && v.ValueKind == JsonValueKind.String && DateTime.TryParse(v.GetString(), out var d)
+                ? d
+                : null;
+    }
+
+    /// <summary>The answer of most calls: whether it was done, and why not.</summary>
+    public record IslemCevap(bool Islem, string Hata);
+
+    public record OrderDateUpdateRes(bool Islem, bool Basarili, bool Uyari, string UyariMesaji, string BasariMesaji, int? Deger);
+}
