@@ -1,5 +1,6 @@
 #!/usr/bin/env bash
 # Starts one program with what it needs on this machine: ./run.sh inpatient | ./run.sh sivitcare
+# (./run.sh redis starts only Redis, as .ci/run does for the SivitCare tests)
 # (the database from db/setup.sh, the stand-ins it calls, then the API on 127.0.0.1 with its appsettings.json).
 set -euo pipefail
 ROOT="$(cd "$(dirname "${BASH_SOURCE[0]}")" && pwd)"
@@ -49,8 +50,11 @@ case "${1:-}" in
     cd "$ROOT/008_LanronixSivitCareApi"
     exec dotnet run -c Release --no-launch-profile
     ;;
+  redis)
+    start_redis
+    ;;
   *)
-    echo "usage: $0 inpatient|sivitcare" >&2
+    echo "usage: $0 inpatient|sivitcare|redis" >&2
     exit 2
     ;;
 esac
