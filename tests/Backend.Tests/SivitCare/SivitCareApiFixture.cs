@@ -20,6 +20,12 @@ using Xunit;
 
 namespace Backend.Tests.SivitCare;
 
+/// <summary>The test classes that call the SivitCare API share one running program.</summary>
+[CollectionDefinition("SivitCareApi")]
+public class SivitCareApiCollection : ICollectionFixture<SivitCareApiFixture>
+{
+}
+
 public sealed class SivitCareApiFixture : IAsyncLifetime
 {
     private IHost _host;

@@ -7,7 +7,8 @@ using Xunit;
 namespace Backend.Tests.SivitCare;
 
 /// <summary>The SivitCare API started as Program.Main starts it, called over HTTP; needs `bash db/setup.sh`.</summary>
-public class SivitCareApiTests : IClassFixture<SivitCareApiFixture>
+[Collection("SivitCareApi")]
+public class SivitCareApiTests
 {
     private static readonly JsonSerializerOptions Json = new(JsonSerializerDefaults.Web);
     private readonly SivitCareApiFixture _api;
