@@ -1,4 +1,3 @@
-using LanroNix.AspNetCore.Hbys.Result;
 using LanroNix.AspNetCore.Hbys.Services.Contracts;
 using LanroNix.Inpatient.Api.Model.Dto;
 using LanroNix.Inpatient.Api.Model.Dto.Base;
@@ -13,7 +12,7 @@ using Microsoft.EntityFrameworkCore;
 
 namespace LanroNix.Inpatient.Api.Services;
 
-public class OrderIslemSvc : OrderBaseSvc, IOrderIslemSvc
+public partial class OrderIslemSvc : OrderBaseSvc, IOrderIslemSvc
 {
     public async Task<StatusDto<OrderBaseResponseDto>> AddDoseRequest(
         AddDoseRequestEntry entry)

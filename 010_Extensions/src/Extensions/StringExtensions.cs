@@ -37,6 +37,16 @@ namespace LanroNix.Utils.Extensions
         }
 
         /// <summary>
+        /// Metni sayıya çevirir; sayı değilse 0 döner.
+        /// </summary>
+        /// <param name="s"></param>
+        /// <returns></returns>
+        public static decimal ToDecimalNecessarily(this string s)
+        {
+            return decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out decimal value) ? value : 0;
+        }
+
+        /// <summary>
         /// </summary>
         /// <param name="str"></param>
         /// <returns></returns>

@@ -11,8 +11,6 @@ using LanroNix.Inpatient.Ef.Entities;
 using LanroNix.Inpatient.Ef.Entities.Enums;
 using LanroNix.Inpatient.Ef.Entities.Utils;
 using LanroNix.Model.Dto;
-using LanroNix.Utils.CommomHelper;
-using LanroNix.Utils.CommonHelper;
 using Microsoft.Extensions.Logging;
 using System;
 using System.Collections;

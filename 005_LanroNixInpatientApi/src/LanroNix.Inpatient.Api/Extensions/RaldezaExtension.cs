@@ -6,7 +6,7 @@ namespace LanroNix.Inpatient.Api.Extensions
 {
     public static class RaldezaExtension
     {
-        public static List<T> GetEnumSet<T>(decimal? val, bool addAll = false) where T : struct, IConvertible
+        public static List<T> GetEnumSet<T>(this decimal? val, bool addAll = false) where T : struct, IConvertible
         {
             EnumSet<T> enums = new();
             if (val > 0)

@@ -160,7 +160,7 @@ public class BatchRequestSvc : IBatchRequestSvc
                     result.Result = new BatchRequestProductAddResponse
                     {
                         Success = false,
-                        Message = stokSvc.Msg
+                        Message = stokSvc.Result.Message
                     };
                 }
                 else

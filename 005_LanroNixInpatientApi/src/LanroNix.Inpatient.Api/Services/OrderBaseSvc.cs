@@ -2,7 +2,6 @@
 
 using System;
 using System.Linq;
-using LanroNix.Hbys.ExtensionMethods;
 using LanroNix.Inpatient.Api.Model.Dto.Base;
 using LanroNix.Inpatient.Ef;
 using LanroNix.Inpatient.Ef.Entities.Enums;

@@ -13,7 +13,7 @@ namespace LanroNix.Inpatient.Api.Services
 {
     public partial class OrderIslemSvc : OrderBaseSvc, IOrderIslemSvc
     {
-        public async Task<StatusDto<StatusDto>> ApplyTemplate(ApplyTemplateEntry entry)
+        public async Task<StatusDto<StatusDto>> OrderSablonUygula(ApplyTemplateEntry entry)
         {
             StatusDto<StatusDto> result = new();
             var template = await _context.OrderSablon.AnyAsync(x => x.Id == entry.TemplateId);

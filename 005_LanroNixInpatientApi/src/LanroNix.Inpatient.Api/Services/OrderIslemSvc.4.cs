@@ -94,7 +94,7 @@ namespace LanroNix.Inpatient.Api.Services
 
         #region Toplu İstem İptal
 
-        public async Task<StatusDto<OrderRequestCancelResponse>> OrderRequestCancelAsync(decimal RequestID)
+        public async Task<StatusDto<OrderRequestCancelResponse>> OrderRequestCancel(decimal RequestID)
         {
             if (RequestID == 0)
                 return new StatusDto<OrderRequestCancelResponse> { Result = new OrderRequestCancelResponse { Success = false, Message = "Istem No Hatalı!" } };
@@ -106,7 +106,7 @@ namespace LanroNix.Inpatient.Api.Services
             if ((int)(lIstem.Durum ?? PharmacyRequestStatus.Wait) > (int)PharmacyRequestStatus.Wait)
                 return new StatusDto<OrderRequestCancelResponse> { Result = new OrderRequestCancelResponse { Success = false, Message = "Order istemi Eczane Tarafından işlem görmüş!" } };
 
-            if (_context.TopluIstemAyrinti.Where(p => p.IstemNo == RequestID && p.Durumu > (int)PharmacyRequestStatus.Wait).Any())
+            if (_context.TopluIstemAyrinti.Where(p => p.IstemNo == RequestID && p.Durumu > PharmacyRequestStatus.Wait).Any())
                 return new StatusDto<OrderRequestCancelResponse> { Result = new OrderRequestCancelResponse { Success = false, Message = "Order istemi Eczane Tarafından işlem görmüş!" } };
 
             List<ReceteAyrinti> cureDetailList = _context.ReceteAyrinti.Where(p => p.IstemNo == RequestID && (p.IstemNo ?? 0) != 0).ToList();

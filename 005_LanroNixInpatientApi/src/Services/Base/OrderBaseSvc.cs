@@ -4,7 +4,6 @@ using LanroNix.Inpatient.Ef.Entities.Enums;
 using LanroNix.Inpatient.Api.Model.Dto.Base;
 using LanroNix.Inpatient.Api.Model.Dto;
 using LanroNix.Inpatient.Ef.Entities;
-using LanroNix.Inpatient.Api.Util;
 
 namespace LanroNix.Inpatient.Api.Services.Base
 {

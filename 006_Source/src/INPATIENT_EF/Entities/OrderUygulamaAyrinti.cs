@@ -17,5 +17,6 @@ namespace LanroNix.Inpatient.Ef.Entities
 			public string? Sonuc { get; set; }
 			public decimal? UygulayanId { get; set; }
 			public int? FizikiUygulama { get; set; }
+			public int? DurumTakip { get; set; }
 	}
 }

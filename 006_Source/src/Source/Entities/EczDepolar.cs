@@ -20,5 +20,7 @@ namespace LanroNix.Inpatient.Ef.Entities
         public DateTime? IsbasiSaati { get; set; }
 
         public DateTime? IssonuSaati { get; set; }
+
+        public int? CalismaTipi { get; set; }
     }
 }

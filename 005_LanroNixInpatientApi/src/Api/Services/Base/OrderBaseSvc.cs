@@ -16,7 +16,7 @@ public abstract partial class OrderBaseSvc : Disposable
     {
         var notlar = (_context.OrderUygulamaHareket.Where(x => x.OrderUygulamaNo == uygulamaId
            && x.IptalTarihi == default
-           && x.Tur == (int)OrderUygulamaHareketTuru.Iptal)
+           && x.Tur == OrderUygulamaHareketTuru.Iptal)
                     .ToList());
 
         foreach (var item in notlar)

@@ -1,4 +1,3 @@
-using LanroNix.Inpatient.Api.Utils;
 using LanroNix.Inpatient.Ef;
 using LanroNix.Model.Exceptions;
 using Microsoft.EntityFrameworkCore;

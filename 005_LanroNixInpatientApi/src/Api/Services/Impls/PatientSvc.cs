@@ -1,4 +1,3 @@
-using LanroNix.AspNetCore.Hbys.Utils.Constants;
 using LanroNix.Inpatient.Ef;
 using LanroNix.Inpatient.Ef.Entities;
 using LanroNix.Model.Dto;

@@ -1,8 +1,6 @@
-using LanroNix.AspNetCore.Attributes;
 using LanroNix.AspNetCore.Controllers;
 using LanroNix.AspNetCore.Hbys.Attributes;
 using LanroNix.AspNetCore.Hbys.Controllers;
-using LanroNix.AspNetCore.Hbys.Controllers.Filters;
 using LanroNix.Inpatient.Api.Model.Dto;
 using LanroNix.Inpatient.Api.Model.Dto.Base;
 using LanroNix.Inpatient.Api.Model.Dto.Entry;
@@ -404,7 +402,7 @@ namespace LanroNix.Inpatient.Api.Controllers
         [HttpPost("SetPrescriptionDetailStockNumber")]
         public async Task<ActionResult<OrderBaseResponseDto>> SetPrescriptionDetailStockNumber(int?stockNumber, decimal prescriptionDetailId)
         {
-            var response = await _orderIslemSvc.SetPrescriptionDetailStockNumber(stockNumber, prescriptionDetailId);
+            var response = await _orderIslemSvc.SetPrescriptionDetailStockNumber(prescriptionDetailId, stockNumber);
             return RaldezaStatus(response);
         }
 

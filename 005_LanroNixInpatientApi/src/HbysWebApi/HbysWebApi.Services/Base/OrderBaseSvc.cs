@@ -5,11 +5,9 @@ using System.Transactions;
 using LanroNix.Inpatient.Ef.Entities;
 using LanroNix.Inpatient.Api.Model.Dto;
 using LanroNix.Inpatient.Api.Model.Dto.Base;
-using LanroNix.Inpatient.Ef.Entities.Base;
 using LanroNix.Inpatient.Ef.Entities.Enums;
 using LanroNix.Inpatient.Ef.Entities.Utils;
 using System.ComponentModel.DataAnnotations;
-using LanroNix.Inpatient.Api.Model.Enums;
 using LanroNix.Inpatient.Api.Model.Dto.Entry;
 using Microsoft.EntityFrameworkCore.Query.Internal;
 

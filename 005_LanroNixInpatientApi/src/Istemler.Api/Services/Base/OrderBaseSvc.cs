@@ -5,7 +5,6 @@ using LanroNix.Inpatient.Ef;
 using LanroNix.Inpatient.Ef.Entities;
 using LanroNix.Inpatient.Ef.Entities.Enums;
 using LanroNix.Inpatient.Ef.Entities.Utils;
-using LanroNix.Utils.Extension;
 using Microsoft.EntityFrameworkCore;
 
 namespace LanroNix.Inpatient.Api.Services.Base

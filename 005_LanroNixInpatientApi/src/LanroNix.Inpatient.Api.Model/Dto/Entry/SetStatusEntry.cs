@@ -16,5 +16,8 @@ namespace LanroNix.Inpatient.Api.Model.Dto.Entry
         /// Bu bool tarih aralıklı istemlere özel, aralığın sonunda submit atılırken dolar. Taslaktakini batch request kuyruğundan çıkarıp, istem ekranına eklenmesi gerekir.
         /// </summary>
         public bool DropToStock { get; set; }
+        public int IstemTuruNo { get; set; }
+        public decimal RequestNo { get; set; }
+        public int Durum { get; set; }
     }
 }

@@ -64,6 +64,13 @@ public class TransactionsListDto : RaldezaDto
     }
 
     public bool ThereIsOption => Options.Any();
+
+    /// <summary>
+    /// Birden fazla seçenek seçilebilir mi: seçenekleri bit olarak toplanan işlemler (InpatientUtil.TabelaIslemTuruString).
+    /// </summary>
+    public bool OptionMulti => Id is TabelaIslemTuru.Rejim or TabelaIslemTuru.IdrarTakip or TabelaIslemTuru.MayiIlaclari
+        or TabelaIslemTuru.Uzuvgozlemleri or TabelaIslemTuru.KanSekeriTakibi or TabelaIslemTuru.YataktaMonitorizasyon
+        or TabelaIslemTuru.KanTransfuzyonSureci;
 }
 
 public class TransactionOption

@@ -30,12 +30,12 @@ namespace LanroNix.Inpatient.Api.Services.Base
                 var urunAdi = "";
                 if (yuklemeDozu > 0)
                 {
-                    if (!YuklemeMi())
+                    if (!ReceteAyrintiVarMi(giris, orderTuru))
                     {
                         status = giris.Doz <= yuklemeDozu;
                         if (!status)
                         {
-                            msg = string.Format("{0} ilacı için yükleme dozundan fazla girdiniz. Yükleme Dozu :{1}", IlacAdi(), yuklemeDozu);
+                            msg = string.Format("{0} ilacı için yükleme dozundan fazla girdiniz. Yükleme Dozu :{1}", UrunAdiGetir(giris, ref urunAdi), yuklemeDozu);
                         }
                     }
                     else
@@ -43,17 +43,17 @@ namespace LanroNix.Inpatient.Api.Services.Base
                         status = giris.Doz <= idameDozu;
                         if (!status)
                         {
-                            msg = string.Format("{0} ilacı için idame dozundan fazla girdiniz. İdame Dozu :{1}", IlacAdi(), idameDozu);
+                            msg = string.Format("{0} ilacı için idame dozundan fazla girdiniz. İdame Dozu :{1}", UrunAdiGetir(giris, ref urunAdi), idameDozu);
                         }
                     }
                 }
                 if (kullanimSuresi > 0)
                 {
-                    var vsureKontrol = OrderKullanimSuresi();
+                    var vsureKontrol = GirisIlacGunSayisi(giris);
                     if (kullanimSuresi <= vsureKontrol)
                     {
                         status = false;
-                        msg = string.Format("{0} ilacı için kullanım süresi dolmuştur. Lütfen eczane birimi ile görüşünüz.Beklenen kullanım suresi :{1} Kullanım süresi :{2}", IlacAdi(), kullanimSuresi, vsureKontrol);
+                        msg = string.Format("{0} ilacı için kullanım süresi dolmuştur. Lütfen eczane birimi ile görüşünüz.Beklenen kullanım suresi :{1} Kullanım süresi :{2}", UrunAdiGetir(giris, ref urunAdi), kullanimSuresi, vsureKontrol);
                     }
                 }
                 if (yasaGoreDozKontrol.Any())
@@ -80,7 +80,7 @@ namespace LanroNix.Inpatient.Api.Services.Base
                         if ((toplam.GetValueOrDefault()+ giris.Doz)>= maxdoz)
                         {
                             status = false;
-                            msg = string.Format("{0} ilacı için işlem yapılamadı. Yaşa göre ayarlanan maksimum doz miktarı aşıldı.Ayarlanan Günlük Doz :  :{1} Toplam Doz :{2}", IlacAdi(), maxdoz, toplam.GetValueOrDefault()+ giris.Doz);
+                            msg = string.Format("{0} ilacı için işlem yapılamadı. Yaşa göre ayarlanan maksimum doz miktarı aşıldı.Ayarlanan Günlük Doz :  :{1} Toplam Doz :{2}", UrunAdiGetir(giris, ref urunAdi), maxdoz, toplam.GetValueOrDefault()+ giris.Doz);
                         }
                     }
                 }

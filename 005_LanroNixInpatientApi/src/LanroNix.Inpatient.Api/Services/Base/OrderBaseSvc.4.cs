@@ -1,4 +1,3 @@
-using LanroNix.AspNetCore.Exceptions;
 using LanroNix.AspNetCore.Hbys.Services.Contracts;
 using LanroNix.Inpatient.Api.Model.Dto.Response.Base;
 using LanroNix.Inpatient.Ef;

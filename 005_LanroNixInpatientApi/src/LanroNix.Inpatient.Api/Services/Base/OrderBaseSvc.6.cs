@@ -3,8 +3,6 @@ using LanroNix.Inpatient.Api.Services.Base;
 using LanroNix.Inpatient.Ef.Entities;
 using LanroNix.Inpatient.Ef.Entities.Enums;
 using LanroNix.Inpatient.Ef.Entities.Utils;
-using LanroNix.Inpatient.Ef.Models.ViewModels.Long;
-using LanroNix.Inpatient.Ef.Models.ViewModels.Short;
 using Microsoft.EntityFrameworkCore;
 using System;
 using System.Collections.Generic;

@@ -1,10 +1,6 @@
-using LanroNix.AspNetCore.Models;
-using LanroNix.AspNetCore.Services;
 using LanroNix.Inpatient.Ef;
 using LanroNix.Inpatient.Ef.Entities;
 using LanroNix.Model.Interfaces;
-using LanroNix.Model.Models;
-using LanroNix.Utils.Core;
 using LanroNix.Utils.Extensions;
 using Microsoft.EntityFrameworkCore;
 using System.ComponentModel.DataAnnotations;

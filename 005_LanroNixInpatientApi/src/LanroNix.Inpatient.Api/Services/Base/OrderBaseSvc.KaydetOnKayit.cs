@@ -28,7 +28,7 @@ public abstract partial class OrderBaseSvc : Disposable
                 (r, a) => new { r, a }).Where
                 (p => p.r.KayitSiraNo == giris.OnkayitSirano
                       && p.a.PlanlamaSaati >= giris.Tarih
-                      && p.a.Durumu == (int)OrderStatus.WaitingApplication).Select
+                      && p.a.Durumu == OrderStatus.WaitingApplication).Select
             (p => p.a.Id).ToList();
 
         foreach (var order in ahread)

@@ -18,7 +18,7 @@ namespace LanroNix.Inpatient.Api.Services.Base
             return (from ra in _context.ReceteAyrinti
                         join r in _context.Recete on ra.ReceteNo equals r.Id
                         where r.KayitSiraNo == onkayitId
-                              && r.Turu == (int) ReceteOrder.ACTIVE_ORDER
+                              && r.Turu == ReceteOrder.ACTIVE_ORDER
                               && ra.IlacKodu == urunSiraNo
                               && !lst.Contains((OrderStatus) ra.Durumu)
                         select ra.IstemNo)

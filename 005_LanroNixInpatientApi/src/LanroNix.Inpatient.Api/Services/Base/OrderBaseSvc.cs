@@ -300,7 +300,7 @@ namespace LanroNix.Inpatient.Api.Services.Base
                                     var aPrescriptionDetailId =
                                         Convert.ToInt32(aEhuKontrol.ReceteAyrintiId);
                                    
-                                    EhuOnayKaydet(uygunluk:(int)AntibiyotikOnayTuru.EksikBilgi, aEhuKontrol.SonAyrintiNo,aOnkayitSiraNo, 0,aPrescriptionDetailId);
+                                    EhuOnayKaydet(aKonsSiraNo:(int)AntibiyotikOnayTuru.EksikBilgi, aEhuKontrol.SonAyrintiNo,aOnkayitSiraNo, 0,aPrescriptionDetailId);
                                     return false;
                                 }
 
@@ -312,7 +312,7 @@ namespace LanroNix.Inpatient.Api.Services.Base
 
                                 return true;
                             }
-                            else if (aTedaviOnayTuru.AntibiyotikTedaviTuru == AntibiyotikTedaviTuru.Propilaksi)
+                            else if (aTedaviOnayTuru.AntibiyotikTedaviTuru == AntibiyotikTedaviTuru.Profilaksi)
                             {
                                 //Propilaksi Kontrolü
                                 var aRecete = _context.ReceteAyrinti.FirstOrDefault(x => x.Id == aEhuKontrol.ReceteAyrintiId);

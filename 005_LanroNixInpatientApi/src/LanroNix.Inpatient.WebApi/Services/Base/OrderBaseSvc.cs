@@ -1,7 +1,6 @@
 using LanroNix.AspNetCore.Hbys.Services.Contracts;
 using LanroNix.Inpatient.Api.Model.Dto;
 using LanroNix.Inpatient.Api.Model.Dto.Base;
-using LanroNix.Inpatient.Api.Model.HbysWs.Stok;
 using LanroNix.Inpatient.Ef;
 using LanroNix.Inpatient.Ef.Entities.Enums;
 using LanroNix.Inpatient.Ef.Entities.Utils;
@@ -43,13 +42,13 @@ namespace LanroNix.Inpatient.Api.Services.Base
                 ekleyenDoktorSiraNo = ekleyenDoktorSiraNo == 0 ? orderUygulamaBilgisi.OrderedById.GetValueOrDefault() : ekleyenDoktorSiraNo;
 
                 cevap = YuklenenSatirEkle(
-                    visitId: orderUygulamaBilgisi.VisitId.GetValueOrDefault(),
-                    sep: orderUygulamaBilgisi.UrunSirano.GetValueOrDefault(),
+                    onkayitSirano: orderUygulamaBilgisi.VisitId.GetValueOrDefault(),
+                    tetkikKodu: orderUygulamaBilgisi.UrunSirano.GetValueOrDefault(),
                     adet: orderUygulamaBilgisi.OrderAdet,
-                    saat: HizmetEkleIslemTarihiGetir(orderUygulamaBilgisi, giris.ApplyTime),
-                    fiyat: 0.0m,
+                    islemTarihi: HizmetEkleIslemTarihiGetir(orderUygulamaBilgisi, giris.ApplyTime),
+                    eczGirisSirano: 0.0m,
                     ekleyenDoktorSiraNo,
-                    YuklenenHizmetTuru.OrderDanGetirilenSarfMalzeme);
+                    YuklenenHizmetTuru.OrderDanGetirilenSarfMalzeme, 0);
             }
             else if (OrderIlacTuruKumesi.Contains(orderUygulamaBilgisi.OrderTuru))
             {

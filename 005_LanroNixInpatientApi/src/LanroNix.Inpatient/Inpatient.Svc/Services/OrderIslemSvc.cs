@@ -10,7 +10,7 @@ using Microsoft.Extensions.Logging;
 
 namespace LanroNix.Inpatient.Api.Services
 {
-    public class OrderIslemSvc : OrderBaseSvc, IOrderIslemSvc
+    public partial class OrderIslemSvc : OrderBaseSvc, IOrderIslemSvc
     {
         public async Task<StatusDto<AddSignboardResponse>> AddSignboard(AddSignboardEntry entry)
         {
@@ -70,7 +70,7 @@ namespace LanroNix.Inpatient.Api.Services
         {
             var status = new StatusDto<IEnumerable<SignageTreatmentSearchResponse>>();
 
-            var list = await SignageTreatmentSearchResponse(value);
+            var list = (await ProcedureLookup(value)).Result;
 
             status.Result = list;
             return status;
@@ -156,7 +156,7 @@ namespace LanroNix.Inpatient.Api.Services
         public async Task<StatusDto<IEnumerable<SignagePlanResponse>>> SignagePlans(int visitId, bool allPlans)
         {
             var status = new StatusDto<IEnumerable<SignagePlanResponse>>();
-            status.Result = await GetSignagePlans(visitId, allPlans); ;
+            status = await GetSignagePlanAsync(visitId, allPlans);
             return status;
         }
 

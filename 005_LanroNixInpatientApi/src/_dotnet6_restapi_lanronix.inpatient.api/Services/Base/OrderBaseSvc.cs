@@ -1,17 +1,12 @@
-using LanroNix.Inpatient.Api.Exceptions;
 using LanroNix.Inpatient.Api.Extensions;
-using LanroNix.Inpatient.Api.Helpers;
 using LanroNix.Inpatient.Api.Model.Dto.Base;
 using LanroNix.Inpatient.Api.Model.Dto.Entry;
-using LanroNix.Inpatient.Api.Model.Dto.Vm.Order;
 using LanroNix.Inpatient.Api.Services.Contracts;
 using LanroNix.Inpatient.Ef;
 using LanroNix.Inpatient.Ef.Entities;
 using LanroNix.Inpatient.Ef.Entities.Enums;
 using LanroNix.Inpatient.Ef.Entities.Utils;
-using LanroNix.AspNetCore.Hbys.Exceptions;
 using LanroNix.AspNetCore.Hbys.Services.Contracts;
-using LanroNix.Utils.RESTApiResult;
 using Microsoft.EntityFrameworkCore;
 using System;
 using System.Linq;

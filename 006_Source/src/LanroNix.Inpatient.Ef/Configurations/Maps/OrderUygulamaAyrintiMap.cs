@@ -46,6 +46,9 @@ namespace LanroNix.Inpatient.Ef.Entities.Maps
             builder.Property(p => p.FizikiUygulama)
                 .HasColumnName("FIZIKI_UYGULAMA");
 
+            builder.Property(p => p.DurumTakip)
+                .HasColumnName("DURUM_TAKIP");
+
             builder.HasKey(p => p.Id)
                 .HasName("PK_ORDER_UYGULAMA_AYRINTI");
 

@@ -21,6 +21,7 @@ namespace LanroNix.Inpatient.Ef.Entities.Maps
             builder.Property(p => p.Servisi).HasColumnName("SERVISI");
             builder.Property(p => p.StokKodu).HasColumnName("STOK_KODU");
             builder.Property(p => p.IslemYapan).HasColumnName("ISLEM_YAPAN");
+            builder.Property(p => p.Acil).HasColumnName("ACIL");
 
             // Primary Key
             builder.HasKey(p => p.Id).HasName("PK_TOPLUISTEMAYRINTI");

@@ -124,7 +124,7 @@ namespace LanroNix.Inpatient.Api.Services.Base
 
             var onayEkleDr = new DoktorBekleyenOnaylar
             {
-                Turu = DoktorOnayTuru.Order,
+                Turu = DoktorOnayTuru.OrderOnay,
                 KaynakId = order.OrderId,
                 DoktorKodu = order.OrderedById,
                 GondermeTarihi = DateTime.Now,

@@ -1,16 +1,11 @@
-using LanroNix.Inpatient.Api.Auth;
 using LanroNix.Inpatient.Api.Model.Dto;
 using LanroNix.Inpatient.Api.Model.Dto.Base;
-using LanroNix.Inpatient.Api.Model.Dto.DtoEhu;
 using LanroNix.Inpatient.Api.Model.Dto.Response;
-using LanroNix.Inpatient.Api.Model.Dto.SchOrderKapsamTakip;
 using LanroNix.Inpatient.Api.Services.Contracts;
 using LanroNix.Inpatient.Ef;
 using LanroNix.Inpatient.Ef.Entities;
 using LanroNix.Inpatient.Ef.Entities.Enums;
-using LanroNix.Inpatient.Ef.Entities.Test;
 using LanroNix.Inpatient.Ef.Entities.Utils;
-using LanroNix.AspNetCore.Constants;
 using LanroNix.AspNetCore.Hbys.Services;
 using LanroNix.AspNetCore.Hbys.Services.Contracts;
 using LanroNix.Model;

@@ -195,7 +195,7 @@ namespace LanroNix.Inpatient.Api.Services.Base
 
         internal async Task<List<OrderIstemIlacBilgisiDto>> IlaclarDatasetiniAyarla(OIstemOlusturGiris giris)
         {
-            var query = _context.SpOrderIstemIlacListesiDtos.FromSqlInterpolated(
+            var query = _context.Database.SqlQuery<OrderIstemIlacBilgisiDto>(
                     $@"OI_DISARDAN_ILAC_LISTESI @sabit_kurum_id = {_currentUser.InstutionId},
                      @order_tarihi = {giris.OrderTarihi},
                      @baslangic_tarihi = {giris.BaslangicTarihi},

@@ -1,4 +1,3 @@
-using LanroNix.Inpatient.Api.Exceptions;
 using LanroNix.Inpatient.Api.Model.Dto;
 using LanroNix.Inpatient.Api.Model.Dto.Base;
 using LanroNix.Inpatient.Api.Model.Dto.Entry;
@@ -9,20 +8,18 @@ using LanroNix.Inpatient.Ef.Entities;
 using LanroNix.Inpatient.Ef.Entities.Enums;
 using LanroNix.AspNetCore.Hbys.Services.Contracts;
 using LanroNix.Model.Dto;
-using LanroNix.Model.Enum;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Logging;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using System;
 using System.Linq;
-using LanroNix.Utils.SiparisUtils;
 using LanroNix.Utils;
 
 namespace LanroNix.Inpatient.Api.Services
 {
     /// <inheritdoc cref="IOrderIslemSvc" />
-    public class OrderIslemSvc : OrderBaseSvc, IOrderIslemSvc
+    public partial class OrderIslemSvc : OrderBaseSvc, IOrderIslemSvc
     {
         /// <inheritdoc />
         public OrderIslemSvc(
@@ -72,7 +69,7 @@ namespace LanroNix.Inpatient.Api.Services
         /// <returns> <see cref="StatusDto<OrderApplyResultDto"/></returns>
         public async Task<StatusDto<OrderApplyResultDto>> PatientOrderDetailsApply(OrderApplyRequestDto entry)
         {
-            return await OrderAyrintiUygula(entry);
+            return await OrderApply(entry);
         }
 
         /// <summary>
@@ -92,7 +89,7 @@ namespace LanroNix.Inpatient.Api.Services
         /// <returns> <see cref="OrderBaseResponseDto"/></returns>
         public async Task<StatusDto<OrderBaseResponseDto>> RequestAction(RequestActionDto entry)
         {
-            return await KullaniciIstekleri(entry);
+            return await SetOrderState(entry);
 
         }
 
@@ -102,7 +99,7 @@ namespace LanroNix.Inpatient.Api.Services
         /// <param name="entry"></param>
         /// <returns> <see cref="OrderBaseResponseDto"/></returns>
         public async Task<StatusDto<OrderBaseResponseDto>> Finished(FinishedDto entry)
-            => await OrderTemizle(entry);
+            => await PrescriptionDetailUpdateFinish(entry);
 
         /// <summary>
         /// Rutin/kürler
@@ -144,7 +141,7 @@ namespace LanroNix.Inpatient.Api.Services
         /// <returns>  <see cref="CreateStockRequestDto"/></returns>
         public async Task<StatusDto<CreateStockRequestDto>> CreateStockRequest(CreateRequestEntry entry)
         {
-            return await OrderDepoIstegiOlustur(entry);
+            return await TalepOlusturAsync(entry);
         }
 
         /// <summary>
@@ -153,7 +150,7 @@ namespace LanroNix.Inpatient.Api.Services
         /// <returns> <see cref="OrderBaseResponseDto"/></returns>
         public async Task<StatusDto<OrderBaseResponseDto>> NewRegistration(OrderNewRegistrationEntry entry)
         {
-            return await OrderHastaYeniBasvuru(entry);
+            return await OrderNewRegistration(entry);
         }
 
         ///<summary>
@@ -171,7 +168,7 @@ namespace LanroNix.Inpatient.Api.Services
         /// <returns> <see cref="OrderBaseResponseDto"/></returns>
         public async Task<StatusDto<OrderBaseResponseDto>> AddDose(AddDoseRequestEntry entry)
         {
-            return await OrderUrunDozEkle(entry);
+            return await AddDoseRequest(entry);
         }
 
         /// <summary>
@@ -245,7 +242,7 @@ namespace LanroNix.Inpatient.Api.Services
         /// <returns> <see cref="StatusDto<IEnumerable<ServiceListDto>"/></returns>
         public async Task<StatusDto<IEnumerable<ServiceListDto>>> ServiceList()
         {
-            return await HizmetListesi();
+            return await GetServisList();
         }
 
         /// <summary>
@@ -317,7 +314,7 @@ namespace LanroNix.Inpatient.Api.Services
                 return lResult;
             }
 
-            OrderKopyala(ref orderCheckResult, entry, baseOrder);
+            OrderKopyala(ref orderCheckResult, entry, baseOrder, null);
 
             lResult.Result = new StatusDto()
             {
@@ -332,7 +329,7 @@ namespace LanroNix.Inpatient.Api.Services
         /// </summary>
         /// <returns><see cref="IEnumerable<VitalSignsTreatmentListDto>"/></returns>
         public async Task<StatusDto<IEnumerable<VitalSignsTreatmentListDto>>> VitalSignsTreatmentList()
-            => await OzelGecmis();
+            => await GetAllVitalSignsTreatmentsAsync();
 
         /// <summary>
         /// Stoktan Audit Ekleme Kontrolü
@@ -340,7 +337,7 @@ namespace LanroNix.Inpatient.Api.Services
         /// <returns> <see cref="StatusDto{StatusDto}"/></returns>
         public async Task<StatusDto<StatusDto>> AdditemsFromStock(AddItemsFromStockEntry entry)
         {
-            return await OrderStoktanUrunEkle(entry);
+            return await AddItemsFromStock(entry);
         }
 
 
@@ -380,7 +377,7 @@ namespace LanroNix.Inpatient.Api.Services
         /// </summary>
         /// <returns><see cref="StatusDto<IEnumerable<TreatmentListDto>"/></returns>
         public async Task<StatusDto<IEnumerable<TreatmentListDto>>> TreatmentList()
-            => await OrderTedaviListesi();
+            => await GetAllTreatmentsAsync();
 
 
         /// <summary>
@@ -389,7 +386,7 @@ namespace LanroNix.Inpatient.Api.Services
         /// <returns> <see cref="StatusDto{StatusDto}"/></returns>
         public async Task<StatusDto<StatusDto>> DeleteDetail(int recipeDetailId)
         {
-            return await OrderDetaySil(recipeDetailId);
+            return await RecipeDetailDelete(recipeDetailId);
 
         }
 
@@ -399,7 +396,7 @@ namespace LanroNix.Inpatient.Api.Services
         /// <returns> <see cref="StatusDto{StatusDto}"/></returns>
         public async Task<StatusDto<StatusDto>> Delete(int recipeId)
         {
-            return await OrderSil(recipeId);
+            return await SilAsync(recipeId);
 
         }
 
@@ -420,7 +417,7 @@ namespace LanroNix.Inpatient.Api.Services
         /// <returns> <see cref="StatusDto{OrderApplyDetailDto}"/></returns>
         public async Task<StatusDto<OrderApplyDetailDto>> PatientOrderApplicationDetail(decimal id)
         {
-            return await OrderUygulamaAyrintiGetir(id);
+            return await GetApplyDetail(id);
         }
 
         /// <summary>

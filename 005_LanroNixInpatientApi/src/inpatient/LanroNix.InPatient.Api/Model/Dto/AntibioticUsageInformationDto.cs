@@ -1,4 +1,3 @@
-using LanroNix.Inpatient.Ef.DefinationContainers;
 
 namespace LanroNix.Inpatient.Api.Model.Dto;
 

@@ -64,4 +64,14 @@ public class OIstemOlusturGiris
     /// Birleştirilecek Orderlar 1. sorgudan geliyor.
     /// </summary>
     public List<decimal> BirlestirilecekOrderlar { get; set; }
+
+    public DateTime OrderTarihi { get; set; }
+
+    public int YatanHastaNo { get; set; }
+
+    public bool IsKaburduKontroluYapilsin { get; set; }
+
+    public bool IsKabulduKontroluYapilsin { get; set; }
+
+    public int ServisSiraNo { get; set; }
 }

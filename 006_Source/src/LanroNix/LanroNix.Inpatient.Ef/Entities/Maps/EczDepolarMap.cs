@@ -16,6 +16,7 @@ class EczDepolarMap : IEntityTypeConfiguration<EczDepolar>
         builder.Property(p => p.NobetciDepo).HasColumnName("NOBETCI_DEPO");
         builder.Property(p => p.IsbasiSaati).HasColumnName("ISBASI_SAATI");
         builder.Property(p => p.IssonuSaati).HasColumnName("ISSONU_SAATI");
+        builder.Property(p => p.CalismaTipi).HasColumnName("CALISMA_TIPI");
         builder.HasKey(p => p.Id).HasName("SYS_C0013582");
         builder.HasIndex(p => p.SabitKurumId).HasName("INX_ECZ_DEPOLAR_SKI");
         builder.ToTable("ECZ_DEPOLAR");

@@ -16,4 +16,5 @@ public class TopluIstemAyrinti : RaldezaEntity, IRaldezaIntId
     public int? Servisi { get; set; }
     public int? StokKodu { get; set; }
     public int? IslemYapan { get; set; }
+    public string Acil { get; set; }
 }
