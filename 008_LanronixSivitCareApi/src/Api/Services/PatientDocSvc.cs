@@ -49,6 +49,7 @@ namespace Lanronix.SivitCare.Api.Services
             };
 
             await _docContext.Belgeler.AddAsync(entity);
+            await _docContext.SaveChangesAsync(); // BELGE_NO comes from the GEN_BELGENO default: saved first so the attachments get it
 
             foreach (var file in dto.Attachments)
             {

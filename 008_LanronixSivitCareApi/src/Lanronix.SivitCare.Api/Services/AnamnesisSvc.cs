@@ -50,6 +50,11 @@ namespace Lanronix.SivitCare.Api.Services
         {
             return entity => new AnamnesisRes
             {
+                Id = entity.Id,
+                UstId = Convert.ToInt32(entity.UstId),
+                PatientId = entity.KimlikNo,
+                DoctorId = entity.DoktorId,
+                TransactionDate = entity.IslemTarihi,
                 IsChecked = StatusCheck.Yes
             };
         }

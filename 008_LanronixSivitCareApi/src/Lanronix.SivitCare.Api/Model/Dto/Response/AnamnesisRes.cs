@@ -20,6 +20,6 @@ namespace Lanronix.SivitCare.Api.Model.Dto.Response
         public string ShortCode { get; set; }
         public decimal? NutritionId { get; set; }
         public decimal? NutritionType { get; set; }
-        public string GroupName => ((AnamnesisGroupType)GroupId.Value).GetDescription();
+        public string GroupName => GroupId.HasValue ? ((AnamnesisGroupType)GroupId.Value).GetDescription() : null;
     }
 }

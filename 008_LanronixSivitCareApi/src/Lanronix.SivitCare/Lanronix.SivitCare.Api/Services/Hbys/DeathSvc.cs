@@ -95,17 +95,17 @@ public class DeathSvc : CrudSvc<OlumBilgi, DeathRes, DeathReq>, IDeathSvc
     protected override async Task InsertAfterAsync(OlumBilgi entity, DeathReq dto)
     {
         await base.InsertAfterAsync(entity, dto);
-        await Task.WhenAll(TransactionInfoAddOrRemoveAsync(entity.Id, dto.DeathTypes,
-                1900),
-            TransactionInfoAddOrRemoveAsync(entity.Id, dto.OtopsiDurumlari, 1901));
+        // One after the other: both use the request's one SivitCareContext (Task.WhenAll ran them concurrently).
+        await TransactionInfoAddOrRemoveAsync(entity.Id, dto.DeathTypes, 1900);
+        await TransactionInfoAddOrRemoveAsync(entity.Id, dto.OtopsiDurumlari, 1901);
     }
 
     protected override async Task UpdateAfterAsync(OlumBilgi entity, DeathReq dto)
     {
         await base.UpdateAfterAsync(entity, dto);
-        await Task.WhenAll(TransactionInfoAddOrRemoveAsync(entity.Id, dto.DeathTypes,
-                1900),
-            TransactionInfoAddOrRemoveAsync(entity.Id, dto.OtopsiDurumlari, 1901));
+        // One after the other: both use the request's one SivitCareContext (Task.WhenAll ran them concurrently).
+        await TransactionInfoAddOrRemoveAsync(entity.Id, dto.DeathTypes, 1900);
+        await TransactionInfoAddOrRemoveAsync(entity.Id, dto.OtopsiDurumlari, 1901);
     }
 
     private async Task TransactionInfoAddOrRemoveAsync(int parentId, List<TransactionInfoItemDto> items, int type)
