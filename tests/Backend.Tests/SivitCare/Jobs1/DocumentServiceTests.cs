@@ -1,0 +1,94 @@
+using System.Net;
+using System.Net.Http.Headers;
+using Lanronix.SivitCare.Ef.Entities;
+using Xunit;
+using static Backend.Tests.SivitCare.Jobs1.Jobs1Rows;
+
+namespace Backend.Tests.SivitCare.Jobs1;
+
+/// <summary>PatientDocument (documents and attachments in DocContext) and PatientService (services charged to the
+/// stay), over HTTP on the running SivitCare API.</summary>
+[Collection("SivitCareApi")]
+public class DocumentServiceTests
+{
+    private readonly SivitCareApiFixture _api;
+
+    public DocumentServiceTests(SivitCareApiFixture api) => _api = api;
+
+    [Fact]
+    public async Task Document_is_stored_with_its_attachment_which_can_be_read_and_deleted()
+    {
+        // Pins a mended slip: the attachments were written with BELGE_NO 0, before the document had its number.
+        var (patientId, visitId, _, _) = await StayAsync();
+        using var client = _api.NewClient(withToken: true);
+        using var form = new MultipartFormDataContent
+        {
+            { new StringContent(visitId.ToString()), "preRegisterId" },
+            { new StringContent("Epikriz"), "description" }
+        };
+        var file = new ByteArrayContent("epikriz metni"u8.ToArray());
+        file.Headers.ContentType = new MediaTypeHeaderValue("text/plain");
+        form.Add(file, "attachments", "epikriz.txt");
+
+        using var response = await client.PostAsync("api/v1/patientdocument", form);
+        var created = System.Text.Json.JsonDocument.Parse(await response.Content.ReadAsStringAsync()).RootElement;
+        var attachment = Assert.Single(created.GetProperty("attachments").EnumerateArray());
+        int attachmentId = attachment.GetProperty("id").GetInt32();
+        var list = await SendAsync(client, HttpMethod.Get, $"api/v1/patientdocument/all/withoutdoc?patientId={patientId}&preRegisterId={visitId}");
+        var read = await SendAsync(client, HttpMethod.Get, $"api/v1/patientdocument/attachment/{attachmentId}");
+        var deleted = await SendAsync(client, HttpMethod.Delete, $"api/v1/patientdocument/attachment/{attachmentId}");
+        var deletedAgain = await SendAsync(client, HttpMethod.Delete, $"api/v1/patientdocument/attachment/{attachmentId}");
+
+        Assert.Equal(HttpStatusCode.OK, response.StatusCode);
+        Assert.Equal("epikriz.txt", attachment.GetProperty("name").GetString());
+        Assert.Equal("Epikriz", Assert.Single(list.Body.EnumerateArray()).GetProperty("description").GetString());
+        Assert.Equal("epikriz metni"u8.ToArray(), read.Body.GetProperty("doc").GetBytesFromBase64());
+        Assert.Equal(HttpStatusCode.OK, deleted.Status);
+        Assert.Equal(HttpStatusCode.NotFound, deletedAgain.Status);
+    }
+
+    [Fact]
+    public async Task Services_of_the_stay_are_listed_by_protocol_and_searched()
+    {
+        var (_, visitId, _, protocolNo) = await StayAsync();
+        string code = Unique("H");
+        int serviceId;
+        await using (var context = SivitCareApiFixture.NewContext())
+        {
+            var item = new HizmetKalemi { HizmetKodu = code, TetkikIsmi = "Yoğun bakım günü" };
+            context.HizmetKalemi.Add(item);
+            await context.SaveChangesAsync();
+            var service = new YuklenenHizmet
+            {
+                OnkayitId = visitId, TetkikKodu = item.Id, Adet = 1, Fiyat = 250, IslemTarihi = DateTime.Now, KurumHasta = "H",
+                ProtokolNo = protocolNo, YatPol = "Y", IslemYapan = _api.UserId
+            };
+            context.YuklenenHizmet.Add(service);
+            await context.SaveChangesAsync();
+            serviceId = service.Id;
+        }
+        using var client = _api.NewClient(withToken: true);
+
+        var all = await SendAsync(client, HttpMethod.Get, $"api/v1/patientservice/all?protocolNo={protocolNo}&yatPol=Y&type=10");
+        var search = await SendAsync(client, HttpMethod.Get, $"api/v1/patientservice/all?protocolNo={protocolNo}&type=10&searchKey={code}");
+        var byId = await SendAsync(client, HttpMethod.Get, $"api/v1/patientservice/{serviceId}");
+
+        var listed = Assert.Single(all.Body.EnumerateArray());
+        Assert.Equal((serviceId, code, visitId), (listed.GetProperty("id").GetInt32(), listed.GetProperty("code").GetString(), listed.GetProperty("preRegisterId").GetInt32()));
+        Assert.Single(search.Body.EnumerateArray());
+        Assert.Equal(250, byId.Body.GetProperty("price").GetInt32());
+    }
+
+    [Theory]
+    [InlineData("api/v1/patientservice/all?protocolNo=1&type=10&searchKey=ab", HttpStatusCode.BadRequest)]
+    [InlineData("api/v1/patientservice/all?protocolNo=-5&type=10", HttpStatusCode.NotFound)]
+    [InlineData("api/v1/patientdocument/2147483000", HttpStatusCode.NoContent)]
+    public async Task Service_and_document_reads_of_bad_or_unknown_keys_are_refused(string path, HttpStatusCode expected)
+    {
+        using var client = _api.NewClient(withToken: true);
+
+        var response = await SendAsync(client, HttpMethod.Get, path);
+
+        Assert.Equal(expected, response.Status);
+    }
+}

@@ -1,0 +1,61 @@
+using System.Net;
+using Backend.Tests.Hbys;
+using Lanronix.SivitCare.Ef.Entities;
+using Microsoft.EntityFrameworkCore;
+using Xunit;
+using static Backend.Tests.SivitCare.Jobs1.Jobs1Rows;
+
+namespace Backend.Tests.SivitCare.Jobs1;
+
+/// <summary>The [AuthorizePerm] checks on the Jobs1 controllers: no token is 401; a user who holds SivitCare
+/// permissions may do only what they name (403 otherwise).</summary>
+[Collection("SivitCareApi")]
+public class PermissionTests
+{
+    private readonly SivitCareApiFixture _api;
+
+    public PermissionTests(SivitCareApiFixture api) => _api = api;
+
+    [Theory]
+    [InlineData("GET", "api/v1/patient/1")]
+    [InlineData("POST", "api/v1/patient/admission")]
+    [InlineData("GET", "api/v1/referred/all/1")]
+    [InlineData("PUT", "api/v1/anamnesis/UpdateInfo")]
+    public async Task Calls_without_a_token_are_unauthorized(string method, string path)
+    {
+        using var client = _api.NewClient(withToken: false);
+
+        var response = await SendAsync(client, new HttpMethod(method), path, new { });
+
+        Assert.Equal(HttpStatusCode.Unauthorized, response.Status);
+    }
+
+    [Fact]
+    public async Task A_user_with_only_the_death_view_permission_may_read_but_not_record_or_refer()
+    {
+        string login = Unique("perm");
+        await using (var context = SivitCareApiFixture.NewContext())
+        {
+            var user = new Kullanici { GirisAd = login, GirisSifre = "pw", AdSoyad = "Yetki Deneme", SabitKurumId = 1 };
+            context.Kullanicilar.Add(user);
+            await context.SaveChangesAsync();
+            int permission = await context.PermissionType.Where(p => p.PermissionKey == "permissions.death:view" && p.ModuleCode == 1001145)
+                .Select(p => p.Id).FirstAsync();
+            context.UserPermission.Add(new UserPermission { UserId = user.Id, PermissionId = permission });
+            await context.SaveChangesAsync();
+        }
+        var (patientId, visitId, _, _) = await StayAsync();
+        using var client = _api.NewClient(withToken: false);
+        client.DefaultRequestHeaders.Authorization = new System.Net.Http.Headers.AuthenticationHeaderValue("Bearer", await AuthApiFixture.SignInAsync(login, "pw"));
+
+        var read = await SendAsync(client, HttpMethod.Get, $"api/v1/death/patient/{patientId}");
+        var record = await SendAsync(client, HttpMethod.Post, "api/v1/death", new { patientId, preRegisterId = visitId });
+        var refer = await SendAsync(client, HttpMethod.Get, $"api/v1/referred/all/{patientId}");
+        var transfer = await SendAsync(client, HttpMethod.Post, "api/v1/patient/transfer", new { preRegisterId = visitId });
+
+        Assert.Equal(HttpStatusCode.NoContent, read.Status);
+        Assert.Equal(HttpStatusCode.Forbidden, record.Status);
+        Assert.Equal(HttpStatusCode.Forbidden, refer.Status);
+        Assert.Equal(HttpStatusCode.Forbidden, transfer.Status);
+    }
+}
