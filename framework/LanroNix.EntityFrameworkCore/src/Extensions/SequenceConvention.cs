@@ -6,8 +6,7 @@ using Microsoft.EntityFrameworkCore.Metadata.Conventions;
 
 namespace LanroNix.EntityFrameworkCore.Extensions;
 
-/// <summary>Turns each <c>HasSequence</c> mark into the database default that draws the sequence's next value, and a
-/// value generator that draws it when the entity is added.</summary>
+/// <summary>Turns each <c>HasSequence</c> mark into the database default that draws the sequence's next value.</summary>
 internal class SequenceConvention : IModelFinalizingConvention
 {
     private readonly RaldezaDatabaseType _databaseType;
@@ -29,7 +28,6 @@ internal class SequenceConvention : IModelFinalizingConvention
             property.Builder.HasDefaultValueSql(DatabaseFacadeExtensions.NextValSql(_databaseType, name));
             // Npgsql would otherwise make the key an identity column and drop the sequence default.
             property.Builder.HasAnnotation("Npgsql:ValueGenerationStrategy", null);
-            property.Builder.HasValueGenerator((_, _) => new SequenceValueGenerator(name, property.ClrType));
         }
     }
 }
