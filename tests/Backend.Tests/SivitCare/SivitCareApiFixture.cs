@@ -49,6 +49,8 @@ public sealed class SivitCareApiFixture : IAsyncLifetime
 
         Address = new Uri(_host.Services.GetRequiredService<IServer>().Features
             .Get<IServerAddressesFeature>()!.Addresses.First() + "/");
+        // SignalRSvc connects to the program's own hub at {SivitCare:SignalrUrl}/hubs: point it at this port.
+        _host.Services.GetRequiredService<Microsoft.Extensions.Configuration.IConfiguration>()["SivitCare:SignalrUrl"] = Address.ToString().TrimEnd('/');
     }
 
     public async Task DisposeAsync()

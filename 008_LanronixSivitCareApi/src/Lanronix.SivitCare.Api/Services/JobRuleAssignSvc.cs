@@ -43,7 +43,7 @@ namespace Lanronix.SivitCare.Api.Services
                         foreach (var resultRule in ruleResult)
                         {
                             if (!resultRule.IsSuccess)
-                                rules.Remove(rules.FirstOrDefault(w => w.Id == Convert.ToInt32(resultRule.Rule.RuleName)));
+                                rules.Remove(rules.FirstOrDefault(w => w.Id == Convert.ToInt32(resultRule.Rule.RuleName.Split('_').Last())));
                         }
                     }
 

@@ -93,7 +93,7 @@ namespace Lanronix.SivitCare.Api.Services
                 TriggerTimeType = r.TriggerTimeType,
                 EndTimeValueType = r.EndTimeValueType,
                 StartTimeValueType = r.StartTimeValueType,
-                BranchName = "POSTGRE SQL HATA DENEMESI"
+                BranchName = _context.ServisAlt.Where(w => w.Id == r.BranchId).Select(s => s.ServisAdi).FirstOrDefault()
             };
 
         IQueryable<IcJobRules> GetQuery(Expression<Func<IcJobRules, bool>> predicate = null)

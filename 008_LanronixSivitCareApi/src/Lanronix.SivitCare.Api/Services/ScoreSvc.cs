@@ -188,9 +188,9 @@ namespace Lanronix.SivitCare.Api.Services
             await AddScoreLoggerAsync(entity);
             var critical = await _patientReferenceSvc.GetScoreValue(entity.OnkayitId, Ef.Entities.Enums.ScoreType.ApacheIIScore, RuleType.Apach, PriorityType.HighRisk);
             var attention = await _patientReferenceSvc.GetScoreValue(entity.OnkayitId, Ef.Entities.Enums.ScoreType.ApacheIIScore, RuleType.Apach, PriorityType.Suspicious);
-            if (entity.Tur == ScoreType.ApacheIIScore && entity.Skor < attention.Value)
+            if (entity.Tur == ScoreType.ApacheIIScore && entity.Skor >= attention.Value)
             {
-                if (entity.Skor < critical.Value)
+                if (entity.Skor >= critical.Value)
                 {
                     await AddEvent(entity.Skor.ConvertTo<string>(), PriorityType.HighRisk, entity.ProtokolNo, RuleType.Apach, false);
                     return;
@@ -204,7 +204,7 @@ namespace Lanronix.SivitCare.Api.Services
             var scoreType = entity.Tur.GetAttribute<ScoreTypeAttribute>();
             await _jobRuleAssignSvc.CreateAsync(new CreateRuleAssignDto()
             {
-                Data = JsonSerializer.Deserialize(Encoding.UTF8.GetString(entity.OutData), scoreType.OutType),
+                Data = JsonSerializer.Deserialize(Encoding.UTF8.GetString(entity.OutData), scoreType.OutType, new JsonSerializerOptions { PropertyNameCaseInsensitive = true }),
                 TriggerTimeType = scoreType.TriggerTimeType,
                 ProcessDate = entity.TransactionDate,
                 PreRegisterId = entity.OnkayitId

@@ -26,6 +26,6 @@ public static class RuleEngineHelper
         var rp = new RuleParameter("data", data);
 
         var result = await engine.ExecuteAllRulesAsync(WorkFlowName, rp);
-        return result.Where(w => w.IsSuccess).ToList();
+        return result;
     }
 }

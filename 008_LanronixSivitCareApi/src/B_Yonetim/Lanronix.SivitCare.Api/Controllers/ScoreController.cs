@@ -230,7 +230,7 @@ public class ScoreController : HbysAuthorizedController
     /// Calculate Braden Q's points
     /// </summary>
     [HttpPost("bradenqcalculate")]
-    public ActionResult<BradenResultDto> BradenQCalculate([FromBody] BradenQInputDto data)
+    public ActionResult<BradenQResultDto> BradenQCalculate([FromBody] BradenQInputDto data)
     {
         return RaldezaStatus(_scoreSvc.BradenQCalculate(data));
     }
@@ -239,7 +239,7 @@ public class ScoreController : HbysAuthorizedController
     /// Calculate Norton's points
     /// </summary>
     [HttpPost("nortoncalculate")]
-    public ActionResult<BradenResultDto> NortonCalculate([FromBody] NortonInputDto data)
+    public ActionResult<NortonResultDto> NortonCalculate([FromBody] NortonInputDto data)
     {
         return RaldezaStatus(_scoreSvc.NortonCalculate(data));
     }
@@ -248,7 +248,7 @@ public class ScoreController : HbysAuthorizedController
     /// Calculate Push's points
     /// </summary>
     [HttpPost("pushcalculate")]
-    public ActionResult<BradenResultDto> PushCalculate([FromBody] PushInputDto data)
+    public ActionResult<PushResultDto> PushCalculate([FromBody] PushInputDto data)
     {
         return RaldezaStatus(_scoreSvc.PushCalculate(data));
     }

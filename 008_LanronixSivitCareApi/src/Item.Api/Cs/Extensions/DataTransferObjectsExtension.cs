@@ -109,7 +109,7 @@ public static class DataTransferObjectsExtension
         var dict = new Dictionary<string, string>();
         foreach (var pi in source.GetType().GetProperties())
         {
-            var value = pi.GetValue(source, null) as string;
+            var value = pi.GetValue(source, null)?.ToString() ?? string.Empty;
             dict[pi.Name] = value;
         }
 
