@@ -204,6 +204,38 @@ public class ScoreTests
             Assert.False(context.GlaskowKomaSkala.Any(g => g.OnkayitId == stay.PreRegisterId));
     }
 
+    [Fact] // the stored data is camelCase; the old code read it case-sensitively (GCS 1/1/1, mortality 0)
+    public async Task The_uss_data_of_a_stay_reads_its_stored_glasgow_and_apache_scores()
+    {
+        var stay = await Jobs3Data.NewStayAsync();
+        await using (var context = SivitCareApiFixture.NewContext())
+        {
+            context.HastaKayitIslemRecord.Add(new HastaKayitIslemRecord
+            {
+                OnKayitId = stay.PreRegisterId, ProtokolNo = stay.ProtocolNo, HareketTuru = 0, BirimKodu = 54, HastaGelisTuru = 1, Tarih = DateTime.Now,
+                TarafindanHizmetAlanAd = "Yoğun Bakım"
+            });
+            foreach (var (type, inData, outData) in new[]
+            {
+                (ScoreType.Glasgow, "{\"eyeRespone\":3,\"motorResponse\":5,\"verbalResponse\":4}", "{\"glasgowResult\":12}"),
+                (ScoreType.Apache, "{}", "{\"apacheScore\":11,\"expectedMortality\":12.9,\"fExpectedMortality\":8.2}")
+            })
+                context.Score.Add(new Score
+                {
+                    OnkayitId = stay.PreRegisterId, ProtokolNo = stay.ProtocolNo, YatPol = "Y", Tur = type, Skor = 11, TransactionDate = DateTime.Now,
+                    TransactionByUser = _api.UserId, InData = System.Text.Encoding.UTF8.GetBytes(inData), OutData = System.Text.Encoding.UTF8.GetBytes(outData)
+                });
+            await context.SaveChangesAsync();
+        }
+        using var client = _api.NewClient(withToken: true);
+
+        var uss = (await (await client.GetAsync("api/v1/uss")).ReadJsonAsync()).EnumerateArray().Single(u => u.GetProperty("visitId").GetInt32() == stay.PreRegisterId);
+
+        var gcs = uss.GetProperty("gcs")[0];
+        Assert.Equal((3, 5, 4), (gcs.GetProperty("eye").GetInt32(), gcs.GetProperty("motor").GetInt32(), gcs.GetProperty("verbal").GetInt32()));
+        Assert.Equal(12.9, uss.GetProperty("apache")[0].GetProperty("expectedMortality").GetDouble());
+    }
+
     [Fact]
     public async Task A_high_risk_event_reaches_the_hub_and_the_units_firebase_topic_and_can_be_marked_seen()
     {

@@ -256,7 +256,7 @@ public class UssSvc : Base.BaseSvc, IUssSvc
         }).ToList();
     }
 
-    private static T JsonScore<T>(string json) => System.Text.Json.JsonSerializer.Deserialize<T>(json);
+    private static T JsonScore<T>(string json) => System.Text.Json.JsonSerializer.Deserialize<T>(json, new System.Text.Json.JsonSerializerOptions { PropertyNameCaseInsensitive = true });
 
     private static int CalcEyeResponse(BestEyeRespone eye)
     {
