@@ -35,7 +35,7 @@ public class Startup
         services.AddScoped<IOrderIslemSvc, OrderIslemSvc>();
         services.AddScoped<IStoreSvc, StoreSvc>();
         services.AddScoped<IKullaniciSvc, KullaniciSvc>();
-        // services.AddScoped<IProductSvc, ProductSvc>(); // IProductSvc/ProductSvc are written nowhere yet; ProductController is left out of the build until then
+        services.AddScoped<IProductSvc, ProductSvc>();
         services.AddScoped<IPConstantsSvc, PConstantsSvc>();
         services.AddScoped<IPatientSvc, PatientSvc>();
         services.AddScoped<IBatchRequestSvc, BatchRequestSvc>();
