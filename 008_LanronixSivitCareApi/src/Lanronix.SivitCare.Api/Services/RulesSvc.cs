@@ -118,25 +118,25 @@ namespace Lanronix.SivitCare.Api.Services
             }
             if (_definition.Kod is VitalDefType.AbpD or VitalDefType.AbpS)
             {
-                ValidTension();
+                await ValidTension();
                 if (_definition.Kod == VitalDefType.AbpS)
                     await ValidCardiac();
             }
             if (_definition.Kod == VitalDefType.Bd)
-                ValidAcidosisAndAlkalosis();
+                await ValidAcidosisAndAlkalosis();
             if (_definition.Kod == VitalDefType.Spo2)
-                ValidHypoxia();
+                await ValidHypoxia();
             if (_definition.Kod == VitalDefType.Petco2)
-                ValidHypercapnia();
+                await ValidHypercapnia();
             if (_definition.Kod == VitalDefType.Resp)
             {
-                ValidVentilation();
+                await ValidVentilation();
                 await ValidSepsis();
                 await ValidCardiac();
             }
             if (_definition.Kod == VitalDefType.Hr)
             {
-                ValidHeartRate();
+                await ValidHeartRate();
                 await ValidSepsis();
                 await ValidCardiac();
             }
@@ -197,7 +197,7 @@ namespace Lanronix.SivitCare.Api.Services
                 PriorityType = priority,
                 Aktif = 1,
                 KuralTipi = ruleType
-            });
+            }).GetAwaiter().GetResult();
         }
 
         private bool CheckActiveEvent() => _context.IcHistoryEvent.Any(a => a.ProtocolNo == _vital.ProtokolNo && a.YatPol == "Y" && a.Aktif == 1 && a.VitalDefinitionId == _definition.Id);

@@ -76,7 +76,7 @@ namespace Lanronix.SivitCare.Api.Services
             entity.Id = dto.Id ?? entity.Id;
             entity.KullaniciId = dto.UserId;
             entity.IzlemTanimId = dto.VitalDefId;
-            entity.Silindi = dto.IsChecked ?? (entity.Silindi.HasValue && entity.Silindi != 1) ? 1 : 0;
+            entity.Silindi = (dto.IsChecked.HasValue ? !dto.IsChecked.Value : entity.Silindi.HasValue && entity.Silindi != 1) ? 1 : 0;
         }
 
         public async Task<StatusDto<UserVitalFavoriteRes>> UpdateFavorite(UserVitalFavoriteReq request)
