@@ -286,7 +286,7 @@ namespace Lanronix.SivitCare.Api.Services
             var graphData = from gv in _context.GraphValues
                             from mlog in _context.MachineLogs.Where(x => x.EklenenZaman == gv.EklenmeTarihi && x.Deleted == 0).OrderBy(x => x.Id).Take(1).DefaultIfEmpty()
                             from cd in _context.ConnectedDevice.Where(x => x.Id == mlog.ConnectedDeviceId && x.Deleted != 1).DefaultIfEmpty()
-                            from d in patDatas.Where(x => x.Id == gv.OnkayitId)
+                            join d in patDatas on gv.OnkayitId equals d.Id
                             where cd == null || cd.EklenenZaman == d.ogumTarihi.Value.Date
                             select new
                             {

@@ -129,7 +129,7 @@ namespace Lanronix.SivitCare.Api.Services
 
             var taskParameters = parameters.Select(async x => (await _vitalSvc.GetVitalParameterDetailAsync(x.Id, protocolNo, date, null)).Result);
 
-            status.Result = taskParameters.Any(x => x.Result.Any(a => !string.IsNullOrEmpty(a.Value)));
+            status.Result = taskParameters.Any(x => x.Result?.Any(a => !string.IsNullOrEmpty(a.Value)) == true);
 
             return status;
         }
