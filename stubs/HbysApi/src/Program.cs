@@ -12,6 +12,10 @@
 //   POST   api/yatis/havale/{type}             referral (HSE): a new stay in the unit -> its id
 //   PUT    api/hastakabul/hizmettarihguncelle  service dates of the stay             -> OrderDateUpdateRes
 //   GET    api/Generic/Version                 the version of this stand-in (health check)
+//   POST   api/hastakabul/taniekle             add diagnoses (TANI_ONTANI) to a stay (PatientDiagnosisSvc) -> CevapHastaTaniDto
+//   POST   api/hastakabul/anatani              make a diagnosis the main one         -> {Islem, Aciklama}
+//   POST   api/hastakabul/kesintani            set a diagnosis draft/definitive      -> {Islem, Aciklama}
+//   DELETE api/hastakabul/tanisil              delete a diagnosis                    -> {Islem, Aciklama}
 // PatientSvc builds its URLs as "{BaseAddress}/api/...", so a doubled slash in the path is collapsed first.
 using System.Reflection;
 using System.Text.Json;
@@ -25,6 +29,7 @@ var builder = WebApplication.CreateBuilder(new WebApplicationOptions
 // PatientSvc reads the answers with System.Text.Json defaults: property names as declared (Islem, Hata).
 builder.Services.ConfigureHttpJsonOptions(o => o.SerializerOptions.PropertyNamingPolicy = null);
 builder.Services.AddSingleton(new StayStore(builder.Configuration.GetConnectionString("Hbys")));
+builder.Services.AddSingleton(new DiagnosisStore(builder.Configuration.GetConnectionString("Hbys")));
 
 var app = builder.Build();
 app.Use(async (context, next) =>
@@ -73,6 +78,23 @@ app.MapPut("/api/hastakabul/hizmettarihguncelle", async (JsonElement body, StayS
         ? list.EnumerateArray().Select(e => e.GetInt32()).ToArray()
         : Array.Empty<int>();
     return Results.Ok(await store.UpdateServiceDatesAsync(body.Int("onkayitid"), body.Date("hizmetzamani"), ids));
+});
+
+app.MapPost("/api/hastakabul/taniekle", async (JsonElement body, DiagnosisStore store) =>
+    Results.Ok(await store.AddAsync(body.Int("OnkayitId"), body.TryGetProperty("Tanilar", out var list) && list.ValueKind == JsonValueKind.Array
+        ? list.EnumerateArray().Select(t => (t.Int("Icd10Id"), t.Int("TaniTuru"))).ToList()
+        : new List<(int?, int?)>())));
+
+app.MapPost("/api/hastakabul/anatani", async (JsonElement body, DiagnosisStore store) =>
+    Results.Ok(await store.SetMainAsync(body.Int("OnkayitId"), body.Int("TaniOntaniId"))));
+
+app.MapPost("/api/hastakabul/kesintani", async (JsonElement body, DiagnosisStore store) =>
+    Results.Ok(await store.SetTypeAsync(body.Int("OnkayitId"), body.Int("TaniOntaniId"), body.Int("YeniTaniTuru"))));
+
+app.MapDelete("/api/hastakabul/tanisil", async (HttpRequest request, DiagnosisStore store) =>
+{
+    var body = await JsonSerializer.DeserializeAsync<JsonElement>(request.Body);
+    return Results.Ok(await store.RemoveAsync(body.Int("OnkayitId"), body.Int("TaniOntaniId")));
 });
 
 app.Run();
