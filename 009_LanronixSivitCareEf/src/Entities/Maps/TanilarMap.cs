@@ -11,6 +11,6 @@ internal class TanilarMap : IEntityTypeConfiguration<Tanilar>
         builder.Property(p => p.Id).HasColumnName("ID").IsRequired().HasSequence("TANILAR_ID");
         builder.Property(p => p.OnKayitId).HasColumnName("ONKAYIT_SIRANO").IsRequired();
         builder.HasKey(p => p.Id).HasName("PK_TANILAR");
-        builder.ToTable("TANILAR");
+        builder.ToView("VTANILAR"); // a diagnosis (TANI_ONTANI) and its stay: DssSvc looks diagnoses up by the TANI_ONTANI id
     }
 }

@@ -5,6 +5,6 @@ public enum DiagnosisPreDefinitive
     NotSelected,
     PreDiagnosis,
     DefinitiveDiagnosis,
-    Preliminary,
-    Temporary
+    Preliminary = DefinitiveDiagnosis, // TANI_ONTANI.TURU 2 (kesin): the approved diagnosis (api/hastakabul/kesintani)
+    Temporary = PreDiagnosis // TURU 1 (taslak)
 }
