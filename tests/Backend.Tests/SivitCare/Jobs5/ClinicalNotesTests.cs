@@ -137,6 +137,23 @@ public class ClinicalNotesTests
         Assert.Equal("ConsultationNoChange", (await frozen.Content.ReadFromJsonAsync<JsonElement>()).GetProperty("title").GetString());
     }
 
+    [Fact]
+    public async Task A_consultation_of_a_discharged_stay_is_not_edited_and_the_program_keeps_answering()
+    {
+        var (_, stay) = await NewStayAsync();
+        int department = await InsertAsync($"""INSERT INTO "SERVIS" ("BOLUMU") VALUES ({Unique("Nöroloji")}) RETURNING "SIRANO" AS "Value" """);
+        using var client = _api.NewClient(withToken: true);
+        object Request(string reason) => new { preRegisterId = stay, callDate = DateTime.Now.AddMinutes(-5), departmentId = department, reason };
+        int id = (await (await client.PostAsJsonAsync("api/v1/consultation", Request("Nöbet"))).JsonAsync()).GetProperty("id").GetInt32();
+        await ExecAsync($"""UPDATE "ONKAYIT" SET "CIKIS_TARIHI" = {DateTime.Now} WHERE "SIRA_NO" = {stay}""");
+
+        // The file check ran in an async void beside SaveChanges and brought the whole program down.
+        var edit = await client.PutAsJsonAsync($"api/v1/consultation/{id}", Request("Taburcu sonrası"));
+
+        Assert.Equal(HttpStatusCode.BadRequest, edit.StatusCode);
+        Assert.Equal("Nöbet", (await (await client.GetAsync($"api/v1/consultation/latest/{stay}")).JsonAsync()).GetProperty("reason").GetString());
+    }
+
     [Theory]
     [InlineData("T", false)]
     [InlineData("F", true)]

@@ -221,10 +221,10 @@ namespace Lanronix.SivitCare.Api.Services
                 TransactionUser = _context.Kullanicilar.Where(w => w.Id == con.IslemYapan).Select(s => s.AdSoyad).FirstOrDefault()
             };
 
-        protected override async void SaveChangeValid(StatusDto<ConsultationRes> status, KonsulteBilgi entity)
+        protected override void SaveChangeValid(StatusDto<ConsultationRes> status, KonsulteBilgi entity)
         {
             base.SaveChangeValid(status, entity);
-            await _fcoSvc.CheckAsync(entity.IsteyenOnkayitId.GetValueOrDefault(), FileControlOperation.Discharged, FileControlOperation.FileNotAccepted);
+            _fcoSvc.CheckAsync(entity.IsteyenOnkayitId.GetValueOrDefault(), FileControlOperation.Discharged, FileControlOperation.FileNotAccepted).GetAwaiter().GetResult(); // awaited before the update goes on: async void ran it beside SaveChanges on the same context and crashed the program
         }
 
         protected override Task<bool> UpdateValid(StatusDto<ConsultationRes> status, KonsulteBilgi entity, ConsultationReq dto)
