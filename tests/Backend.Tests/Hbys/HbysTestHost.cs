@@ -4,8 +4,6 @@
 // 127.0.0.1 with a free port. The C4 stand-in and the auth gateway stand-in are started when not running;
 // PostgreSQL comes from `bash db/setup.sh`. TestDb runs the tests' own SQL on the database that C4 names.
 using System.Net.Http.Json;
-using System.Net.Sockets;
-using System.Diagnostics;
 using Asp.Versioning.ApiExplorer;
 using Backend.Tests.Infrastructure;
 using LanroNix.AspNetCore.Extensions;
@@ -172,8 +170,6 @@ public static class AuthApiFixture
 {
     public const int Port = 5102;
     public static readonly string GatewayUrl = $"http://127.0.0.1:{Port}";
-    private static readonly object Lock = new();
-    private static Process _process;
 
     public static async Task<string> SignInAsync(string username, string password, int departmentId = 0)
     {
@@ -186,60 +182,7 @@ public static class AuthApiFixture
 
     public static void EnsureStarted()
     {
-        lock (Lock)
-        {
-            if (IsListening())
-                return;
-            C4ServerFixture.EnsureStarted();
-            string dir = Path.Combine(C4ServerFixture.RepoRoot, "stubs", "AuthApi");
-#if DEBUG
-            const string configuration = "Debug";
-#else
-            const string configuration = "Release";
-#endif
-            string dll = Path.Combine(dir, "bin", configuration, "net10.0", "AuthApi.dll");
-            if (!File.Exists(dll))
-                Process.Start(new ProcessStartInfo("dotnet", $"build \"{Path.Combine(dir, "AuthApi.csproj")}\" -c {configuration} -v q")
-                    { WorkingDirectory = dir })!.WaitForExit();
-            var output = new System.Collections.Concurrent.ConcurrentQueue<string>();
-            _process = Process.Start(new ProcessStartInfo("dotnet", $"\"{dll}\"")
-                { WorkingDirectory = dir, RedirectStandardOutput = true, RedirectStandardError = true })!;
-            _process.OutputDataReceived += (_, e) => { if (e.Data != null) output.Enqueue(e.Data); };
-            _process.ErrorDataReceived += (_, e) => { if (e.Data != null) output.Enqueue(e.Data); };
-            _process.BeginOutputReadLine();
-            _process.BeginErrorReadLine();
-            AppDomain.CurrentDomain.ProcessExit += (_, _) =>
-            {
-                try
-                {
-                    if (!_process.HasExited)
-                        _process.Kill(entireProcessTree: true);
-                }
-                catch (InvalidOperationException)
-                {
-                }
-            };
-            var deadline = DateTime.UtcNow.AddSeconds(60);
-            while (!IsListening())
-            {
-                // A stand-in started at the same time by another test class may hold the port: wait for it too.
-                if (DateTime.UtcNow > deadline)
-                    throw new InvalidOperationException("The auth gateway stand-in did not start:\n" + string.Join("\n", output));
-                Thread.Sleep(200);
-            }
-        }
-    }
-
-    private static bool IsListening()
-    {
-        try
-        {
-            using var client = new TcpClient();
-            return client.ConnectAsync("127.0.0.1", Port).Wait(TimeSpan.FromSeconds(1)) && client.Connected;
-        }
-        catch (Exception)
-        {
-            return false;
-        }
+        C4ServerFixture.EnsureStarted();
+        StandIn.EnsureStarted("AuthApi", Port);
     }
 }

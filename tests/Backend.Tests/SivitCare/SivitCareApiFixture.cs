@@ -1,7 +1,7 @@
 // SivitCareApiFixture: the SivitCare API (008) running in the test process, started the way its Program.Main starts
 // it (Program.CreateHostBuilder, then the host runs: Startup, SeedData), from its own appsettings.json but on a free
-// port. It needs PostgreSQL from `bash db/setup.sh`; the C4 stand-in and the auth gateway stand-in are started when
-// not running. Token: the one that the auth gateway stand-in signs for the seeded user `demo`.
+// port. It needs PostgreSQL from `bash db/setup.sh`; the C4, auth gateway, HBYS API and USS stand-ins are started
+// when not running. Token: the one that the auth gateway stand-in signs for the seeded user `demo`.
 using System.Text;
 using System.Text.Json;
 using Backend.Tests.Infrastructure;
@@ -38,6 +38,8 @@ public sealed class SivitCareApiFixture : IAsyncLifetime
     public async Task InitializeAsync()
     {
         C4ServerFixture.EnsureStarted();
+        StandIn.EnsureStarted("HbysApi", 5103);
+        StandIn.EnsureStarted("UssService", 5104);
         Token = await AuthApiFixture.SignInAsync("demo", "demo");
         UserId = ReadUserId(Token);
 

@@ -21,7 +21,6 @@ public class DiagnosisTests
     [Fact]
     public async Task Diagnoses_are_added_made_main_approved_and_removed()
     {
-        HbysApiStandIn.EnsureStarted();
         var (_, stay) = await NewStayAsync();
         string sepsis = Unique("Sepsis"), pneumonia = Unique("Pnömoni");
         int[] icd = { await NewIcdAsync(sepsis), await NewIcdAsync(pneumonia) };

@@ -1,8 +1,6 @@
 // Rows the SivitCare jobs V tests make for themselves (SQL on the program's database), users signed in through the
-// auth gateway stand-in, and the main HBYS API stand-in (stubs/HbysApi) that PatientDiagnosisSvc calls.
-using System.Diagnostics;
+// auth gateway stand-in.
 using System.Net.Http.Json;
-using System.Net.Sockets;
 using System.Text.Json;
 using Backend.Tests.Hbys;
 using Backend.Tests.Infrastructure;
@@ -78,55 +76,5 @@ internal static class Jobs5Data
     {
         Assert.True(response.IsSuccessStatusCode, $"{(int)response.StatusCode}: {await response.Content.ReadAsStringAsync()}");
         return await response.Content.ReadFromJsonAsync<JsonElement>(Json);
-    }
-}
-
-/// <summary>
-/// Makes sure the main HBYS API stand-in (stubs/HbysApi, "karmedapi") answers on 127.0.0.1:5103, where the
-/// program's appsettings point SivitCare:LanronixApiUrl, starting its dll when nothing listens there.
-/// </summary>
-internal static class HbysApiStandIn
-{
-    private const int Port = 5103;
-    private static readonly object Lock = new();
-
-    public static void EnsureStarted()
-    {
-        lock (Lock)
-        {
-            if (IsListening())
-                return;
-            string dir = Path.Combine(C4ServerFixture.RepoRoot, "stubs", "HbysApi");
-            string dll = Path.Combine(dir, "bin", "Release", "net10.0", "HbysApi.dll");
-            Process.Start(new ProcessStartInfo("dotnet", $"build \"{Path.Combine(dir, "HbysApi.csproj")}\" -c Release -v q")
-                { WorkingDirectory = dir })!.WaitForExit();
-            var process = Process.Start(new ProcessStartInfo("dotnet", $"\"{dll}\"")
-                { WorkingDirectory = dir, RedirectStandardOutput = true, RedirectStandardError = true })!;
-            AppDomain.CurrentDomain.ProcessExit += (_, _) =>
-            {
-                try { if (!process.HasExited) process.Kill(entireProcessTree: true); }
-                catch (InvalidOperationException) { }
-            };
-            var deadline = DateTime.UtcNow.AddSeconds(60);
-            while (!IsListening())
-            {
-                if (DateTime.UtcNow > deadline)
-                    throw new InvalidOperationException("The HBYS API stand-in did not start.");
-                Thread.Sleep(200);
-            }
-        }
-    }
-
-    private static bool IsListening()
-    {
-        try
-        {
-            using var client = new TcpClient();
-            return client.ConnectAsync("127.0.0.1", Port).Wait(TimeSpan.FromSeconds(1)) && client.Connected;
-        }
-        catch (Exception)
-        {
-            return false;
-        }
     }
 }
