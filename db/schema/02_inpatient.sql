@@ -1525,3 +1525,33 @@ LEFT JOIN "ECZ_URUN_KAYIT" u ON u."SIRA_NO" = ra."ILAC_KODU" AND COALESCE(ra."OR
 ALTER TABLE "ECZ_DEPOLAR" ADD COLUMN IF NOT EXISTS "CALISMA_TIPI" integer;
 ALTER TABLE "TOPLU_ISTEM_AYRINTI" ADD COLUMN IF NOT EXISTS "ACIL" text;
 ALTER TABLE "ORDER_UYGULAMA_AYRINTI" ADD COLUMN IF NOT EXISTS "DURUM_TAKIP" integer;
+
+-- The deleted-row copy of YUKLENEN_HIZMETLER that the audit (001 Audit/AuditService, _delAuditTables) writes when an
+-- order application is cancelled (Order/Cancel removes its billed line): unquoted as the audit SQL names it (see
+-- 01_hbys.sql), the Inpatient map's columns plus DEL$ID from the quoted sequence "DL$YUKLENEN_HIZMETLER".
+CREATE SEQUENCE IF NOT EXISTS "DL$YUKLENEN_HIZMETLER" START WITH 1 INCREMENT BY 1 NO CYCLE;
+CREATE TABLE IF NOT EXISTS DEL$YUKLENEN_HIZMETLER (
+    SIRA_NO integer,
+    ADET real,
+    DOKTOR_KODU integer,
+    FIYAT real,
+    GELIR_KODU integer,
+    GRUP_KODU integer,
+    HASTA_PAYI real,
+    ISLEM_TARIHI timestamp without time zone,
+    ISLEM_YAPAN integer,
+    KURUM_HASTA character varying(1),
+    MUADIL_KODU numeric,
+    ONKAYIT_SIRANO integer,
+    PROTOKOL_NO integer,
+    TETKIK_KODU integer,
+    YAT_POL character varying(1),
+    ALIS_FIYATI real,
+    URUN_GIRIS_SIRANO numeric,
+    DS_PUAN numeric,
+    I_DOKTOR_KODU numeric,
+    DEL$ID bigint NOT NULL,
+    DEL$OTURUM_KODU integer,
+    DEL$ZAMAN timestamp without time zone,
+    CONSTRAINT PK_DEL$YUKLENEN_HIZMETLER PRIMARY KEY (DEL$ID)
+);

@@ -230,8 +230,8 @@ public partial class OrderIslemSvc : OrderBaseSvc, IOrderIslemSvc
                                                          entry.OrderUrunBilgi.UrunId, 0, miktar.GetValueOrDefault())
                                            .Result;
 
-                if (!isThereStockResponse.IsSuccess) {
-                    result.ErrorMsg = isThereStockResponse.Msg;
+                if (!isThereStockResponse.Result.Success) {
+                    result.ErrorMsg = isThereStockResponse.Result.Message;
                     result.Success = false;
 
                     return new StatusDto<OrderBaseResponseDto>

@@ -23,22 +23,6 @@ public partial class OrderIslemSvc : OrderBaseSvc, IOrderIslemSvc
     public Task<StatusDto<OrderBaseResponseDto>> UpdateOrderApplicationDateTime(UpdateOrderApplicationDateTimeEntry entry)
         => NotWritten<OrderBaseResponseDto>("UpdateOrderApplicationDateTime");
 
-    // Base methods that the inpatient/Backend wrappers call.
-    private Task<StatusDto<IEnumerable<PatientOrderListDto>>> HastaOrderListesi(decimal registrationOrderNumber, bool autoCreate, bool allOrders)
-        => NotWritten<IEnumerable<PatientOrderListDto>>("Order/List");
-
-    private Task<StatusDto<OrderDetailDto>> OrderAyrintiGetir(decimal id)
-        => NotWritten<OrderDetailDto>("Order/Detail");
-
-    private Task<StatusDto<IEnumerable<OrderDetailDto>>> OrderAyrintiListesi(decimal recipeId)
-        => NotWritten<IEnumerable<OrderDetailDto>>("Order/Details");
-
-    private Task<StatusDto<IEnumerable<OrderApplyDetailDto>>> OrderUygulamaAyrintiListesi(decimal recipeDetailId)
-        => NotWritten<IEnumerable<OrderApplyDetailDto>>("Order/ApplyDetails");
-
-    private Task<StatusDto<OrderBaseResponseDto>> OrderUygulamaIptal(ApplyCancelEntry entry)
-        => NotWritten<OrderBaseResponseDto>("Order/Cancel");
-
     private Task<StatusDto<IEnumerable<OrderActiveCurePlanDto>>> AktifCurePlanListesi(int patientId, int recipeId, DateTime lDate)
         => NotWritten<IEnumerable<OrderActiveCurePlanDto>>("Order/ActiveCurePlan");
 
@@ -50,18 +34,6 @@ public partial class OrderIslemSvc : OrderBaseSvc, IOrderIslemSvc
 
     private Task<StatusDto<IEnumerable<ApplyHistoryDto>>> OrderAyrintiGecmis(int visitId, int applyItemId)
         => NotWritten<IEnumerable<ApplyHistoryDto>>("Order/ApplyHistory");
-
-    private Task<StatusDto<OrderBaseResponseDto>> OrderUrunEklemeKontrol(decimal orderId)
-        => NotWritten<OrderBaseResponseDto>("Order/CheckBeforeAddingProduct");
-
-    private Task<StatusDto<OrderDuplicateQuestionResponse>> OrderCogaltmaSoru(OrderDuplicateQuestionEntry entry)
-        => NotWritten<OrderDuplicateQuestionResponse>("Order/DuplicateQuestion");
-
-    private Task<StatusDto<IEnumerable<OrderTemplateListDto>>> OrderSablonListesi(TemplateListEntry entry)
-        => NotWritten<IEnumerable<OrderTemplateListDto>>("Order/TemplateList");
-
-    private Task<StatusDto<IEnumerable<OrderUrunBilgi>>> OrderSablonOrderListesi(int templateId)
-        => NotWritten<IEnumerable<OrderUrunBilgi>>("Order/TemplateDetailList");
 
     // Called by the signboard piece (Inpatient.Svc); only another data model's code exists (OrderIslemSvc.6.LeftOut.cs).
     private Task<SignagePlanDetailResponse> GetSignagePlanDetail(int signageId)

@@ -18,21 +18,6 @@ public abstract partial class OrderBaseSvc : Disposable
     internal decimal GirisSiraNo(decimal stokTakipSirano, decimal receteAyrintiSirano, decimal orderUygulamaSiraNo, DateTime miat)
         => throw NotWritten(nameof(GirisSiraNo));
 
-    internal bool IslenmemisOrderVarmi<TCevap>(ref TCevap cevap, decimal onkayitSirano, DateTime kayitTarihi)
-        where TCevap : OrderBaseResponseDto, new()
-        => throw NotWritten(nameof(IslenmemisOrderVarmi));
-
-    internal bool KayitliOrderVarmi<TCevap>(ref TCevap cevap, decimal onkayitSirano, DateTime kayitTarihi)
-        where TCevap : OrderBaseResponseDto, new()
-        => throw NotWritten(nameof(KayitliOrderVarmi));
-
-    internal bool ServiseGoreUygulanmamisOrderVarmi<TCevap>(ref TCevap cevap, decimal servisAltSirano)
-        where TCevap : OrderBaseResponseDto, new()
-        => throw NotWritten(nameof(ServiseGoreUygulanmamisOrderVarmi));
-
-    internal OrderBaseResponseDto OrderHareketKaydet(OrderApplicationMovementDto giris)
-        => throw NotWritten(nameof(OrderHareketKaydet));
-
     internal AntibiyotikTedaviTuruCevap AntibiyotikTedaviKontroluYap(decimal protokolNo, int receteAyrintiId, decimal urunId,
         bool profilaksiUygulanabilir, AntibiyotikTedaviOnayTuru onayTuru, AntibiyotikTedaviTuru? tedaviTuru)
         => throw NotWritten(nameof(AntibiyotikTedaviKontroluYap));
@@ -55,17 +40,7 @@ public abstract partial class OrderBaseSvc : Disposable
     internal List<StokBilgisi> TuketimCikislariIcinGirisler(int stokTakipSirano, DateTime miat)
         => throw NotWritten(nameof(TuketimCikislariIcinGirisler));
 
-    internal float DepoUrunStok(decimal servisStokSiraNo, decimal urunId)
-        => throw NotWritten(nameof(DepoUrunStok));
 
-    internal IEnumerable<EtkenMaddeUrunListesiDto> EtkenMaddeListesi(decimal urunId, decimal servisStokSiraNo)
-        => throw NotWritten(nameof(EtkenMaddeListesi));
-
-    internal bool AuthSuccess()
-        => throw NotWritten(nameof(AuthSuccess));
-
-    internal bool GbSuccess(out decimal gbDeger)
-        => throw NotWritten(nameof(GbSuccess));
 
     internal bool OrderAyrintiKopyala<TOrder, TGiris, TCevap>(ref TCevap cevap, TGiris giris, TOrder order,
         OrderNakilBilgisi orderNakilBilgisi, int receteId)
@@ -73,21 +48,6 @@ public abstract partial class OrderBaseSvc : Disposable
         where TGiris : OrderDuplicateEntry
         where TCevap : OrderBaseResponseDto, new()
         => throw NotWritten(nameof(OrderAyrintiKopyala));
-
-    internal int ReceteOtoKayit(int onkayitSirano)
-        => throw NotWritten(nameof(ReceteOtoKayit));
-
-    internal OrderUygulamaBilgisi OrderUygulamaBilgisiGetir(int orderUygulamaAyrintiSirano)
-        => throw NotWritten(nameof(OrderUygulamaBilgisiGetir));
-
-    internal bool OrderUygulanabilirMi(ref OrderApplyResultDto cevap, OrderUygulamaBilgisi uygulamaBilgisi)
-        => throw NotWritten(nameof(OrderUygulanabilirMi));
-
-    internal bool GecUygulamaNotuKontroluTamam(ref OrderApplyResultDto cevap, OrderUygulamaBilgisi uygulamaBilgisi, DelayNote gecUygulamaNotu)
-        => throw NotWritten(nameof(GecUygulamaNotuKontroluTamam));
-
-    internal bool PandemiIlacStoktanUygulamaEczaciOnayKontrolu(ref OrderApplyResultDto cevap, int receteAyrintiSirano, string urunAdi)
-        => throw NotWritten(nameof(PandemiIlacStoktanUygulamaEczaciOnayKontrolu));
 
     internal InpatientBaseResponse ReceteAyrintiyaGoreImhaIslemiYap(int orderUygulamaAyrintiSirano)
         => throw NotWritten(nameof(ReceteAyrintiyaGoreImhaIslemiYap));

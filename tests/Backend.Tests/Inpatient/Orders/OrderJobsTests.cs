@@ -1,0 +1,195 @@
+using System.Net.Http.Json;
+using LanroNix.Inpatient.Api.Model.Dto;
+using LanroNix.Inpatient.Api.Model.Dto.Base;
+using LanroNix.Inpatient.Api.Model.Dto.Entry;
+using LanroNix.Inpatient.Ef.Entities;
+using LanroNix.Inpatient.Ef.Entities.Enums;
+using LanroNix.Model.Dto;
+using Backend.Tests.Inpatient.Api;
+using Microsoft.EntityFrameworkCore;
+using Xunit;
+
+namespace Backend.Tests.Inpatient.Orders;
+
+/// <summary>The order jobs of the Inpatient API (OrderController), asked over HTTP of the running program on rows each
+/// test inserts: a patient's visit, the user's order permission, a service item with its price. Needs `bash db/setup.sh`.</summary>
+public class OrderJobsTests : IClassFixture<InpatientApiFixture>
+{
+    private readonly InpatientApiFixture _api;
+
+    public OrderJobsTests(InpatientApiFixture api) => _api = api;
+
+    private sealed record Visit(int VisitId, int ServiceItemId);
+
+    /// <summary>An inpatient visit, the user's order add/delete permission and a service item (HIZMET_KALEMI) priced
+    /// in MUADIL, so that applying it bills a line.</summary>
+    private async Task<Visit> NewVisitAsync()
+    {
+        await using var context = _api.NewContext();
+        if (!await context.KullaniciYetkiTanimlari.AnyAsync(k => k.Id == _api.UserId))
+            context.KullaniciYetkiTanimlari.Add(new KullaniciYetkiTanimlari { Id = _api.UserId, OrderYetki = 3 });
+        var visit = new Onkayit
+        {
+            Geldi = 1, KayitTarihi = DateTime.Now, KimlikId = Random.Shared.Next(100000, 999999), PolSer = 10, PolSerAlt = 11,
+            YatPol = "Y", YProtokolNo = Random.Shared.Next(1000, 99999), SabitKurumId = _api.InstitutionId
+        };
+        var item = new HizmetKalemi { TetkikIsmi = InpatientApiFixture.Unique("Pansuman"), GrupKodu = "P" };
+        context.AddRange(visit, item);
+        await context.SaveChangesAsync();
+        context.Muadil.Add(new Muadil
+        {
+            BaslangicTarihi = new DateTime(2020, 1, 1), SabitKurumId = _api.InstitutionId, UrunId = item.Id, SatisFiyati = 15.5f,
+            YuklenenHizmetTuru = YuklenenHizmetTuru.OrderDanGetirilenSarfMalzeme
+        });
+        await context.SaveChangesAsync();
+        return new Visit(visit.Id, item.Id);
+    }
+
+    private async Task<T> PostAsync<T>(string path, object body)
+    {
+        var response = await _api.Client.PostAsJsonAsync(path, body);
+        Assert.True(response.IsSuccessStatusCode, $"{path}: {(int)response.StatusCode} {await response.Content.ReadAsStringAsync()}");
+        return await response.Content.ReadFromJsonAsync<T>(InpatientApiFixture.JsonOptions);
+    }
+
+    private async Task<int> NewOrderAsync(Visit visit) =>
+        (await PostAsync<OrderBaseResponseDto>("Order/NewRegistration", new { visitId = visit.VisitId })).Id!.Value;
+
+    private static object Dose(int orderId, Visit visit, int productId, OrderType type, int timesADay, int? depot = null) => new
+    {
+        orderId, visitId = visit.VisitId,
+        orderUrunBilgi = new
+        {
+            urunId = productId, orderTuru = type, doz1 = timesADay, doz2 = 1, depoNo = depot,
+            sonrakiGunIcinSaat = DateTime.Today.AddHours(Math.Max(DateTime.Now.Hour - 1, 1))
+        }
+    };
+
+    [Fact]
+    public async Task New_order_takes_a_dose_whose_line_and_applications_are_listed()
+    {
+        var visit = await NewVisitAsync();
+        int orderId = await NewOrderAsync(visit);
+
+        var added = await PostAsync<OrderBaseResponseDto>("Order/AddDose", Dose(orderId, visit, visit.ServiceItemId, OrderType.Hizmet, 2));
+        Assert.True(added.Success, added.ErrorMsg);
+
+        var orders = await _api.GetJsonAsync<List<PatientOrderListDto>>($"Order/List?visitId={visit.VisitId}");
+        Assert.Equal(orderId, (int)Assert.Single(orders).Id);
+        var line = Assert.Single(await _api.GetJsonAsync<List<OrderDetailDto>>($"Order/Details?orderId={orderId}"));
+        Assert.Equal(visit.ServiceItemId, line.DrugCode);
+        Assert.Equal(2, line.Dose1);
+        Assert.Equal(line.Id, (await _api.GetJsonAsync<OrderDetailDto>($"Order/Detail?id={line.Id}")).Id);
+        var applications = await _api.GetJsonAsync<List<OrderApplyDetailDto>>($"Order/ApplyDetails?orderDetailId={line.Id}");
+        Assert.Equal(2, applications.Count);
+        Assert.All(applications, a => Assert.Equal(OrderStatus.OPEN, a.Status));
+    }
+
+    [Fact]
+    public async Task Applying_bills_the_application_once_and_cancelling_reopens_it()
+    {
+        var visit = await NewVisitAsync();
+        int orderId = await NewOrderAsync(visit);
+        await PostAsync<OrderBaseResponseDto>("Order/AddDose", Dose(orderId, visit, visit.ServiceItemId, OrderType.Hizmet, 1));
+        var line = Assert.Single(await _api.GetJsonAsync<List<OrderDetailDto>>($"Order/Details?orderId={orderId}"));
+        var application = Assert.Single(await _api.GetJsonAsync<List<OrderApplyDetailDto>>($"Order/ApplyDetails?orderDetailId={line.Id}"));
+
+        var applied = await PostAsync<OrderApplyResultDto>("Order/Apply", new { detailId = application.Id });
+        Assert.True(applied.Success, applied.ErrorMsg);
+        var detail = await _api.GetJsonAsync<OrderApplyDetailDto>($"Order/ApplyDetail?id={application.Id}");
+        Assert.Equal(OrderStatus.Yuklendi, detail.Status);
+        Assert.True(detail.BillDetailId > 0);
+
+        var again = await PostAsync<OrderApplyResultDto>("Order/Apply", new { detailId = application.Id });
+        Assert.False(again.Success);
+        Assert.Equal("Zaten Uygulanmış.", again.ErrorMsg);
+
+        var cancelled = await PostAsync<OrderBaseResponseDto>("Order/Cancel", new { detailId = application.Id });
+        Assert.True(cancelled.Success, cancelled.ErrorMsg);
+        detail = await _api.GetJsonAsync<OrderApplyDetailDto>($"Order/ApplyDetail?id={application.Id}");
+        Assert.Equal(OrderStatus.OPEN, detail.Status);
+        Assert.Null(detail.ApplyTime);
+        Assert.Equal("Uygulama iptal edildi.", detail.Note);
+        await using var context = _api.NewContext();
+        Assert.False(await context.YuklenenHizmet.AnyAsync(y => y.OnkayitId == visit.VisitId));
+    }
+
+    [Fact]
+    public async Task Finalized_order_takes_no_more_products()
+    {
+        var visit = await NewVisitAsync();
+        int orderId = await NewOrderAsync(visit);
+
+        var finalized = await PostAsync<StatusDto>($"Order/Finalize?orderId={orderId}", new { });
+        Assert.True(finalized.IsSuccess);
+
+        var check = await _api.GetJsonAsync<OrderBaseResponseDto>($"Order/CheckBeforeAddingProduct?orderId={orderId}");
+        Assert.False(check.Success);
+        Assert.True(check.Warning);
+        var added = await PostAsync<OrderBaseResponseDto>("Order/AddDose", Dose(orderId, visit, visit.ServiceItemId, OrderType.Hizmet, 1));
+        Assert.False(added.Success);
+        Assert.Equal("Kesinleştirilmiş order değiştirilemez.", added.ErrorMsg);
+    }
+
+    [Fact]
+    public async Task Drug_with_no_stock_in_the_depot_is_not_added()
+    {
+        // Mended slip: AddDose read the StatusDto's own IsSuccess (always true) instead of the stock answer.
+        var visit = await NewVisitAsync();
+        int orderId = await NewOrderAsync(visit);
+        var drug = new EczUrunKayit { UrunAdi = InpatientApiFixture.Unique("Parasetamol"), BarkodNo = "8690000000001" };
+        var depot = new EczDepolar { DepoAdi = InpatientApiFixture.Unique("Ana Depo"), SabitKurumId = _api.InstitutionId };
+        await using (var context = _api.NewContext())
+        {
+            context.AddRange(drug, depot);
+            await context.SaveChangesAsync();
+        }
+
+        var added = await PostAsync<OrderBaseResponseDto>("Order/AddDose", Dose(orderId, visit, drug.Id, OrderType.Drug, 2, depot.Id));
+
+        Assert.False(added.Success);
+        Assert.Equal("Ürün bulunamadı.", added.ErrorMsg);
+        Assert.Empty(await _api.GetJsonAsync<List<OrderDetailDto>>($"Order/Details?orderId={orderId}"));
+    }
+
+    [Fact]
+    public async Task Repeated_product_is_warned_and_a_deleted_line_leaves_the_order()
+    {
+        var visit = await NewVisitAsync();
+        int orderId = await NewOrderAsync(visit);
+        var warning = await _api.GetJsonAsync<StatusDto>($"Order/RepetitiveProductWarning?productId={visit.ServiceItemId}&orderId={orderId}");
+        Assert.False(warning.IsSuccess);
+
+        await PostAsync<OrderBaseResponseDto>("Order/AddDose", Dose(orderId, visit, visit.ServiceItemId, OrderType.Hizmet, 1));
+        warning = await _api.GetJsonAsync<StatusDto>($"Order/RepetitiveProductWarning?productId={visit.ServiceItemId}&orderId={orderId}");
+        Assert.True(warning.IsSuccess);
+        Assert.Equal("Aynı ürün gün içerisinde eklenmiş.", warning.Msg);
+
+        var line = Assert.Single(await _api.GetJsonAsync<List<OrderDetailDto>>($"Order/Details?orderId={orderId}"));
+        var deleted = await _api.Client.DeleteAsync($"Order/DeleteDetail?recipeDetailId={line.Id}");
+        Assert.True(deleted.IsSuccessStatusCode);
+        Assert.Empty(await _api.GetJsonAsync<List<OrderDetailDto>>($"Order/Details?orderId={orderId}"));
+    }
+
+    [Fact]
+    public async Task Template_is_listed_and_applied_to_an_order()
+    {
+        var visit = await NewVisitAsync();
+        int orderId = await NewOrderAsync(visit);
+        string name = InpatientApiFixture.Unique("Şablon");
+        var template = await PostAsync<OrderBaseResponseDto>("Order/AddTemplate",
+            new { definition = name, doctorId = 0, impressionsType = GosterimSekli.Urun });
+        await PostAsync<OrderBaseResponseDto>("Order/AddTemplateDetail",
+            new { sablonUstId = template.Id, urunId = visit.ServiceItemId, orderTuru = OrderType.Hizmet, doz1 = 2, doz2 = 1 });
+
+        var templates = await _api.GetJsonAsync<List<OrderTemplateListDto>>("Order/TemplateList?doctorId=0");
+        Assert.Contains(templates, t => t.Definition == name);
+        var detail = Assert.Single(await _api.GetJsonAsync<List<OrderUrunBilgi>>($"Order/TemplateDetailList?templateId={template.Id}"));
+        Assert.Equal(visit.ServiceItemId, detail.UrunId);
+
+        var applied = await PostAsync<StatusDto>("Order/ApplyTemplate", new { templateId = template.Id, visitId = visit.VisitId, orderId });
+        Assert.True(applied.IsSuccess, applied.Msg);
+        var line = Assert.Single(await _api.GetJsonAsync<List<OrderDetailDto>>($"Order/Details?orderId={orderId}"));
+        Assert.Equal(visit.ServiceItemId, line.DrugCode);
+    }
+}
