@@ -4,10 +4,12 @@
 using LanroNix.Inpatient.Api.Model.Dto;
 using LanroNix.Inpatient.Api.Model.Dto.Base;
 using LanroNix.Inpatient.Api.Model.Dto.Entry;
+using LanroNix.Inpatient.Api.Model.Dto.Response;
 using LanroNix.Inpatient.Api.Services.Base;
 using LanroNix.Inpatient.Api.Services.Contracts;
 using LanroNix.Inpatient.Ef.Entities;
 using LanroNix.Inpatient.Ef.Entities.Enums;
+using LanroNix.Inpatient.Ef.Entities.Utils;
 using LanroNix.Model.Dto;
 using Microsoft.EntityFrameworkCore;
 
@@ -390,5 +392,75 @@ public partial class OrderIslemSvc : OrderBaseSvc, IOrderIslemSvc
         cevap.Success = true;
         cevap.Id = entry.OrderId;
         return new() { Result = cevap };
+    }
+    /// <summary>
+    /// Bir tabelanın (TABELA) ilaçları (TABELA_ORDER), işlemleri (TABELA_ISLEMLER) ve hizmetleri (TABELA_HIZMETLER),
+    /// SetTabelaOrder / SetTabelaIslemler / SetTabelaHizmetler'in yazdığı alanlardan.
+    /// </summary>
+    private async Task<SignagePlanDetailResponse> GetSignagePlanDetail(int signageId)
+    {
+        var detail = new SignagePlanDetailResponse();
+
+        detail.SignageDrugs = await (from o in _context.TabelaOrder.Where(x => x.UstId == signageId)
+                                     join a in _context.Atc on o.UrunKodu equals a.Id into aj
+                                     from a in aj.DefaultIfEmpty()
+                                     join k in _context.Kullanicilar on o.IslemYapan equals k.Id into kj
+                                     from k in kj.DefaultIfEmpty()
+                                     orderby o.Id
+                                     select new SignageDrugsDto
+                                     {
+                                         Id = o.Id,
+                                         ParentId = o.UstId,
+                                         Name = a.Adi,
+                                         Barcode = o.BarkodNo,
+                                         ProductCode = o.UrunKodu,
+                                         Dose1 = o.V1,
+                                         Dose2 = o.V2,
+                                         HungrySatiatedId = o.AcTok,
+                                         WayOfUseId = o.KullanimSekli,
+                                         Explanation = o.Aciklama,
+                                         TransactionDate = o.IslemTarihi,
+                                         TransacterId = o.IslemYapan,
+                                         Transacter = k.FullName,
+                                         OrderType = o.OrderTuru,
+                                         ActiveIngredient = a.EtkenMadde,
+                                     }).ToListAsync();
+
+        detail.SignageTransactions = await (from i in _context.TabelaIslemler.Where(x => x.UstId == signageId)
+                                            join k in _context.Kullanicilar on i.IslemYapan equals k.Id into kj
+                                            from k in kj.DefaultIfEmpty()
+                                            orderby i.Id
+                                            select new SignageTransactionsDto
+                                            {
+                                                Id = i.Id,
+                                                ParentId = i.UstId,
+                                                TypeOfTransaction = i.IslemTuru,
+                                                Value = i.Deger,
+                                                Explanation = i.Aciklama,
+                                                TransacterId = i.IslemYapan,
+                                                TransacterName = k.FullName,
+                                                TransactionDate = i.IslemTarihi,
+                                            }).ToListAsync();
+        foreach (var islem in detail.SignageTransactions.Where(x => x.TypeOfTransaction != null))
+            islem.TypeOfTransactionName = RalletraEnum<TabelaIslemTuru>.GetEnumDescription(islem.TypeOfTransaction.Value);
+
+        detail.SignageServices = await (from h in _context.TabelaHizmetler.Where(x => x.UstId == signageId)
+                                        join hk in _context.HizmetKalemi on h.HizmetId equals hk.Id into hkj
+                                        from hk in hkj.DefaultIfEmpty()
+                                        join k in _context.Kullanicilar on h.IslemYapan equals k.Id into kj
+                                        from k in kj.DefaultIfEmpty()
+                                        orderby h.Id
+                                        select new SignageServicesDto
+                                        {
+                                            Id = h.Id,
+                                            ParentId = h.UstId,
+                                            Name = hk.TetkikIsmi,
+                                            Explanation = h.Aciklama,
+                                            TransacterId = h.IslemYapan,
+                                            TransacterName = k.FullName,
+                                            TransactionDate = h.IslemTarihi,
+                                            Piece = h.Adet,
+                                        }).ToListAsync();
+        return detail;
     }
 }

@@ -35,7 +35,4 @@ public partial class OrderIslemSvc : OrderBaseSvc, IOrderIslemSvc
     private Task<StatusDto<IEnumerable<ApplyHistoryDto>>> OrderAyrintiGecmis(int visitId, int applyItemId)
         => NotWritten<IEnumerable<ApplyHistoryDto>>("Order/ApplyHistory");
 
-    // Called by the signboard piece (Inpatient.Svc); only another data model's code exists (OrderIslemSvc.6.LeftOut.cs).
-    private Task<SignagePlanDetailResponse> GetSignagePlanDetail(int signageId)
-        => throw new NotImplementedException("Signboard/Plans/Detail: not written yet");
 }

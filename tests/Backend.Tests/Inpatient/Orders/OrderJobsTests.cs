@@ -2,6 +2,7 @@ using System.Net.Http.Json;
 using LanroNix.Inpatient.Api.Model.Dto;
 using LanroNix.Inpatient.Api.Model.Dto.Base;
 using LanroNix.Inpatient.Api.Model.Dto.Entry;
+using LanroNix.Inpatient.Api.Model.Dto.Response;
 using LanroNix.Inpatient.Ef.Entities;
 using LanroNix.Inpatient.Ef.Entities.Enums;
 using LanroNix.Model.Dto;
@@ -191,5 +192,51 @@ public class OrderJobsTests : IClassFixture<InpatientApiFixture>
         Assert.True(applied.IsSuccess, applied.Msg);
         var line = Assert.Single(await _api.GetJsonAsync<List<OrderDetailDto>>($"Order/Details?orderId={orderId}"));
         Assert.Equal(visit.ServiceItemId, line.DrugCode);
+    }
+    [Fact]
+    public async Task Signboard_plan_detail_holds_its_drugs_transactions_and_services()
+    {
+        var visit = await NewVisitAsync();
+        var drug = new Atc { Adi = InpatientApiFixture.Unique("Parol"), BarkodNo = "8699" };
+        await using (var context = _api.NewContext())
+        {
+            // Only doctor users change a signboard: the user's identity number is a doctor's.
+            var user = await context.Kullanicilar.FirstAsync(k => k.Id == _api.UserId);
+            user.TcKimlikNo ??= "99999999990";
+            if (!await context.DoktorBilgileri.AnyAsync(d => d.TcKimlikNo == user.TcKimlikNo))
+                context.DoktorBilgileri.Add(new DoktorBilgileri { Adsoyad = "Dr. Demo", TcKimlikNo = user.TcKimlikNo });
+            context.Atc.Add(drug);
+            await context.SaveChangesAsync();
+        }
+
+        var signboard = await PostAsync<AddSignboardResponseView>("Order/Signboard/Add", new { date = DateTime.Today.AddDays(2), visitId = visit.VisitId });
+        Assert.True(signboard.Success, signboard.Message);
+        await PostAsync<object>("Order/Signboard/TreatmentAdd", new
+        {
+            signageId = signboard.SignageId,
+            signageDrugsRequest = new[] { new { productCode = drug.Id, dose1 = 2, dose2 = 1f } },
+            signageTransactionsRequest = new[] { new { typeOfTransaction = 0, options = Array.Empty<int>(), explanation = "takip" } },
+            signageServicesRequest = new[] { new { serviceId = visit.ServiceItemId, piece = 2 } }
+        });
+
+        var detail = await _api.GetJsonAsync<SignagePlanDetailResponse>($"Order/Signboard/Plans/Detail/{signboard.SignageId}");
+
+        Assert.Equal(drug.Adi, Assert.Single(detail.SignageDrugs).Name);
+        Assert.Equal("takip", Assert.Single(detail.SignageTransactions).Explanation);
+        Assert.Equal(2, Assert.Single(detail.SignageServices).Piece);
+    }
+
+    private sealed record AddSignboardResponseView(int SignageId, bool Success, string Message);
+
+    [Fact]
+    public async Task Duplicate_question_answers_the_ban_when_duplicating_is_not_enabled()
+    {
+        var visit = await NewVisitAsync();
+        int orderId = await NewOrderAsync(visit);
+
+        var answer = await PostAsync<OrderDuplicateQuestionResponse>("Order/DuplicateQuestion", new { visitId = visit.VisitId, orderId });
+
+        Assert.False(answer.Success);
+        Assert.Contains("yasaklanmıştır", answer.ErrorMsg);
     }
 }
