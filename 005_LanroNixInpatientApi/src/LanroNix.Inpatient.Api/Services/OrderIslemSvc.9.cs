@@ -463,4 +463,18 @@ public partial class OrderIslemSvc : OrderBaseSvc, IOrderIslemSvc
                                         }).ToListAsync();
         return detail;
     }
+    /// <summary>
+    /// Bir ürünün (applyItemId: satırın ilaç/hizmet kodu) hastanın önkayıtındaki (visitId) tüm uygulamaları, planlama
+    /// saatine göre.
+    /// </summary>
+    private async Task<StatusDto<IEnumerable<ApplyHistoryDto>>> OrderAyrintiGecmis(int visitId, int applyItemId)
+    {
+        var list = await (from r in _context.Recete.Where(r => r.KayitSiraNo == visitId)
+                          join ra in _context.ReceteAyrinti.Where(ra => ra.IlacKodu == applyItemId) on r.Id equals ra.ReceteNo
+                          join a in _context.OrderUygulamaAyrinti on ra.Id equals a.OrderHizmetId
+                          orderby a.PlanlamaSaati
+                          select new ApplyHistoryDto { Id = a.Id, ScheduleTime = a.PlanlamaSaati, Status = a.Durumu })
+            .ToListAsync();
+        return new() { Result = list };
+    }
 }

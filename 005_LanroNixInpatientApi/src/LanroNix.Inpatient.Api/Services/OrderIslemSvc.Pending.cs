@@ -32,7 +32,5 @@ public partial class OrderIslemSvc : OrderBaseSvc, IOrderIslemSvc
     private Task<StatusDto<IEnumerable<ActiveCurePlansDto>>> KullaniciAktifAnaKurPlanListesi()
         => NotWritten<IEnumerable<ActiveCurePlansDto>>("Order/UserActiveCurePlans");
 
-    private Task<StatusDto<IEnumerable<ApplyHistoryDto>>> OrderAyrintiGecmis(int visitId, int applyItemId)
-        => NotWritten<IEnumerable<ApplyHistoryDto>>("Order/ApplyHistory");
 
 }

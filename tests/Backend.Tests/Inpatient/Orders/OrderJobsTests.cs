@@ -100,6 +100,8 @@ public class OrderJobsTests : IClassFixture<InpatientApiFixture>
         var detail = await _api.GetJsonAsync<OrderApplyDetailDto>($"Order/ApplyDetail?id={application.Id}");
         Assert.Equal(OrderStatus.Yuklendi, detail.Status);
         Assert.True(detail.BillDetailId > 0);
+        var history = await _api.GetJsonAsync<List<ApplyHistoryDto>>($"Order/ApplyHistory?visitId={visit.VisitId}&applyItemId={visit.ServiceItemId}");
+        Assert.Equal(OrderStatus.Yuklendi, Assert.Single(history).Status);
 
         var again = await PostAsync<OrderApplyResultDto>("Order/Apply", new { detailId = application.Id });
         Assert.False(again.Success);
