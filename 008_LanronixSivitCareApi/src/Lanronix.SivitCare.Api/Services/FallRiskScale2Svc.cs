@@ -36,7 +36,7 @@ public class FallRiskScale2Svc : CrudSvc<FallRiskScale2, FallRiskScale2Res, Fall
     {
         var status = new StatusDto<IEnumerable<FallRiskScale2Res>>();
 
-        status.Result = await GetQuery(protocolNo).ToListAsync();
+        status.Result = await GetQuery(protocolNo);
 
         if (!status.Result.Any())
             status.Set(HttpStatusCode.NoContent);
@@ -48,15 +48,16 @@ public class FallRiskScale2Svc : CrudSvc<FallRiskScale2, FallRiskScale2Res, Fall
     {
         var status = new StatusDto<FallRiskScale2Res>();
 
-        status.Result = await GetQuery(protocolNo).FirstOrDefaultAsync();
+        status.Result = (await GetQuery(protocolNo)).FirstOrDefault();
 
         return status;
     }
 
-    private IQueryable<FallRiskScale2Res> GetQuery(int protocolNo) => Table
+    // The rows are read first: ToDto's precaution type runs a query of its own, and a PostgreSQL connection has one open reader.
+    private async Task<List<FallRiskScale2Res>> GetQuery(int protocolNo) => (await Table
         .Where(w => w.ProtokolNo == protocolNo && w.YatPol == "Y")
         .OrderByDescending(o => o.KayitTarihi).ThenByDescending(o => o.Id)
-        .Select(ToDto());
+        .ToListAsync()).Select(ToDto().Compile()).ToList();
 
     protected override Task AddValidAsync(StatusDto<FallRiskScale2Res> status, FallRiskScale2Req dto)
     {

@@ -37,18 +37,18 @@ public class InfectiousDiseaseSvc : CrudSvc<BulasiciHastalik, InfectiousDiseaseR
         return status;
     }
 
-    protected override async void AddOtherProperty(BulasiciHastalik entity)
+    protected override void AddOtherProperty(BulasiciHastalik entity)
     {
         entity.IslemTarihi = DateTime.Now;
 
-        var onayit = await _context.Onkayit.Where(w => w.Id == entity.OnkayitId)
+        var onayit = _context.Onkayit.Where(w => w.Id == entity.OnkayitId)
             .Select(s => new
             {
                 s.KimlikNo,
                 ProtokolNo = s.YuklenenProtokol,
                 s.YatPol
             })
-            .FirstOrDefaultAsync();
+            .FirstOrDefault();
 
         if (onayit != null)
         {

@@ -66,6 +66,7 @@ namespace Lanronix.SivitCare.Api.Services
                     OturumKodu = entity.OturumKodu
                 };
                 await NipsYenidogan.AddAsync(nipsYenidogan);
+                await _context.SaveChangesAsync(); // the id comes from the sequence on insert (PostgreSQL), and the scale row points at it
 
                 var nipsSkalasi = Ef.Entities.NipsYenidoganAgriSkalasi.MapFromDto(dto.NipsDto);
                 nipsSkalasi.UstSiraNo = nipsYenidogan.Id;

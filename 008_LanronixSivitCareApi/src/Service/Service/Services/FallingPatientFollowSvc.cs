@@ -123,7 +123,7 @@ namespace Lanronix.SivitCare.Api.Services
 
         private async Task TransactionInfoAddOrRemoveAsync(int parentId, List<TransactionInfoItemDto> items)
         {
-            if (items.Count == 0) return;
+            if (items == null || items.Count == 0) return;
             foreach (var item in items)
             {
                 if (item.Select)

@@ -39,7 +39,7 @@ public class FallRiskHarizmiScale2Svc : CrudSvc<HarizmiOlcegiV2, FallRiskHarizmi
     {
         var status = new StatusDto<IEnumerable<FallRiskHarizmiScale2Res>>
         {
-            Result = await GetQuery(protocolNo).ToListAsync()
+            Result = await GetQuery(protocolNo)
         };
 
         if (!status.Result.Any())
@@ -52,16 +52,17 @@ public class FallRiskHarizmiScale2Svc : CrudSvc<HarizmiOlcegiV2, FallRiskHarizmi
     {
         var status = new StatusDto<FallRiskHarizmiScale2Res?>
         {
-            Result = await GetQuery(protocolNo).FirstOrDefaultAsync()
+            Result = (await GetQuery(protocolNo)).FirstOrDefault()
         };
 
         return status;
     }
 
-    private IQueryable<FallRiskHarizmiScale2Res> GetQuery(int protocolNo) => Table
+    // The rows are read first: ToDto's precaution type runs a query of its own, and a PostgreSQL connection has one open reader.
+    private async Task<List<FallRiskHarizmiScale2Res>> GetQuery(int protocolNo) => (await Table
         .Where(w => w.ProtokolNo == protocolNo && w.YatPol == "Y")
         .OrderByDescending(o => o.KayitTarihi).ThenByDescending(o => o.Id)
-        .Select(ToDto());
+        .ToListAsync()).Select(ToDto().Compile()).ToList();
 
     protected override async Task AddOtherPropertyAsync(HarizmiOlcegiV2 entity)
     {
@@ -145,7 +146,7 @@ public class FallRiskHarizmiScale2Svc : CrudSvc<HarizmiOlcegiV2, FallRiskHarizmi
             MentalStatus = f.MentalDurum ?? 0,
             SignOfLife = f.YasamBulgusu ?? 0,
             User = _context.Kullanicilar.Where(w=> w.Id == f.TransactionByUser).Select(s=> s.AdSoyad).FirstOrDefault(),
-            PrecautionType = _precautionsSvc.GetPrecautionType((f.Puan ?? 0) < 10 ? 1 : 0,  f.OnkayitId)
+            PrecautionType = _precautionsSvc.GetPrecautionType(f.Puan ?? 0,  f.OnkayitId)
         };
     }
 

@@ -97,6 +97,7 @@ namespace Lanronix.SivitCare.Api.Services
 
             status.Result = new()
             {
+                Id = entity.Id,
                 Description = entity.Aciklama,
                 Image = entity.Resim,
                 RecordDate = entity.KayitTarihi,
