@@ -3098,6 +3098,12 @@ SELECT l."PREREGISTER_ID"
 FROM "IC_LATEST_VALUES" l
 WHERE l."VALUE_TYPE" = 0;
 
+
+-- Hastanın tanıları (Tanilar, DssSvc): each diagnosis of TANI_ONTANI with its stay (KAYIT_SIRANO).
+CREATE OR REPLACE VIEW "VTANILAR" AS
+SELECT t."SIRA_NO" AS "ID", t."KAYIT_SIRANO" AS "ONKAYIT_SIRANO"
+FROM "TANI_ONTANI" t;
+
 -- The diet list's patients are rations of type 1 ("H", PatientRationSvc.GetRationTypeStr) whose REF_ID is the stay
 -- (ONKAYIT.SIRA_NO): DYT_RASYON rows join the list on REF_ID and TUR.
 CREATE OR REPLACE VIEW "VDYT_HASTA_REF_LIST" AS

@@ -26,7 +26,7 @@ public class Startup
     {
         _options = new inpatientOptions();
         Configuration.Bind("inpatient", _options);
-        services.Configure<inpatientOptions>("inpatient", Configuration);
+        services.Configure<inpatientOptions>("inpatient", Configuration.GetSection("inpatient"));
         services.ConfigureRaldezaWebApi(Configuration);
         services.AddHbysCoreServices(Configuration);
         services.AddHbysAuthorization(Configuration);
