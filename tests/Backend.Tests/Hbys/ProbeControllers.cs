@@ -31,6 +31,10 @@ public class StatusProbeController : HbysAuthorizedController
         return RaldezaStatus(status);
     }
 
+    [HttpGet("refused")]
+    public ActionResult<ProbeResult> Refused() =>
+        RaldezaStatus(new StatusDto<ProbeResult> { IsSuccess = false, Msg = "refused", Detail = "NOT_ACTIVE" });
+
     [HttpGet("plain/{code:int}")]
     public ActionResult<StatusDto> Plain(int code)
     {

@@ -57,6 +57,17 @@ public class RaldezaWebApiTests : IClassFixture<FrameworkHostFixture>
     }
 
     [Fact]
+    public async Task RaldezaStatus_RefusalUnderA2xxCode_AnswersWithTheStatusNotNoContent()
+    {
+        var response = await _client.GetAsync("api/v1/statusprobe/refused");
+
+        Assert.Equal(HttpStatusCode.OK, response.StatusCode);
+        var body = JsonDocument.Parse(await response.Content.ReadAsStringAsync()).RootElement;
+        Assert.False(body.GetProperty("isSuccess").GetBoolean());
+        Assert.Equal("NOT_ACTIVE", body.GetProperty("detail").GetString());
+    }
+
+    [Fact]
     public async Task RaldezaStatus_PlainSuccess_AnswersWithTheStatus()
     {
         var response = await _client.GetAsync("api/v1/statusprobe/plain/202");

@@ -26,13 +26,15 @@ public abstract class RaldezaControllerBase : ControllerBase
 
     /// <summary>
     /// The answer for a service status with a result: on success (2xx) the Result is the body (200 as an
-    /// OkObjectResult; no result or code 204: 204 No Content); any other code is a problem details body with the
-    /// Msg as title and the Detail as detail.
+    /// OkObjectResult; no result or code 204: 204 No Content), a status marked unsuccessful under a 2xx code is
+    /// itself the body; any other code is a problem details body with the Msg as title and the Detail as detail.
     /// </summary>
     protected ActionResult RaldezaStatus<T>(StatusDto<T> status)
     {
         if (!IsSuccessCode(status.Code))
             return ProblemResult(status);
+        if (!status.IsSuccess)
+            return StatusCode(status.Code, status); // a refusal under a 2xx code: the status carries its Msg and Detail
         if (status.Result == null || status.Code == StatusCodes.Status204NoContent)
             return NoContent();
         return status.Code == StatusCodes.Status200OK ? Ok(status.Result) : StatusCode(status.Code, status.Result);
