@@ -67,7 +67,7 @@ public static class GfrMdrdCalculator
     
         if(data.Age < 18)
             result.Add(_localizer["AgeIsInvalid"]);
-        if(data.SerumCreatinine < 0)
+        if(data.SerumCreatinine <= 0)
             result.Add(_localizer["SerumCreatinineIsInvalid"]);
 
         return result;

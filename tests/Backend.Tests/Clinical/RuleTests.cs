@@ -21,6 +21,7 @@ public class RuleTests
     [InlineData("Prism", "Heart rate is not valid!")]
     [InlineData("Snap2", "Birth weight value is not valid!")]
     [InlineData("Gfr", "Age value is not valid!")]
+    [InlineData("Gfr", "Serum creatinine is not valid")] // creatinine 0 passed (< 0) and gave an infinite GFR: 500 at the API
     [InlineData("Murray", "Tidal volume must be positive and no zero")]
     [InlineData("Mod", "No Ventilation Error!")]
     // keys that the code uses and ClinicalResource.Designer.cs lacks
