@@ -30,8 +30,11 @@ namespace LanroNix.Inpatient.Api.Services.Base
             switch (hareketTuru)
             {
                 case StokHareketTurleri.IlacIadeAlim:
+                case StokHareketTurleri.Vezne:
+                case StokHareketTurleri.ReceteStoktanCikisi:
                     lListeler = this.IstemsizOrderOnayIcinGirisler(giris.StokKodu, giris.UrunSirano);
                     break;
+                case StokHareketTurleri.StokOnayindanCikisi:
                 case StokHareketTurleri.IstemliOrderOnayi:
                     lListeler = IstemliOrderOnayIcinGirisler(giris.ReceteAyrintiSirano, giris.OrderUygulamaAyrintiSirano);
                     break;
@@ -62,6 +65,7 @@ namespace LanroNix.Inpatient.Api.Services.Base
                         return orderBaseResponseModel;
                     lListeler = this.HastayaDirekCikislarIcinGirisler(giris.StokTakipSirano, giris.ReceteAyrintiSirano == 0 ? giris.Miat : sTarih);
                     break;
+                case StokHareketTurleri.Cikis:
                 case StokHareketTurleri.SarfMalzemeIstem:
                 case StokHareketTurleri.ServisStogu_To_BirimStok_ToSpecificUserStok:
                 case StokHareketTurleri.ServisStogu_To_Buyu:
@@ -300,7 +304,7 @@ namespace LanroNix.Inpatient.Api.Services.Base
                                 Aktif = 1
                             };
                             hk = hareket;
-                            if (qrGeneral.Zorunlu || giris.KarekodZorunluluk.Zorunlu)
+                            if (qrGeneral.Zorunlu || giris.KarekodZorunluluk?.Zorunlu == true)
                             {
                                 hareket.QrBarkod = (sOtomatikQrCode.Count > 0) ? sOtomatikQrCode[i].Gtin : giris.KarekodZorunluluk.Gtin;
                                 hareket.QrSeriNo = (sOtomatikQrCode.Count > 0) ? sOtomatikQrCode[i].SerialNumber : giris.KarekodZorunluluk.SerialNumber;
