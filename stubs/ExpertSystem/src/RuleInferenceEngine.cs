@@ -8,9 +8,6 @@ public class RuleInferenceEngine
     private readonly List<Rule> _rules = new();
     private readonly List<Clause> _facts = new();
 
-    public IReadOnlyList<Rule> Rules => _rules;
-    public IReadOnlyList<Clause> Facts => _facts;
-
     public void AddRule(Rule rule) => _rules.Add(rule);
 
     public void AddFact(Clause fact)
@@ -19,8 +16,6 @@ public class RuleInferenceEngine
         _facts.RemoveAll(f => f.MatchClause(fact) == IntersectionType.MutuallyExclude);
         if (!IsFact(fact)) _facts.Add(fact);
     }
-
-    public void ClearFacts() => _facts.Clear();
 
     public bool IsFact(Clause clause) => _facts.Any(f => f.MatchClause(clause) == IntersectionType.Include);
 

@@ -1,4 +1,4 @@
-// The order jobs that were left answering 501 (OrderIslemSvc.Pending.cs): antibiotic usage, the application time of a
+// Order jobs whose code was written nowhere for the current data model: antibiotic usage, the application time of a
 // planned application and the cure plans, written against the RECETE / RECETE_AYRINTI / ORDER_UYGULAMA_AYRINTI entities.
 // Their only earlier code (OrderIslemSvc.LeftOut.cs files) was written for another data model: the antibiotic usage
 // query for Oracle (ElriVo_Teknik, dbms_random, a XXX_TREE_XXX placeholder), the cure plans over a DbSet Gorev.
@@ -35,8 +35,8 @@ public partial class OrderIslemSvc : OrderBaseSvc, IOrderIslemSvc
     public async Task<StatusDto<IEnumerable<AntibioticUsageInformationDto>>> AntibioticUsageInformationAsync(int protocolNo)
     {
         StatusDto<IEnumerable<AntibioticUsageInformationDto>> status = new();
-        int start = _configuration?.GetValue<int?>("AntibioticUsageInformation:Start") ?? 30;
-        string granularity = _configuration?.GetValue<string>("AntibioticUsageInformation:Granularity") ?? "day";
+        int start = _configuration.GetValue<int>("AntibioticUsageInformation:Start");
+        string granularity = _configuration.GetValue<string>("AntibioticUsageInformation:Granularity");
         try
         {
             status.Result = await _context.Database.SqlQueryRaw<AntibioticUsageInformationDto>(

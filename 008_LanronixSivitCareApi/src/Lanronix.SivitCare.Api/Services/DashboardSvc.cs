@@ -6,6 +6,7 @@ using Lanronix.SivitCare.Api.Model.Dto;
 using Lanronix.SivitCare.Api.Model.Dto.Response;
 using Lanronix.SivitCare.Api.Services.Base;
 using Lanronix.SivitCare.Api.Services.Contracts;
+using Lanronix.SivitCare.Api.Utils.Extensions;
 using Lanronix.SivitCare.Ef;
 using Lanronix.SivitCare.Ef.Entities.Enums;
 using Lanronix.Clinical.Utils;
@@ -89,8 +90,7 @@ public class DashboardSvc:BaseSvc, IDashboardSvc
                 System.Globalization.CultureInfo.InvariantCulture, out var serumCreatinine) || patient.DogumTarihi == null)
             return status.Set(HttpStatusCode.NoContent);
 
-        var birth = patient.DogumTarihi.Value;
-        var age = DateTime.Today.Year - birth.Year - (DateTime.Today.DayOfYear < birth.DayOfYear ? 1 : 0);
+        var age = patient.DogumTarihi.Value.AgeCalculate(DateTime.Today);
         var result = GfrMdrdCalculator.Calculate(new GfrInputDto
         {
             SerumCreatinine = serumCreatinine,

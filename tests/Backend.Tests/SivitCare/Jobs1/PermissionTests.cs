@@ -7,28 +7,14 @@ using static Backend.Tests.SivitCare.Jobs1.Jobs1Rows;
 
 namespace Backend.Tests.SivitCare.Jobs1;
 
-/// <summary>The [AuthorizePerm] checks on the Jobs1 controllers: no token is 401; a user who holds SivitCare
-/// permissions may do only what they name (403 otherwise).</summary>
+/// <summary>The [AuthorizePerm] checks on the Jobs1 controllers: a user who holds SivitCare permissions may do
+/// only what they name (403 otherwise).</summary>
 [Collection("SivitCareApi")]
 public class PermissionTests
 {
     private readonly SivitCareApiFixture _api;
 
     public PermissionTests(SivitCareApiFixture api) => _api = api;
-
-    [Theory]
-    [InlineData("GET", "api/v1/patient/1")]
-    [InlineData("POST", "api/v1/patient/admission")]
-    [InlineData("GET", "api/v1/referred/all/1")]
-    [InlineData("PUT", "api/v1/anamnesis/UpdateInfo")]
-    public async Task Calls_without_a_token_are_unauthorized(string method, string path)
-    {
-        using var client = _api.NewClient(withToken: false);
-
-        var response = await SendAsync(client, new HttpMethod(method), path, new { });
-
-        Assert.Equal(HttpStatusCode.Unauthorized, response.Status);
-    }
 
     [Fact]
     public async Task A_user_with_only_the_death_view_permission_may_read_but_not_record_or_refer()

@@ -100,8 +100,8 @@ public static class HealthChecksBuilderExtensions
     }
     private static IHealthChecksBuilder AddC4ServiceHttpStatusHc(this IHealthChecksBuilder builder, IServiceProvider provider)
     {
-        var c4Host = provider.GetRequiredService<IConfiguration>()["LanroNix:Hbys:C4Server:Host"];
-        var uri = $"http://{c4Host}:5101/C4Servis";
+        var c4 = provider.GetRequiredService<IConfiguration>().GetSection("LanroNix:Hbys:C4Server");
+        var uri = $"http://{c4["Host"]}:{c4["Port"]}/C4Servis";
 
         return builder.AddUrlGroup(new Uri(uri),"c4servis",tags:new []{TagSivitcare});
     }
