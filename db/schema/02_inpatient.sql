@@ -1555,3 +1555,62 @@ CREATE TABLE IF NOT EXISTS DEL$YUKLENEN_HIZMETLER (
     DEL$ZAMAN timestamp without time zone,
     CONSTRAINT PK_DEL$YUKLENEN_HIZMETLER PRIMARY KEY (DEL$ID)
 );
+
+-- OI_DISARDAN_ILAC_LISTESI: the SQL Server stored procedure that OrderBaseSvc.IlaclarDatasetiniAyarla runs for
+-- Order/CreateStockRequest, as a PostgreSQL function. It lists the drug lines of the orders that still wait for a
+-- pharmacy request, one row per store, prescription type, drug and visit, with the amount to ask for and the ids of
+-- the order lines (RECETE_AYRINTI) that the request covers; the result columns are OrderIstemIlacBilgisiDto's.
+-- A line waits when it is an active-order line (TURU 2, ReceteOrder.ACTIVE_ORDER) of a generic or local drug
+-- (ORDER_TURU 9/10, OrderType.IlacGenerik/IlacYerli), to be requested (ISTEM_YAPILSIN T), in no request yet
+-- (ISTEM_NO 0, ISTEM_YAPILDI not 14 PharmacyRequestStatus.Yapildi), not applied from the service stock, not finished,
+-- and not yet processed (DURUMU below 10, OrderStatus.Order). Arguments left at 0 (a date before 1900) narrow nothing:
+-- recete_no the order, order_tarihi the order's day, baslangic/bitis_tarihi the order's record time, yatan_hasta_no
+-- the inpatient protocol, service_sira_no the order's service (POL_SER); kabugelenflag: the patient came (GELDI 1),
+-- kabuflag: the patient has not left (no CIKIS_TARIHI).
+CREATE OR REPLACE FUNCTION "OI_DISARDAN_ILAC_LISTESI"(
+    sabit_kurum_id integer,
+    order_tarihi timestamp without time zone,
+    baslangic_tarihi timestamp without time zone,
+    bitis_tarihi timestamp without time zone,
+    yatan_hasta_no integer,
+    kabugelenflag boolean,
+    kabuflag boolean,
+    service_sira_no integer,
+    recete_no integer DEFAULT 0)
+RETURNS TABLE (
+    "DepoNo" integer, "DepoAdi" character varying, "ReceteTuru" integer, "IlacKodu" integer,
+    "UrunKodu" character varying, "UrunAdi" character varying, "Adet" real, "BarkodNo" character varying,
+    "OrderTuru" integer, "ProtokolNo" numeric, "YatPol" character varying, "ReceteAyrintilar" integer[],
+    "OnayliBitis" boolean, "SogukZincireTabi" character varying)
+LANGUAGE sql STABLE AS $$
+    SELECT COALESCE(ra."DEPO_NO", 0), d."DEPO_ADI", COALESCE(NULLIF(u."RECETE_TURU", 0), NULLIF(r."RECETE_TURU", 0), 1), ra."ILAC_KODU",
+           u."URUN_KODU", u."URUN_ADI", SUM(COALESCE(ra."V2", 0))::real, u."BARKOD_NO",
+           ra."ORDER_TURU", o."YPROTOKOL_NO"::numeric, r."YAT_POL", array_agg(ra."SIRA_NO" ORDER BY ra."SIRA_NO"),
+           COALESCE(ra."ONAYLI_BITIS", 'F') = 'T', COALESCE(u."SOGUK_ZINCIRE_TABI", 'F')
+    FROM "RECETE_AYRINTI" ra
+    JOIN "RECETE" r ON r."SIRA_NO" = ra."RECETE_NO"
+    JOIN "ONKAYIT" o ON o."SIRA_NO" = r."KAYIT_SIRANO"
+    JOIN "ECZ_URUN_KAYIT" u ON u."SIRA_NO" = ra."ILAC_KODU"
+    LEFT JOIN "ECZ_DEPOLAR" d ON d."SIRA_NO" = ra."DEPO_NO"
+    WHERE ra."TURU" = 2
+      AND ra."ORDER_TURU" IN (9, 10)
+      AND COALESCE(ra."ISTEM_YAPILSIN", 'T') = 'T'
+      AND COALESCE(ra."ISTEM_NO", 0) = 0
+      AND COALESCE(ra."ISTEM_YAPILDI", 0) <> 14
+      AND COALESCE(ra."STOKTAN_UYGULANACAK", 'F') = 'F'
+      AND COALESCE(ra."BITTI", 'F') <> 'T'
+      AND COALESCE(ra."DURUMU", 0) < 10
+      AND (sabit_kurum_id = 0 OR o."SABIT_KURUM_ID" = sabit_kurum_id)
+      AND (recete_no = 0 OR r."SIRA_NO" = recete_no)
+      AND (order_tarihi < '1900-01-01' OR r."KAYIT_TARIHI"::date = order_tarihi::date)
+      AND (baslangic_tarihi < '1900-01-01' OR r."KAYIT_TARIHI" >= baslangic_tarihi)
+      AND (bitis_tarihi < '1900-01-01' OR r."KAYIT_TARIHI" <= bitis_tarihi)
+      AND (yatan_hasta_no = 0 OR o."YPROTOKOL_NO" = yatan_hasta_no)
+      AND (service_sira_no = 0 OR r."POL_SER" = service_sira_no)
+      AND (NOT kabugelenflag OR o."GELDI" = 1)
+      AND (NOT kabuflag OR o."CIKIS_TARIHI" IS NULL)
+    GROUP BY COALESCE(ra."DEPO_NO", 0), d."DEPO_ADI", COALESCE(NULLIF(u."RECETE_TURU", 0), NULLIF(r."RECETE_TURU", 0), 1), ra."ILAC_KODU", u."URUN_KODU",
+             u."URUN_ADI", u."BARKOD_NO", ra."ORDER_TURU", o."YPROTOKOL_NO", r."YAT_POL",
+             COALESCE(ra."ONAYLI_BITIS", 'F') = 'T', COALESCE(u."SOGUK_ZINCIRE_TABI", 'F')
+    ORDER BY 1, 3, 14, 4
+$$;

@@ -115,7 +115,7 @@ namespace LanroNix.Inpatient.Api.Services
                         _context.SaveChanges();
 
                         var orderHizmetIstemAyrintiIdList = lOrderIstemIlac.ReceteAyrintilar;
-                        var orderUygulamaAyrinti = _context.OrderUygulamaAyrinti.Where(p => orderHizmetIstemAyrintiIdList.Contains(p.OrderHizmetId ?? 0) && (p.Durumu ?? 0) == OrderStatus.Acik).ToList();
+                        var orderUygulamaAyrinti = _context.OrderUygulamaAyrinti.Where(p => orderHizmetIstemAyrintiIdList.Contains(p.OrderHizmetId ?? 0) && (p.Durumu ?? 0) == OrderStatus.OPEN).ToList();
 
                         foreach (var item in orderUygulamaAyrinti)
                         {

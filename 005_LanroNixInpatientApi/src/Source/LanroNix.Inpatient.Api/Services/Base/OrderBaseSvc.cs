@@ -196,14 +196,15 @@ namespace LanroNix.Inpatient.Api.Services.Base
         internal async Task<List<OrderIstemIlacBilgisiDto>> IlaclarDatasetiniAyarla(OIstemOlusturGiris giris)
         {
             var query = _context.Database.SqlQuery<OrderIstemIlacBilgisiDto>(
-                    $@"OI_DISARDAN_ILAC_LISTESI @sabit_kurum_id = {_currentUser.InstutionId},
-                     @order_tarihi = {giris.OrderTarihi},
-                     @baslangic_tarihi = {giris.BaslangicTarihi},
-                     @bitis_tarihi = {giris.BitisTarihi},
-                     @yatan_hasta_no = {giris.YatanHastaNo},
-                     @kABUGelenFlag = {giris.IsKaburduKontroluYapilsin} ,
-                     @kaBUFlag = {giris.IsKabulduKontroluYapilsin} ,
-                     @service_sira_no = {giris.ServisSiraNo}")
+                    $@"SELECT * FROM ""OI_DISARDAN_ILAC_LISTESI""(sabit_kurum_id => {_currentUser.InstutionId},
+                     order_tarihi => {giris.OrderTarihi},
+                     baslangic_tarihi => {giris.BaslangicTarihi},
+                     bitis_tarihi => {giris.BitisTarihi},
+                     yatan_hasta_no => {giris.YatanHastaNo},
+                     kABUGelenFlag => {giris.IsKaburduKontroluYapilsin} ,
+                     kaBUFlag => {giris.IsKabulduKontroluYapilsin} ,
+                     service_sira_no => {giris.ServisSiraNo},
+                     recete_no => {giris.ReceteNo})")
                 .AsNoTracking()
                 .ToListAsync();
             var response = await query;
