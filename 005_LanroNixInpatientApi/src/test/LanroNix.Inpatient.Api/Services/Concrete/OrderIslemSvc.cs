@@ -176,6 +176,7 @@ namespace LanroNix.Inpatient.Api.Services
                     SablonTanimi = request.TemplateDefinition
                 };
                 _context.TabelaSablon.Add(tabelaSablon);
+                _context.SaveChanges();
                 yeniId = tabelaSablon.Id;
 
                 foreach (var islem in await _context.TabelaIslemler.Where(x => x.UstId == request.SignageId).ToListAsync())
@@ -242,10 +243,10 @@ namespace LanroNix.Inpatient.Api.Services
             {
                 if (yeniId > 0)
                 {
-                    Tabela? eklenen = _context.Tabela.FirstOrDefault(x => x.Id == yeniId);
+                    TabelaSablon eklenen = _context.TabelaSablon.FirstOrDefault(x => x.Id == yeniId);
                     if (eklenen != null)
                     {
-                        _context.Tabela.Remove(eklenen);
+                        _context.TabelaSablon.Remove(eklenen);
                         _context.SaveChanges();
                     }
                 }
