@@ -117,21 +117,21 @@ namespace LanroNix.Inpatient.Api.Controllers
         }
 
         [HttpPost("Cancel")]
-        public async Task<ActionResult<OrderApplyResultDto>> Cancel(ApplyCancelEntry ApplyRequest)
+        public async Task<ActionResult<OrderBaseResponseDto>> Cancel(ApplyCancelEntry ApplyRequest)
         {
             var response = await _orderIslemSvc.PatientOrderDetailApplyCancel(ApplyRequest);
             return RaldezaStatus(response);
         }
 
         [HttpPost("RequestAction")]
-        public async Task<ActionResult<OrderApplyResultDto>> RequestAction(RequestActionDto PrescriptionDetailId)
+        public async Task<ActionResult<OrderBaseResponseDto>> RequestAction(RequestActionDto PrescriptionDetailId)
         {
             var response = await _orderIslemSvc.RequestAction(PrescriptionDetailId);
             return RaldezaStatus(response);
         }
 
         [HttpPost("Finished")]
-        public async Task<ActionResult<OrderApplyResultDto>> Finished(FinishedDto PrescriptionDetailId)
+        public async Task<ActionResult<OrderBaseResponseDto>> Finished(FinishedDto PrescriptionDetailId)
         {
             var response = await _orderIslemSvc.Finished(PrescriptionDetailId);
             return RaldezaStatus(response);
@@ -248,7 +248,7 @@ namespace LanroNix.Inpatient.Api.Controllers
         }
 
         [HttpGet("TemplateDetailList")]
-        public async Task<ActionResult<IEnumerable<OrderTemplateListDto>>> TemplateDetailList(int templateId)
+        public async Task<ActionResult<IEnumerable<OrderUrunBilgi>>> TemplateDetailList(int templateId)
         {
             var response = await _orderIslemSvc.TemplateDetailList(templateId);
             return RaldezaStatus(response);
@@ -275,7 +275,7 @@ namespace LanroNix.Inpatient.Api.Controllers
         }
 
         [HttpDelete("Signboard/Delete/{signageId}")]
-        public async Task<ActionResult<AddSignboardResponse>> DeleteSignboar([FromRoute] int signageId)
+        public async Task<ActionResult<DeleteSignboardResponse>> DeleteSignboar([FromRoute] int signageId)
         {
             var response = await _orderIslemSvc.DeleteSignboard(signageId);
             return RaldezaStatus(response);
@@ -296,21 +296,21 @@ namespace LanroNix.Inpatient.Api.Controllers
         }
 
         [HttpPost("Signboard/TreatmentAdd")]
-        public async Task<ActionResult<IEnumerable<SignageTreatmentAddResponse>>> SignageTreatmentAdd(SignageTreatmentAddRequest request)
+        public async Task<ActionResult<SignageTreatmentAddResponse>> SignageTreatmentAdd(SignageTreatmentAddRequest request)
         {
             var response = await _orderIslemSvc.SignageTreatmentAdd(request);
             return RaldezaStatus(response);
         }
 
         [HttpDelete("Signboard/Detail/Delete/{type}/{signageDetailId}")]
-        public async Task<ActionResult<AddSignboardResponse>> DeleteSignboardDetail([FromRoute] int type, [FromRoute] int signageDetailId)
+        public async Task<ActionResult<DeleteSignboardDetailResponse>> DeleteSignboardDetail([FromRoute] int type, [FromRoute] int signageDetailId)
         {
             var response = await _orderIslemSvc.DeleteSignboardDetail(type, signageDetailId);
             return RaldezaStatus(response);
         }
 
         [HttpGet("Signboard/Plans/Detail/{signageId}")]
-        public async Task<ActionResult<IEnumerable<SignagePlanDetailResponse>>> SignagePlanDetail([FromRoute] int signageId)
+        public async Task<ActionResult<SignagePlanDetailResponse>> SignagePlanDetail([FromRoute] int signageId)
         {
             var response = await _orderIslemSvc.SignagePlanDetail(signageId);
             return RaldezaStatus(response);
