@@ -72,6 +72,14 @@ public sealed class InpatientApiFixture : IAsyncLifetime
         return new InpatientContext(builder.Options);
     }
 
+    /// <summary>Gives the signed-in user the order permission (ORDER_YETKI 3) once, whichever test asks first.</summary>
+    public async Task GrantOrderPermissionAsync()
+    {
+        await using var context = NewContext();
+        await context.Database.ExecuteSqlRawAsync("INSERT INTO \"KULLANICI_YETKI_TANIMLARI\" (\"KULLANICI_KODU\", \"ORDER_YETKI\") " +
+            "VALUES ({0}, 3) ON CONFLICT (\"KULLANICI_KODU\") DO UPDATE SET \"ORDER_YETKI\" = 3", UserId);
+    }
+
     public async Task<T> GetJsonAsync<T>(string path)
     {
         var response = await Client.GetAsync(path);

@@ -27,8 +27,7 @@ public class OrderJobsTests : IClassFixture<InpatientApiFixture>
     private async Task<Visit> NewVisitAsync()
     {
         await using var context = _api.NewContext();
-        if (!await context.KullaniciYetkiTanimlari.AnyAsync(k => k.Id == _api.UserId))
-            context.KullaniciYetkiTanimlari.Add(new KullaniciYetkiTanimlari { Id = _api.UserId, OrderYetki = 3 });
+        await _api.GrantOrderPermissionAsync();
         var visit = new Onkayit
         {
             Geldi = 1, KayitTarihi = DateTime.Now, KimlikId = Random.Shared.Next(100000, 999999), PolSer = 10, PolSerAlt = 11,

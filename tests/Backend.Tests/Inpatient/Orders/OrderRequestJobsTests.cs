@@ -49,8 +49,7 @@ public class OrderRequestJobsTests : IClassFixture<InpatientApiFixture>
         };
         await using (var context = _api.NewContext())
         {
-            if (!await context.KullaniciYetkiTanimlari.AnyAsync(k => k.Id == _api.UserId))
-                context.KullaniciYetkiTanimlari.Add(new KullaniciYetkiTanimlari { Id = _api.UserId, OrderYetki = 3 });
+            await _api.GrantOrderPermissionAsync();
             context.AddRange(drug, visit);
             await context.SaveChangesAsync();
         }

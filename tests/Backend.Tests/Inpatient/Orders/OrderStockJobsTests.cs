@@ -29,8 +29,7 @@ public class OrderStockJobsTests : IClassFixture<InpatientApiFixture>
     private async Task<Stock> NewStockAsync()
     {
         await using var context = _api.NewContext();
-        if (!await context.KullaniciYetkiTanimlari.AnyAsync(k => k.Id == _api.UserId))
-            context.KullaniciYetkiTanimlari.Add(new KullaniciYetkiTanimlari { Id = _api.UserId, OrderYetki = 3 });
+        await _api.GrantOrderPermissionAsync();
         int protocolNo = Random.Shared.Next(100000, 999999), stockCode = Random.Shared.Next(100000, 999999);
         var visit = new Onkayit
         {

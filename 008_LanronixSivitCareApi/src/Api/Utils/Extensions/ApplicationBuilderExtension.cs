@@ -55,7 +55,7 @@ public static class ApplicationBuilderExtension
     {
         List<AuthorizePermAttribute> result = new();
 
-        IEnumerable<IEnumerable<AuthorizePermAttribute>> attributes = Assembly.GetEntryAssembly()
+        IEnumerable<IEnumerable<AuthorizePermAttribute>> attributes = typeof(ApplicationBuilderExtension).Assembly // the program's own controllers (its entry assembly when it runs alone)
             ?.GetTypes()
             .Where(w => typeof(HbysAuthorizedController).IsAssignableFrom(w) && w.GetMembers().Any(a => a.GetCustomAttributes<AuthorizePermAttribute>().Any()))
             .Select(cnt => cnt.GetMembers().Where(w => w.GetCustomAttributes<AuthorizePermAttribute>().Any()).Select(s => s.GetCustomAttributes<AuthorizePermAttribute>()))
