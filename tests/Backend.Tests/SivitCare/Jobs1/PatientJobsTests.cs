@@ -45,6 +45,9 @@ public class PatientJobsTests
     {
         var (patientId, visitId, unitId, _) = await StayAsync(accepted: false);
         int bedId = await BedAsync(unitId, RoomStatus.Empty);
+        await using (var context = SivitCareApiFixture.NewContext()) // the validator's SKRS blood-group code (list 378)
+            await context.Database.ExecuteSqlRawAsync("INSERT INTO \"SKRSSABITLER\" (\"SBRS_SISTEM_NO\", \"KODU\", \"AKTIF\", \"ALAN_ADI\") " +
+                "VALUES (378, 2, 1, 'A Rh+') ON CONFLICT DO NOTHING");
         using var client = _api.NewClient(withToken: true);
 
         var admission = await SendAsync(client, HttpMethod.Post, "api/v1/patient/admission", new
