@@ -16,6 +16,9 @@
 //   POST   api/hastakabul/anatani              make a diagnosis the main one         -> {Islem, Aciklama}
 //   POST   api/hastakabul/kesintani            set a diagnosis draft/definitive      -> {Islem, Aciklama}
 //   DELETE api/hastakabul/tanisil              delete a diagnosis                    -> {Islem, Aciklama}
+//   POST   api/hastakabul/HizmetIsle           charge services to a stay (YUKLENEN_HIZMETLER, ServiceSharedSvc) -> CevapHizmetIslemeDto
+//   POST   api/hastakabul/HizmetIsle/{id}/kural  can services be processed on the stay -> CevapHizmetIslemeKuralKontrolDto
+//   DELETE api/hastakabul/hizmetsil            delete a charged service (PatientServiceSvc) -> CevapHizmetSilDto
 // PatientSvc builds its URLs as "{BaseAddress}/api/...", so a doubled slash in the path is collapsed first.
 using System.Reflection;
 using System.Text.Json;
@@ -30,6 +33,7 @@ var builder = WebApplication.CreateBuilder(new WebApplicationOptions
 builder.Services.ConfigureHttpJsonOptions(o => o.SerializerOptions.PropertyNamingPolicy = null);
 builder.Services.AddSingleton(new StayStore(builder.Configuration.GetConnectionString("Hbys")));
 builder.Services.AddSingleton(new DiagnosisStore(builder.Configuration.GetConnectionString("Hbys")));
+builder.Services.AddSingleton(new ServiceStore(builder.Configuration.GetConnectionString("Hbys")));
 
 var app = builder.Build();
 app.Use(async (context, next) =>
@@ -97,6 +101,20 @@ app.MapDelete("/api/hastakabul/tanisil", async (HttpRequest request, DiagnosisSt
     return Results.Ok(await store.RemoveAsync(body.Int("OnkayitId"), body.Int("TaniOntaniId")));
 });
 
+app.MapPost("/api/hastakabul/HizmetIsle", async (HttpRequest request, JsonElement body, ServiceStore store) =>
+    Results.Ok(await store.AddAsync(body.Int("OnkayitId"), body.TryGetProperty("HizmetIlaclar", out var list) && list.ValueKind == JsonValueKind.Array
+        ? list.EnumerateArray().Select(h => new ServiceStore.Hizmet(h.Int("HizmetId"), h.Int("DoktorId"), h.Bool("DosyaDoktorunuKullan"),
+            h.Date("IslemTarihi"), h.Int("YuklenenHizmetTuru") ?? 0, h.Decimal("Adet") ?? 1, h.Decimal("DsPuan") ?? -1, h.Bool("Ucretli"))).ToList()
+        : new List<ServiceStore.Hizmet>(), request.UserId())));
+
+app.MapPost("/api/hastakabul/HizmetIsle/{id:int}/kural", async (int id, ServiceStore store) => Results.Ok(await store.CheckAsync(id)));
+
+app.MapDelete("/api/hastakabul/hizmetsil", async (HttpRequest request, ServiceStore store) =>
+{
+    var body = await JsonSerializer.DeserializeAsync<JsonElement>(request.Body);
+    return Results.Ok(await store.RemoveAsync(body.Int("YuklenenId")));
+});
+
 app.Run();
 
 namespace HbysApi
@@ -105,6 +123,25 @@ namespace HbysApi
     {
         public static int? Int(this JsonElement body, string name) =>
             body.TryGetProperty(name, out var v) && v.ValueKind == JsonValueKind.Number ? v.GetInt32() : null;
+
+        public static decimal? Decimal(this JsonElement body, string name) =>
+            body.TryGetProperty(name, out var v) && v.ValueKind == JsonValueKind.Number ? v.GetDecimal() : null;
+
+        public static bool Bool(this JsonElement body, string name) =>
+            body.TryGetProperty(name, out var v) && v.ValueKind == JsonValueKind.True;
+
+        /// <summary>The user id (nameidentifier claim) of the caller's bearer token, unverified; null without one.</summary>
+        public static int? UserId(this HttpRequest request)
+        {
+            var header = request.Headers.Authorization.ToString();
+            var parts = header.StartsWith("Bearer ") ? header[7..].Split('.') : Array.Empty<string>();
+            if (parts.Length < 2) return null;
+            var payload = parts[1].Replace('-', '+').Replace('_', '/');
+            payload = payload.PadRight(payload.Length + (4 - payload.Length % 4) % 4, '=');
+            using var json = JsonDocument.Parse(Convert.FromBase64String(payload));
+            var claim = json.RootElement.EnumerateObject().FirstOrDefault(c => c.Name.EndsWith("/nameidentifier")).Value;
+            return claim.ValueKind == JsonValueKind.Undefined ? null : int.TryParse(claim.ToString(), out var id) ? id : null;
+        }
 
         public static DateTime? Date(this JsonElement body, string name) =>
             body.TryGetProperty(name, out var v) && v.ValueKind == JsonValueKind.String && DateTime.TryParse(v.GetString(), out var d)
