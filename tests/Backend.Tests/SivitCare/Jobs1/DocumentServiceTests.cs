@@ -1,6 +1,7 @@
 using System.Net;
 using System.Net.Http.Headers;
 using Lanronix.SivitCare.Ef.Entities;
+using Microsoft.EntityFrameworkCore;
 using Xunit;
 using static Backend.Tests.SivitCare.Jobs1.Jobs1Rows;
 
@@ -77,6 +78,77 @@ public class DocumentServiceTests
         Assert.Equal((serviceId, code, visitId), (listed.GetProperty("id").GetInt32(), listed.GetProperty("code").GetString(), listed.GetProperty("preRegisterId").GetInt32()));
         Assert.Single(search.Body.EnumerateArray());
         Assert.Equal(250, byId.Body.GetProperty("price").GetInt32());
+    }
+
+    /// <summary>A service item (HIZMET_KALEMI) to charge; a HIZMET_KONTROL row until <paramref name="heldUntil"/>, when given.</summary>
+    private static async Task<int> ServiceItemAsync(DateTime? heldUntil = null)
+    {
+        await using var context = SivitCareApiFixture.NewContext();
+        var item = new HizmetKalemi { HizmetKodu = Unique("H"), TetkikIsmi = "Yoğun bakım günü", Fiyat1 = 900, Fiyat2 = 1200, AktifFiyat = 2 };
+        context.HizmetKalemi.Add(item);
+        await context.SaveChangesAsync();
+        if (heldUntil != null)
+        {
+            context.HizmetKontrol.Add(new HizmetKontrol { HizmetKodu = item.Id, BitisZamani = heldUntil, Aciklama = "Günde bir kez", RaldezaLastUpdate = DateTime.Now });
+            await context.SaveChangesAsync();
+        }
+        return item.Id;
+    }
+
+    private static object Charge(int visitId, params int[] itemIds) => new
+    {
+        preRegisterId = visitId,
+        services = itemIds.Select(id => new { serviceId = id, doctorId = 0, date = DateTime.Now.AddMinutes(-5), serviceType = 0 })
+    };
+
+    [Fact]
+    public async Task Services_are_charged_to_the_stay_through_the_hbys_api_except_one_held_by_its_control()
+    {
+        var (_, visitId, _, protocolNo) = await StayAsync();
+        int item = await ServiceItemAsync(), held = await ServiceItemAsync(heldUntil: DateTime.Now.AddHours(6));
+        using var client = _api.NewClient(withToken: true);
+
+        var created = await SendAsync(client, HttpMethod.Post, "api/v1/patientservice", Charge(visitId, item, held));
+        var all = await SendAsync(client, HttpMethod.Get, $"api/v1/patientservice/all?protocolNo={protocolNo}&yatPol=Y&type=10");
+
+        Assert.Equal($"Service Id: {held} | Message: Günde bir kez", Assert.Single(created.Body.EnumerateArray()).GetString());
+        var charged = Assert.Single(all.Body.EnumerateArray());
+        Assert.Equal((item, visitId, 1200), (charged.GetProperty("serviceId").GetInt32(), charged.GetProperty("preRegisterId").GetInt32(), charged.GetProperty("price").GetInt32()));
+    }
+
+    [Fact]
+    public async Task Service_check_passes_an_open_stay_and_refuses_a_locked_file_with_the_hbys_reason()
+    {
+        var (_, visitId, _, _) = await StayAsync();
+        int item = await ServiceItemAsync();
+        using var client = _api.NewClient(withToken: true);
+
+        var open = await SendAsync(client, HttpMethod.Post, "api/v1/patientservice/check", Charge(visitId, item));
+        await using (var context = SivitCareApiFixture.NewContext())
+            await context.Onkayit.Where(o => o.Id == visitId).ExecuteUpdateAsync(u => u.SetProperty(o => o.DosyaKilitli, 1));
+        var locked = await SendAsync(client, HttpMethod.Post, "api/v1/patientservice/check", Charge(visitId, item));
+
+        Assert.True(open.Body.GetProperty("islem").GetBoolean());
+        Assert.Equal((HttpStatusCode.InternalServerError, "Hasta dosyası kilitli."), (locked.Status, locked.Body.GetProperty("title").GetString()));
+    }
+
+    [Fact]
+    public async Task Charged_service_is_deleted_through_the_hbys_api_and_then_unknown()
+    {
+        var (_, visitId, _, _) = await StayAsync();
+        using var client = _api.NewClient(withToken: true);
+        await SendAsync(client, HttpMethod.Post, "api/v1/patientservice", Charge(visitId, await ServiceItemAsync()));
+        int id;
+        await using (var context = SivitCareApiFixture.NewContext())
+            id = context.YuklenenHizmet.Single(y => y.OnkayitId == visitId).Id;
+
+        var deleted = await SendAsync(client, HttpMethod.Delete, $"api/v1/patientservice/{id}");
+        var again = await SendAsync(client, HttpMethod.Delete, $"api/v1/patientservice/{id}");
+
+        Assert.Equal(HttpStatusCode.OK, deleted.Status);
+        await using (var context = SivitCareApiFixture.NewContext())
+            Assert.False(context.YuklenenHizmet.Any(y => y.OnkayitId == visitId));
+        Assert.Equal(HttpStatusCode.NotFound, again.Status);
     }
 
     [Theory]
