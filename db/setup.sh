@@ -5,6 +5,9 @@
 set -euo pipefail
 
 DIR="$(cd "$(dirname "${BASH_SOURCE[0]}")" && pwd)"
+# One setup at a time (./run.sh inpatient and ./run.sh sivitcare may start together).
+exec 9>/tmp/hbys-db-setup.lock
+flock 9
 PGVER=15
 
 as_postgres() {
