@@ -3054,11 +3054,12 @@ LEFT JOIN "KULLANICILAR" u ON u."SIRA_NO" = y."ISLEM_YAPAN"
 LEFT JOIN "DOKTORBILGILERI" d ON d."SIRANO" = y."DOKTOR_KODU"
 LEFT JOIN "DOKTORBILGILERI" di ON di."SIRANO" = y."I_DOKTOR_KODU";
 
--- Yatan hastalar (TUR 0): diyet rasyonu verilecek hasta listesi.
+-- The diet list's patients are rations of type 1 ("H", PatientRationSvc.GetRationTypeStr) whose REF_ID is the stay
+-- (ONKAYIT.SIRA_NO): DYT_RASYON rows join the list on REF_ID and TUR.
 CREATE OR REPLACE VIEW "VDYT_HASTA_REF_LIST" AS
 SELECT o."SIRA_NO" AS "ONKAYIT_SIRANO",
-       0 AS "TUR",
-       NULL::integer AS "REF_ID",
+       1 AS "TUR",
+       o."SIRA_NO" AS "REF_ID",
        false AS "HASTA_REFAKAT",
        o."PROTOKOL_NO" AS "PRTNO",
        o."YPROTOKOL_NO",
@@ -3103,28 +3104,3 @@ WHERE l."VALUE_TYPE" = 0;
 CREATE OR REPLACE VIEW "VTANILAR" AS
 SELECT t."SIRA_NO" AS "ID", t."KAYIT_SIRANO" AS "ONKAYIT_SIRANO"
 FROM "TANI_ONTANI" t;
-
--- The diet list's patients are rations of type 1 ("H", PatientRationSvc.GetRationTypeStr) whose REF_ID is the stay
--- (ONKAYIT.SIRA_NO): DYT_RASYON rows join the list on REF_ID and TUR.
-CREATE OR REPLACE VIEW "VDYT_HASTA_REF_LIST" AS
-SELECT o."SIRA_NO" AS "ONKAYIT_SIRANO",
-       1 AS "TUR",
-       o."SIRA_NO" AS "REF_ID",
-       false AS "HASTA_REFAKAT",
-       o."PROTOKOL_NO" AS "PRTNO",
-       o."YPROTOKOL_NO",
-       ob."ODANO"::character varying(6) AS "ODANO",
-       ob."YATAK_NO"::character varying(6) AS "YATAK_NO",
-       (kb."HASTA_ADI" || ' ' || kb."SOYADI")::character varying(161) AS "HASTAADISOYADI",
-       kb."BABA_ADI"::character varying(100) AS "BABA_ADI",
-       kb."DOGUM_TARIHI",
-       o."KAYIT_TARIHI",
-       o."CIKIS_TARIHI",
-       o."YATTIGI_SERVIS",
-       o."POL_SER_ALT",
-       ob."BINA"::character varying(4000) AS "BINA",
-       o."SABIT_KURUM_ID"
-FROM "ONKAYIT" o
-JOIN "KIMLIK_BILGILERI" kb ON kb."KIMLIK_NO" = o."KIMLIK_NO"
-LEFT JOIN "ODABILGISI" ob ON ob."SIRA_NO" = o."YATTIGI_ODA"
-WHERE o."YAT_POL" = 'Y';

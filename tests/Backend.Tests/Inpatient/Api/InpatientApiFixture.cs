@@ -33,7 +33,7 @@ public sealed class InpatientApiFixture : IAsyncLifetime
     public async Task InitializeAsync()
     {
         C4ServerFixture.EnsureStarted();
-        string token = await AuthGateway.SignInAsync("demo", "demo");
+        string token = await Backend.Tests.Hbys.AuthApiFixture.SignInAsync("demo", "demo");
         ReadClaims(token);
 
         // 005 Program.Main: RaldezaHostRunner.RunWebApi(CreateHostBuilder(args)).
