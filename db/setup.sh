@@ -30,7 +30,7 @@ if ! pg_lsclusters -h 2>/dev/null | awk -v v="$PGVER" '$1==v && $2=="main"' | gr
 fi
 
 if ! pg_lsclusters -h | awk -v v="$PGVER" '$1==v && $2=="main" {print $4}' | grep -q online; then
-  pg_ctlcluster "$PGVER" main start
+  pg_ctlcluster "$PGVER" main start 9>&-   # the server must not keep the setup lock
 fi
 
 for _ in $(seq 1 30); do
