@@ -48,13 +48,13 @@ public partial class OrderIslemSvc : OrderBaseSvc, IOrderIslemSvc
                   FROM ""RECETE"" r
                   JOIN ""ONKAYIT"" o ON o.""SIRA_NO"" = r.""KAYIT_SIRANO""
                   JOIN ""RECETE_AYRINTI"" ra ON ra.""RECETE_NO"" = r.""SIRA_NO""
-                  JOIN ""ECZ_URUN_KAYIT"" u ON u.""SIRA_NO"" = ra.""ILAC_KODU""
+                  JOIN ""ECZ_URUN_KAYIT"" u ON u.""SIRA_NO"" = ra.""ILAC_KODU"" AND ra.""ORDER_TURU"" = ANY({3})
                   LEFT JOIN ""ORDER_UYGULAMA_AYRINTI"" oua ON oua.""ORDERHIZMET_SIRANO"" = ra.""SIRA_NO""
                   WHERE (CASE WHEN o.""YAT_POL"" = 'Y' THEN o.""YPROTOKOL_NO"" ELSE o.""PROTOKOL_NO"" END) = {2}
                     AND u.""ANTIBIYOTIK"" = 'T'
                   GROUP BY u.""URUN_ADI""
                   ORDER BY MAX(ra.""KAYIT_TARIHI"") DESC",
-                granularity, start, protocolNo).ToListAsync();
+                granularity, start, protocolNo, OrderIlacTuruKumesi.Append(OrderType.Drug).Select(t => (int)t).ToArray()).ToListAsync();
         }
         catch (Exception ex)
         {
@@ -98,6 +98,7 @@ public partial class OrderIslemSvc : OrderBaseSvc, IOrderIslemSvc
                           from dr in drj.DefaultIfEmpty()
                           join sa in _context.ServisAlt on r.ServisAltId equals sa.Id into saj
                           from sa in saj.DefaultIfEmpty()
+                          let ilacSatiri = ra.OrderTuru == OrderType.Drug || OrderIlacTuruKumesi.Contains(ra.OrderTuru)
                           where r.KayitSiraNo == patientId && (recipeId == 0 || r.Id == recipeId)
                                 && oua.PlanlamaSaati >= gun && oua.PlanlamaSaati < ertesiGun
                                 && ra.Durumu != OrderStatus.SILINDI && ra.Durumu != OrderStatus.Iptal
@@ -118,8 +119,8 @@ public partial class OrderIslemSvc : OrderBaseSvc, IOrderIslemSvc
                               InCaseOfNeed = ra.LuzumuHalinde == "T",
                               Explanation = oua.Sonuc,
                               OrderDetailNote = ra.Aciklama,
-                              Barcode = u.BarkodNo,
-                              QRKodeAktif = u.QrKodZorunlu == "T",
+                              Barcode = ilacSatiri ? u.BarkodNo : null,
+                              QRKodeAktif = ilacSatiri && u.QrKodZorunlu == "T",
                               PatientNameSurname = kb.PatientName + " " + kb.Surname,
                               Doctor = dr.FullName,
                               ServiceName = sa.ServisAdi

@@ -116,6 +116,7 @@ public partial class OrderIslemSvc : OrderBaseSvc, IOrderIslemSvc
         from k in kj.DefaultIfEmpty()
         join dp in _context.EczDepolar on ra.DepoNo equals dp.Id into dpj
         from dp in dpj.DefaultIfEmpty()
+        let ilacSatiri = ra.OrderTuru == OrderType.Drug || OrderIlacTuruKumesi.Contains(ra.OrderTuru)
         select new OrderDetailDto
         {
             Id = ra.Id,
@@ -123,10 +124,10 @@ public partial class OrderIslemSvc : OrderBaseSvc, IOrderIslemSvc
             PatientId = r.KimlikId,
             OrderId = ra.ReceteNo,
             OrderRecordDate = r.KayitTarihi,
-            OrderName = ra.OrderTuru == OrderType.Drug ? u.UrunAdi
+            OrderName = ilacSatiri ? u.UrunAdi
                 : ra.OrderTuru == OrderType.Treatment ? t.Aciklama
                 : h.TetkikIsmi,
-            DrugName = ra.OrderTuru == OrderType.Drug ? u.UrunAdi : null,
+            DrugName = ilacSatiri ? u.UrunAdi : null,
             HasDetailNote = ra.Aciklama != null && ra.Aciklama != "",
             OrderDetailNote = ra.Aciklama,
             HasOrderDetailCancelNote = ra.DurumDegistirmeNotu != null && ra.DurumDegistirmeNotu != "",
@@ -151,7 +152,7 @@ public partial class OrderIslemSvc : OrderBaseSvc, IOrderIslemSvc
             FromWareHouse = ra.StoktanUygulanacak == "T",
             CvOrder = ra.CvOrder == "T",
             ParentOrderDetailId = ra.UstReceteAyrintiNo,
-            BarcodeNo = ra.OrderTuru == OrderType.Drug ? u.BarkodNo : null,
+            BarcodeNo = ilacSatiri ? u.BarkodNo : null,
             FinishNote = ra.Bitti == "T" ? ra.DurumDegistirmeNotu : null,
             IsPostOpOrder = ra.AmeliyatSonrasiOrder == "T",
         };

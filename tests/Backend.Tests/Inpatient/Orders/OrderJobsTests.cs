@@ -134,7 +134,7 @@ public class OrderJobsTests : IClassFixture<InpatientApiFixture>
     }
 
     [Fact]
-    public async Task Drug_with_no_stock_in_the_depot_is_not_added()
+    public async Task Drug_with_no_stock_in_the_depot_is_not_added_and_a_generic_line_is_named_from_the_drug()
     {
         // Mended slip: AddDose read the StatusDto's own IsSuccess (always true) instead of the stock answer.
         var visit = await NewVisitAsync();
@@ -152,10 +152,16 @@ public class OrderJobsTests : IClassFixture<InpatientApiFixture>
         Assert.False(added.Success);
         Assert.Equal("Ürün bulunamadı.", added.ErrorMsg);
         Assert.Empty(await _api.GetJsonAsync<List<OrderDetailDto>>($"Order/Details?orderId={orderId}"));
+
+        // Mended slip: only OrderType.Drug lines took their name and barcode from the drug table.
+        await PostAsync<OrderBaseResponseDto>("Order/AddDose", Dose(orderId, visit, drug.Id, OrderType.IlacGenerik, 2));
+        var line = Assert.Single(await _api.GetJsonAsync<List<OrderDetailDto>>($"Order/Details?orderId={orderId}"));
+        Assert.Equal((drug.UrunAdi, drug.UrunAdi, drug.BarkodNo), (line.OrderName, line.DrugName, line.BarcodeNo));
+        Assert.Equal(drug.UrunAdi, (await _api.GetJsonAsync<OrderDetailDto>($"Order/Detail?id={line.Id}")).DrugName);
     }
 
     [Fact]
-    public async Task Repeated_product_is_warned_and_a_deleted_line_leaves_the_order()
+    public async Task Repeated_product_is_warned_a_deleted_line_leaves_the_order_and_a_deleted_order_is_gone()
     {
         var visit = await NewVisitAsync();
         int orderId = await NewOrderAsync(visit);
@@ -171,6 +177,13 @@ public class OrderJobsTests : IClassFixture<InpatientApiFixture>
         var deleted = await _api.Client.DeleteAsync($"Order/DeleteDetail?recipeDetailId={line.Id}");
         Assert.True(deleted.IsSuccessStatusCode);
         Assert.Empty(await _api.GetJsonAsync<List<OrderDetailDto>>($"Order/Details?orderId={orderId}"));
+
+        // Mended slip: Order/Delete answered failure when it had deleted the order.
+        await PostAsync<OrderBaseResponseDto>("Order/AddDose", Dose(orderId, visit, visit.ServiceItemId, OrderType.Hizmet, 1));
+        var removed = await (await _api.Client.DeleteAsync($"Order/Delete?recipeId={orderId}")).Content.ReadFromJsonAsync<StatusDto>(InpatientApiFixture.JsonOptions);
+        Assert.True(removed.IsSuccess, removed.Msg);
+        await using var context = _api.NewContext();
+        Assert.False(await context.Recete.AnyAsync(r => r.Id == orderId) || await context.ReceteAyrinti.AnyAsync(r => r.ReceteNo == orderId));
     }
 
     [Fact]
@@ -212,11 +225,15 @@ public class OrderJobsTests : IClassFixture<InpatientApiFixture>
 
         var signboard = await PostAsync<AddSignboardResponseView>("Order/Signboard/Add", new { date = DateTime.Today.AddDays(2), visitId = visit.VisitId });
         Assert.True(signboard.Success, signboard.Message);
+        // Mended slip: the transaction types' alias members listed most types twice.
+        var types = (await _api.GetJsonAsync<List<TransactionsListDto>>("Order/Signboard/TransactionList")).Select(t => t.Id).ToList();
+        Assert.Equal(types.Distinct(), types);
+        var oxygen = Assert.Single(await _api.GetJsonAsync<List<SignageTreatmentSearchResponse>>("Order/Signboard/TreatmentSearch?value=Oksijen"), s => s.Type == 2);
         await PostAsync<object>("Order/Signboard/TreatmentAdd", new
         {
             signageId = signboard.SignageId,
             signageDrugsRequest = new[] { new { productCode = drug.Id, dose1 = 2, dose2 = 1f } },
-            signageTransactionsRequest = new[] { new { typeOfTransaction = 0, options = Array.Empty<int>(), explanation = "takip" } },
+            signageTransactionsRequest = new[] { new { typeOfTransaction = oxygen.Id, options = Array.Empty<int>(), explanation = "takip" } },
             signageServicesRequest = new[] { new { serviceId = visit.ServiceItemId, piece = 2 } }
         });
 

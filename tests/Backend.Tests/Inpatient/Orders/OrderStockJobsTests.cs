@@ -157,6 +157,12 @@ public class OrderStockJobsTests : IClassFixture<InpatientApiFixture>
         var (orderId, lineId, applicationId) = await NewDrugLineAsync(stock);
         var plan = await _api.GetJsonAsync<List<OrderApplyDetailDto>>($"Order/ApplyDetails?orderDetailId={lineId}");
         var day = plan.Single(p => p.Id == applicationId).ScheduleTime!.Value.Date;
+        // Mended slips: a service line whose item id is the antibiotic's took the drug's barcode and counted as the antibiotic.
+        await PostAsync<OrderBaseResponseDto>("Order/AddDose", new
+        {
+            orderId, visitId = stock.VisitId,
+            orderUrunBilgi = new { urunId = stock.DrugId, orderTuru = OrderType.Hizmet, doz1 = 1, doz2 = 1, sonrakiGunIcinSaat = DateTime.Today.AddHours(Math.Max(DateTime.Now.Hour - 1, 1)) }
+        });
 
         var cure = await _api.GetJsonAsync<List<OrderActiveCurePlanDto>>($"Order/ActiveCurePlan/{stock.VisitId}/{orderId}/{day:yyyy-MM-dd}");
         var usage = await _api.GetJsonAsync<List<AntibioticUsageInformationDto>>($"Order/AntibioticUsageInformation/{stock.ProtocolNo}");
@@ -164,9 +170,12 @@ public class OrderStockJobsTests : IClassFixture<InpatientApiFixture>
         var row = Assert.Single(cure, c => c.ScheduleTime!.Value.Date == day && c.DetailId == lineId);
         Assert.True(row.CanApply);
         Assert.False(row.Applied);
+        Assert.Contains(cure, c => c.DetailId != lineId);
+        Assert.All(cure, c => Assert.Equal(c.DetailId == lineId, c.Barcode != null));
         var used = Assert.Single(usage);
         Assert.Equal(0, used.HowManyDays);
-        Assert.NotNull(used.FirstRecordDate);
+        await using var context = _api.NewContext();
+        Assert.Equal((await context.ReceteAyrinti.SingleAsync(r => r.Id == lineId)).KayitTarihi, used.LastRecordDate);
     }
 
     [Fact]

@@ -163,7 +163,7 @@ namespace LanroNix.Inpatient.Api.Services
 
                 status.Result = new StatusDto
                 {
-                    IsSuccess = false,
+                    IsSuccess = true,
                     Msg = "Order Silindi."
                 };
                 return status;

@@ -64,7 +64,7 @@ namespace LanroNix.Inpatient.Api.Services.Base
 
         internal List<TransactionsListDto> ServisUygulamaIslemListesi()
         {
-            return Enum.GetValues(typeof(TabelaIslemTuru)).Cast<TabelaIslemTuru>().Select(s =>
+            return Enum.GetValues(typeof(TabelaIslemTuru)).Cast<TabelaIslemTuru>().Distinct().Select(s =>
             new TransactionsListDto
             {
                 Id = s,
