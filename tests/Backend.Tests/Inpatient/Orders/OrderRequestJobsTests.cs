@@ -76,6 +76,11 @@ public class OrderRequestJobsTests : IClassFixture<InpatientApiFixture>
         int stockId = await NewStockAsync();
         var (_, otherLineId) = await NewDrugOrderAsync();
         var (orderId, lineId) = await NewDrugOrderAsync();
+        // Mended slip: RequestAction acted only on New lines, which nothing wrote (AddDose writes OPEN, now New's number).
+        var paused = await PostAsync<OrderBaseResponseDto>("Order/RequestAction", new { prescriptionDetailId = lineId, aktif = false });
+        Assert.True(paused.Success, paused.ErrorMsg);
+        Assert.False((await PostAsync<CreateStockRequestDto>("Order/CreateStockRequest", new { orderId, stockId })).Success);
+        Assert.True((await PostAsync<OrderBaseResponseDto>("Order/RequestAction", new { prescriptionDetailId = lineId, aktif = true })).Success);
 
         var answer = await PostAsync<CreateStockRequestDto>("Order/CreateStockRequest", new { orderId, stockId });
 
