@@ -77,14 +77,14 @@ public class InfectiousDiseaseSvc : CrudSvc<BulasiciHastalik, InfectiousDiseaseR
 
     protected override async Task<bool> DeleteValid(StatusDto status, BulasiciHastalik entity)
     {
-        var isInfectiousDiagnosis = await IsInfectiousDiagnosis(entity.OnkayitId);
+        var isInfectiousDiagnosis = await IsInfectiousDiagnosis(entity.OnkayitId, entity.Id);
 
         if (isInfectiousDiagnosis) return status.Set(HttpStatusCode.BadRequest, _localizer["FirstClearTheDiagnosisOfInfectiousDisease"]).IsSuccess;
 
         return await base.DeleteValid(status, entity);
     }
 
-    private Task<bool> IsInfectiousDiagnosis(int preRegisterId)
+    private Task<bool> IsInfectiousDiagnosis(int preRegisterId, int id)
     {
         var isInfectiousDiagnosis = preRegisterId > 0 &&
                                     _context.TahlilBilgi
@@ -104,7 +104,7 @@ public class InfectiousDiseaseSvc : CrudSvc<BulasiciHastalik, InfectiousDiseaseR
                                         .Any()
                                     ||
                                     _context.BulasiciHastalik
-                                        .Where(w => w.Goster == null && w.OnkayitId == preRegisterId)
+                                        .Where(w => w.Goster == null && w.OnkayitId == preRegisterId && w.Id != id)
                                         .Select(s => new
                                         {
                                             s.KimlikNo,

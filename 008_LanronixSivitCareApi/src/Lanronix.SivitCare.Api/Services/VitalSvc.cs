@@ -614,32 +614,32 @@ public class VitalSvc : CrudSvc<YbIzlemTanim, VitalRes, VitalReq>, IVitalSvc
         var age = ((DateTime)res.DogumTarihi).YasHesapla(DateTime.Now, asMonthAndYearText: true);
         return type switch
         {
-            DeltaCheckType.Weight => WeightDeltaCheck(status, age, response.Date, value),
-            DeltaCheckType.Height => HeightDeltaCheck(status, age, response.Date, value),
+            DeltaCheckType.Weight => WeightDeltaCheck(status, age, response.Date, value, response.Value.ToDoubleInvariant()),
+            DeltaCheckType.Height => HeightDeltaCheck(status, age, response.Date, value, response.Value.ToDoubleInvariant()),
             _ => throw new ArgumentOutOfRangeException(nameof(type), type, null)
         };
     }
 
-    private StatusDto WeightDeltaCheck(StatusDto status, int age, DateTime old, double value)
+    private StatusDto WeightDeltaCheck(StatusDto status, int age, DateTime old, double value, double last)
     {
         if (old < DateTime.Now.AddMonths(-6))
             return status.Set(HttpStatusCode.OK);
 
         if (age > 18)
         {
-            var res = GetWeightLimit(old, value, -10);
+            var res = GetWeightLimit(old, last, -10);
             if (value < res)
                 return status.Set(HttpStatusCode.BadRequest, _localizer["MinimumRecommendedValue", res].Value);
-            res = GetWeightLimit(old, value, 10);
+            res = GetWeightLimit(old, last, 10);
             if (value > res)
                 return status.Set(HttpStatusCode.BadRequest, _localizer["MaximumRecommendedValue", res].Value);
         }
         else
         {
-            var res = GetWeightLimit(old, value, -10);
+            var res = GetWeightLimit(old, last, -10);
             if (value < res)
                 return status.Set(HttpStatusCode.BadRequest, _localizer["MinimumRecommendedValue", res].Value);
-            res = GetWeightLimit(old, value, 20);
+            res = GetWeightLimit(old, last, 20);
             if (value > res)
                 return status.Set(HttpStatusCode.BadRequest, _localizer["MaximumRecommendedValue", res].Value);
         }
@@ -647,30 +647,30 @@ public class VitalSvc : CrudSvc<YbIzlemTanim, VitalRes, VitalReq>, IVitalSvc
         return status;
     }
 
-    private StatusDto HeightDeltaCheck(StatusDto status, int age, DateTime old, double value)
+    private StatusDto HeightDeltaCheck(StatusDto status, int age, DateTime old, double value, double last)
     {
         if (age > 21)
         {
             if (old < DateTime.Now.AddYears(-1))
                 return status;
-            var res = GetHeightLimit(old, value, -0.1);
+            var res = GetHeightLimit(old, last, -0.1);
             if (value < res)
                 return status.Set(HttpStatusCode.BadRequest, _localizer["MinimumRecommendedValue", res].Value);
 
-            res = GetHeightLimit(old, value, 1);
-            if (value < res)
+            res = GetHeightLimit(old, last, 1);
+            if (value > res)
                 return status.Set(HttpStatusCode.BadRequest, _localizer["MaximumRecommendedValue", res].Value);
         }
         else
         {
             if (old < DateTime.Now.AddMonths(-6))
                 return status;
-            var res = GetHeightLimit(old, value, -0.01);
+            var res = GetHeightLimit(old, last, -0.01);
             if (value < res)
                 return status.Set(HttpStatusCode.BadRequest, _localizer["MinimumRecommendedValue", res].Value);
 
-            res = GetHeightLimit(old, value, 10);
-            if (value < res)
+            res = GetHeightLimit(old, last, 10);
+            if (value > res)
                 return status.Set(HttpStatusCode.BadRequest, _localizer["MaximumRecommendedValue", res].Value);
         }
 

@@ -253,7 +253,19 @@ namespace Lanronix.SivitCare.Api.Services
             entity.DagitimYeri = dto.DistributionPlace;
         }
 
-        protected override Expression<Func<DytHastaRasyon, PatientRationRes>> ToDto() => ration => new PatientRationRes();
+        protected override Expression<Func<DytHastaRasyon, PatientRationRes>> ToDto() => ration => new PatientRationRes
+        {
+            RefId = ration.RefId,
+            Id = ration.Id,
+            Lock = ration.Kilit == 0,
+            NutritionDate = ration.RasyonTarihi,
+            NutritionType = ration.BeslenmeSekli ?? 0,
+            NutritionTypeName = _context.DytPaketTanimlari.Where(w => w.Id == ration.BeslenmeSekli).Select(s => s.PaketAdi).FirstOrDefault(),
+            RationDate = ration.RasyonTarihi,
+            Status = true,
+            PreRegisterId = ration.OnkayitId ?? 0,
+            Type = ration.Tur
+        };
 
         private static string GetRationTypeStr(int? type) => type switch
         {

@@ -30,6 +30,18 @@ public class VitalJobsTests
         Assert.Equal(stay.Protocol, added.GetProperty("protocolNo").GetInt32());
         Assert.Equal("88", Assert.Single(details.EnumerateArray()).GetProperty("value").GetString());
         Assert.Contains(sheet.EnumerateArray(), s => s.GetProperty("vitalId").GetInt32() == definition && s.GetProperty("vitalValue").GetString() == "88");
+
+        // The stay's latest values: only the types asked for; the delta checks measure from the stored weight and height.
+        await using (var context = SivitCareApiFixture.NewContext())
+        {
+            foreach (var (type, value) in new[] { (VitalDefType.Hr, "88"), (VitalDefType.LastWeight, "70"), (VitalDefType.LastHeight, "170") })
+                context.IcLatestValues.Add(new() { PreRegisterId = stay.Id, Date = DateTime.Now, ValueType = LatestValueType.Vital, VitalType = type, Value = value });
+            await context.SaveChangesAsync();
+        }
+        var latest = await (await client.PostJsonAsync("api/v1/vital/latest", new { preRegisterId = stay.Id, vitalTypes = new[] { VitalDefType.Hr } })).ReadAsync();
+        Assert.Equal("88", Assert.Single(latest.EnumerateArray()).GetProperty("value").GetString());
+        foreach (var (type, value, expected) in new[] { (0, 71, HttpStatusCode.OK), (0, 150, HttpStatusCode.BadRequest), (1, 171, HttpStatusCode.BadRequest) })
+            Assert.Equal(expected, (await client.GetAsync($"api/v1/vital/dc?preRegisterId={stay.Id}&typ={type}&value={value}")).StatusCode);
     }
 
     [Theory]

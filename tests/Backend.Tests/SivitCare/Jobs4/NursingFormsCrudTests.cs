@@ -34,8 +34,9 @@ public class NursingFormsCrudTests
             """{"onkayitNo":{pre},"sinifTipi":1,"ygAgirlik":9,"ygSaglikAgirlik":10}""", "ygAgirlik", "9"),
         ["strongkids"] = new("api/v1/strongkids", "api/v1/strongkids/{id}", "api/v1/strongkids/all/{pre}",
             """{"preRegisterId":{pre},"currentStatus":true,"isStable":false,"doesItGetWorse":true,"doesItGetWorseSpeed":true}""",
-            """{"preRegisterId":{pre},"currentStatus":true,"isStable":true,"doesItGetWorse":true,"doesItGetWorseSpeed":true,"nurseNote":"izlem"}""",
-            "nurseNote", "izlem"),
+            // One "yes": a "no" to the last question is stored as 2 and counts 0.
+            """{"preRegisterId":{pre},"currentStatus":false,"isStable":false,"doesItGetWorse":true,"doesItGetWorseSpeed":false,"nurseNote":"izlem"}""",
+            "score", "1"),
         ["painscale"] = new("api/v1/painscale", "api/v1/painscale/{id}", "api/v1/painscale/all/{pre}",
             """{"preRegisterId":{pre},"date":"{now}","painArea":[0,3],"painProperties":[1],"painFrequency":1,"painScale":0,"score":6,"painApply":[0]}""",
             """{"preRegisterId":{pre},"date":"{now}","painArea":[1],"painProperties":[2],"painScale":0,"score":3,"painApply":[4]}""", "score", "3"),

@@ -182,7 +182,8 @@ public class NursingFormsJobsTests
         string today = DateTime.Now.ToString("yyyy-MM-ddTHH:mm:ss");
         string ration = stay.Fill("""{"date":"DAY","refId":{pre},"preRegisterId":{pre},"type":1,"nutritionType":PKG,"distributionPlace":1}""")
             .Replace("DAY", today).Replace("PKG", package.Id.ToString());
-        Assert.Equal(HttpStatusCode.OK, (await PostAsync(client, "api/v1/patientration", ration)).Code);
+        var created = await PostAsync(client, "api/v1/patientration", ration);
+        Assert.Equal(HttpStatusCode.OK, created.Code);
         Assert.Equal(HttpStatusCode.Conflict, (await PostAsync(client, "api/v1/patientration", ration)).Code);
 
         var row = (await PostAsync(client, "api/v1/patientration/all", $"{{\"date\":\"{today}\",\"departments\":[{unit}]}}")).Body.EnumerateArray().Single();
@@ -190,6 +191,10 @@ public class NursingFormsJobsTests
         Assert.True(row.GetProperty("status").GetBoolean());
         Assert.Equal("J4 Diyabetik", row.GetProperty("nutritionTypeName").GetString());
         int rationId = row.GetProperty("id").GetInt32();
+        Assert.Equal(rationId, created.Body.GetProperty("id").GetInt32());
+        var read = (await GetAsync(client, $"api/v1/patientration/{rationId}")).Body;
+        Assert.Equal(stay.PreRegisterId, read.GetProperty("preRegisterId").GetInt32());
+        Assert.Equal("J4 Diyabetik", read.GetProperty("nutritionTypeName").GetString());
 
         Assert.Contains((await GetAsync(client, "api/v1/patientration/meals")).Body.EnumerateArray(), m => m.GetProperty("id").GetInt32() == meal.Id);
         Assert.Contains((await GetAsync(client, "api/v1/patientration/packages")).Body.EnumerateArray(), p => p.GetProperty("id").GetInt32() == package.Id);
@@ -230,7 +235,7 @@ public class NursingFormsJobsTests
     }
 
     [Fact]
-    public async Task Infectious_disease_notification_is_listed_for_the_patient_and_kept_while_it_stands()
+    public async Task Infectious_disease_notification_is_listed_for_the_patient_and_removed_unless_another_stands()
     {
         var stay = await NewStayAsync();
         using var client = _api.NewClient(withToken: true);
@@ -241,9 +246,15 @@ public class NursingFormsJobsTests
 
         Assert.Equal(1, changed.Body.GetProperty("caseStatus").GetInt32());
         Assert.Equal(new[] { id }, Ids(await GetAsync(client, $"api/v1/infectiousdisease/all/{stay.PatientId}")));
-        var delete = await DeleteAsync(client, $"api/v1/infectiousdisease/{id}");
-        Assert.Equal(HttpStatusCode.BadRequest, delete.Code);
-        Assert.Equal("FirstClearTheDiagnosisOfInfectiousDisease", Title(delete.Body));
+        int other = Id(await PostAsync(client, "api/v1/infectiousdisease", stay.Fill(
+            """{"preRegisterId":{pre},"startDate":"{now}","caseType":1,"caseStatus":0,"note":"ikinci","diagnosisCode":"A01"}""")));
+        var refused = await DeleteAsync(client, $"api/v1/infectiousdisease/{id}");
+        Assert.Equal(HttpStatusCode.BadRequest, refused.Code);
+        Assert.Equal("FirstClearTheDiagnosisOfInfectiousDisease", Title(refused.Body));
+        await using (var context = SivitCareApiFixture.NewContext())
+            await context.BulasiciHastalik.Where(b => b.Id == other).ExecuteUpdateAsync(s => s.SetProperty(b => b.Goster, -1));
+        Assert.Equal(HttpStatusCode.OK, (await DeleteAsync(client, $"api/v1/infectiousdisease/{id}")).Code);
+        Assert.Empty(Ids(await GetAsync(client, $"api/v1/infectiousdisease/all/{stay.PatientId}")));
     }
 
     [Fact]

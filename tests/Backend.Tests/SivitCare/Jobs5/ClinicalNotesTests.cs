@@ -32,6 +32,10 @@ public class ClinicalNotesTests
         Assert.Equal("Demo Kullanıcı", saved.GetProperty("user").GetString());
         Assert.Equal(HttpStatusCode.OK, (await client.DeleteAsync($"api/v1/doctornote/{id}")).StatusCode);
         Assert.Equal(HttpStatusCode.NoContent, (await client.GetAsync($"api/v1/doctornote/all/{stay}")).StatusCode);
+
+        // No KLINIK_SEYIR_NOTU for the institution: SivitCareRes's template, filled from the stay's latest vitals.
+        await ExecAsync($"""INSERT INTO "IC_LATEST_VALUES" ("PREREGISTER_ID", "VALUE_DATE", "VALUE_TYPE", "VITAL_TYPE", "VALUE") VALUES ({stay}, {DateTime.Now}, 0, 0, '88')""");
+        Assert.StartsWith("Nabız 88/dk", await client.GetStringAsync($"api/v1/doctornote/clinicalnote/{stay}"));
     }
 
     [Theory]
@@ -125,6 +129,9 @@ public class ClinicalNotesTests
         int id = (await (await client.PostAsJsonAsync("api/v1/consultation", Request("Nöbet"))).JsonAsync()).GetProperty("id").GetInt32();
         await (await client.PutAsJsonAsync($"api/v1/consultation/{id}", Request("Nöbet, EEG?"))).JsonAsync();
         var list = await (await client.PostAsJsonAsync("api/v1/consultation/all", new { preRegisterId = stay, start = DateTime.Now.AddDays(-1), end = DateTime.Now })).JsonAsync();
+        // With neither stay nor patient the dates bound the list, and more than 90 days is refused.
+        var before = await client.PostAsJsonAsync("api/v1/consultation/all", new { start = new DateTime(2020, 1, 1), end = new DateTime(2020, 1, 2) });
+        var years = await client.PostAsJsonAsync("api/v1/consultation/all", new { start = DateTime.Now.AddYears(-2), end = DateTime.Now });
         var latest = await (await client.GetAsync($"api/v1/consultation/latest/{stay}")).JsonAsync();
         await ExecAsync($"""UPDATE "KONSULTE_BILGI" SET "MUA_TARIH_SAAT" = {DateTime.Now} WHERE "SIRA_NO" = {id}""");
         var frozen = await client.PutAsJsonAsync($"api/v1/consultation/{id}", Request("Değişiklik"));
@@ -132,6 +139,8 @@ public class ClinicalNotesTests
         var item = Assert.Single(list.EnumerateArray());
         Assert.Equal(patient, item.GetProperty("patientId").GetInt32());
         Assert.Equal(consultantName, item.GetProperty("consultedDoctor").GetString());
+        Assert.Equal(HttpStatusCode.NoContent, before.StatusCode);
+        Assert.Equal("BetweenTwoDatesCannotBeMoreThan90Days", (await years.Content.ReadFromJsonAsync<JsonElement>()).GetProperty("title").GetString());
         Assert.Equal("Nöbet, EEG?", latest.GetProperty("reason").GetString());
         Assert.Equal(HttpStatusCode.BadRequest, frozen.StatusCode);
         Assert.Equal("ConsultationNoChange", (await frozen.Content.ReadFromJsonAsync<JsonElement>()).GetProperty("title").GetString());

@@ -108,6 +108,7 @@ namespace Lanronix.SivitCare.Api.Services
         public async Task<IEnumerable<LatestValueDto<VitalDefType>>> GetLastValuesAsync(int preRegisterId, IEnumerable<VitalDefType> vitalType)
         {
             return await GetLastValuesAsync(preRegisterId, LatestValueType.Vital)
+                .Where(w => vitalType.Contains(w.VitalType.Value))
                 .Select(s => new LatestValueDto<VitalDefType>()
                 {
                     Type = s.VitalType.GetValueOrDefault(),

@@ -85,7 +85,7 @@ public class StrongKidsSvc : CrudSvc<StrongKids, StrongKidsRes, StrongKidsReq>, 
 
         entity.ToplamSkor = entity.SuankiDurum.GetValueOrDefault() + entity.DurumStabilMi.GetValueOrDefault() +
                             entity.DahadaKotulesirMi.GetValueOrDefault() +
-                            entity.BesKotulesmeHizlanacakMi.GetValueOrDefault();
+                            (entity.BesKotulesmeHizlanacakMi == 1 ? 1 : 0);
     }
 
     protected override Expression<Func<StrongKids, StrongKidsRes>> ToDto()

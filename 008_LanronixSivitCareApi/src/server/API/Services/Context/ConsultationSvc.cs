@@ -41,7 +41,7 @@ namespace Lanronix.SivitCare.Api.Services
         public async Task<StatusDto<IEnumerable<ConsultationRes>>> GetAllAsync(ConsultationFilterReq req)
         {
             StatusDto<IEnumerable<ConsultationRes>> status = new();
-            if (req.PreRegisterId <= 0 && req.PatientId <= 0)
+            if (req.PreRegisterId <= 0 && (req.PatientId ?? 0) <= 0)
             {
                 if ((req.End - req.Start).TotalDays > 90)
                     return status.Set(HttpStatusCode.BadRequest, _localizer["BetweenTwoDatesCannotBeMoreThan90Days"]);
@@ -83,7 +83,7 @@ namespace Lanronix.SivitCare.Api.Services
                 query = query.Where(w => (w.MuaTarihSaat != null) == req.Approved);
             if (req.PreRegisterId > 0)
                 query = query.Where(w => w.IsteyenOnkayitId == req.PreRegisterId || w.IstenenOnkayitId == req.PreRegisterId);
-            else if (req.PatientId <= 0)
+            else if ((req.PatientId ?? 0) <= 0)
                 query = query.Where(w => w.CagirmaTarihi >= req.Start && w.CagirmaTarihi <= req.End);
             IQueryable<ConsultationRes> queryRaw = GetRawQuery(query);
             if (req.PatientId > 0)
