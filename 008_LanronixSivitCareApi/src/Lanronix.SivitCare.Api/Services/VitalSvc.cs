@@ -687,7 +687,7 @@ public class VitalSvc : CrudSvc<YbIzlemTanim, VitalRes, VitalReq>, IVitalSvc
     private static double GetHeightLimit(DateTime old, double value, double multiplier)
     {
         var singleDayAmount = (value * multiplier) / 100;
-        var difference = (old.Subtract(DateTime.Now).Days / (365.25 / 12));
+        var difference = (DateTime.Now.Subtract(old).Days / (365.25 / 12));
         return value + (difference * singleDayAmount);
     }
 }

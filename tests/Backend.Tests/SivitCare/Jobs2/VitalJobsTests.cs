@@ -34,13 +34,13 @@ public class VitalJobsTests
         // The stay's latest values: only the types asked for; the delta checks measure from the stored weight and height.
         await using (var context = SivitCareApiFixture.NewContext())
         {
-            foreach (var (type, value) in new[] { (VitalDefType.Hr, "88"), (VitalDefType.LastWeight, "70"), (VitalDefType.LastHeight, "170") })
-                context.IcLatestValues.Add(new() { PreRegisterId = stay.Id, Date = DateTime.Now, ValueType = LatestValueType.Vital, VitalType = type, Value = value });
+            foreach (var (type, value, days) in new[] { (VitalDefType.Hr, "88", 0), (VitalDefType.LastWeight, "70", 0), (VitalDefType.LastHeight, "170", -20) })
+                context.IcLatestValues.Add(new() { PreRegisterId = stay.Id, Date = DateTime.Now.AddDays(days), ValueType = LatestValueType.Vital, VitalType = type, Value = value });
             await context.SaveChangesAsync();
         }
         var latest = await (await client.PostJsonAsync("api/v1/vital/latest", new { preRegisterId = stay.Id, vitalTypes = new[] { VitalDefType.Hr } })).ReadAsync();
         Assert.Equal("88", Assert.Single(latest.EnumerateArray()).GetProperty("value").GetString());
-        foreach (var (type, value, expected) in new[] { (0, 71, HttpStatusCode.OK), (0, 150, HttpStatusCode.BadRequest), (1, 171, HttpStatusCode.BadRequest) })
+        foreach (var (type, value, expected) in new[] { (0, 71, HttpStatusCode.OK), (0, 150, HttpStatusCode.BadRequest), (1, 170, HttpStatusCode.OK), (1, 190, HttpStatusCode.BadRequest) })
             Assert.Equal(expected, (await client.GetAsync($"api/v1/vital/dc?preRegisterId={stay.Id}&typ={type}&value={value}")).StatusCode);
     }
 
