@@ -54,7 +54,7 @@ public partial class OrderIslemSvc : OrderBaseSvc, IOrderIslemSvc
                     AND u.""ANTIBIYOTIK"" = 'T'
                   GROUP BY u.""URUN_ADI""
                   ORDER BY MAX(ra.""KAYIT_TARIHI"") DESC",
-                granularity, start, protocolNo, OrderIlacTuruKumesi.Append(OrderType.Drug).Select(t => (int)t).ToArray()).ToListAsync();
+                granularity, start, protocolNo, IlacSatiriTurleri.Select(t => (int)t).ToArray()).ToListAsync();
         }
         catch (Exception ex)
         {
@@ -98,7 +98,7 @@ public partial class OrderIslemSvc : OrderBaseSvc, IOrderIslemSvc
                           from dr in drj.DefaultIfEmpty()
                           join sa in _context.ServisAlt on r.ServisAltId equals sa.Id into saj
                           from sa in saj.DefaultIfEmpty()
-                          let ilacSatiri = ra.OrderTuru == OrderType.Drug || OrderIlacTuruKumesi.Contains(ra.OrderTuru)
+                          let ilacSatiri = IlacSatiriTurleri.Contains(ra.OrderTuru)
                           where r.KayitSiraNo == patientId && (recipeId == 0 || r.Id == recipeId)
                                 && oua.PlanlamaSaati >= gun && oua.PlanlamaSaati < ertesiGun
                                 && ra.Durumu != OrderStatus.SILINDI && ra.Durumu != OrderStatus.Iptal

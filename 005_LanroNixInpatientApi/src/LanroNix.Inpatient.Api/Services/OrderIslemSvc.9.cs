@@ -17,6 +17,9 @@ namespace LanroNix.Inpatient.Api.Services;
 
 public partial class OrderIslemSvc : OrderBaseSvc, IOrderIslemSvc
 {
+    /// <summary>Ürün adı ve barkodu ilaç tablosundan (ECZ_URUN_KAYIT) gelen order satırı türleri.</summary>
+    private List<OrderType?> IlacSatiriTurleri => OrderIlacTuruKumesi.Append(OrderType.Drug).ToList();
+
     /// <summary>
     /// Order'a ürün eklenmeden önceki kontroller: order var mı, kesinleştirilmiş mi, TPN mi, hasta dosyası açık ve
     /// kullanıcının order ekleme yetkisi var mı, eski tarihli mi.
@@ -116,7 +119,7 @@ public partial class OrderIslemSvc : OrderBaseSvc, IOrderIslemSvc
         from k in kj.DefaultIfEmpty()
         join dp in _context.EczDepolar on ra.DepoNo equals dp.Id into dpj
         from dp in dpj.DefaultIfEmpty()
-        let ilacSatiri = ra.OrderTuru == OrderType.Drug || OrderIlacTuruKumesi.Contains(ra.OrderTuru)
+        let ilacSatiri = IlacSatiriTurleri.Contains(ra.OrderTuru)
         select new OrderDetailDto
         {
             Id = ra.Id,
