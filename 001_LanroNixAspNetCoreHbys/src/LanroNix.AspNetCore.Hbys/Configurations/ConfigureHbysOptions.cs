@@ -45,7 +45,10 @@ internal class ConfigureHbysOptions : IPostConfigureOptions<HbysOptions>
 			var parametreler = parametreSet.Select(p => new { p.Ad, p.Deger })
 				.ToList();
 
-			options.Jwt.SecretKey = parametreler.FirstOrDefault(p => p.Ad == "TOKEN_SECRET_KEY")?.Deger + "_" + options.InstitutionCode;
+			var secretKey = parametreler.FirstOrDefault(p => p.Ad == "TOKEN_SECRET_KEY")?.Deger;
+			if (string.IsNullOrWhiteSpace(secretKey))
+				throw new InvalidOperationException("TOKEN_SECRET_KEY parameter is not defined.");
+			options.Jwt.SecretKey = secretKey + "_" + options.InstitutionCode;
 			var expMinute = parametreler.FirstOrDefault(p => p.Ad == "TOKEN_EXPIRE_MINUTE")?.Deger;
 			if(!string.IsNullOrWhiteSpace(expMinute))
 				options.Jwt.ExpireMinute = Convert.ToInt32(expMinute);
