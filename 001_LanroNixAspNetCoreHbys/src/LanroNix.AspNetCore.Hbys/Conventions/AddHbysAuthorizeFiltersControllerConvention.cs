@@ -9,7 +9,7 @@ public class AddHbysAuthorizeFiltersControllerConvention : IControllerModelConve
 {
 	public void Apply(ControllerModel controller)
 	{
-		if (controller.Attributes.Any(a => a is ApiControllerAttribute && a is not (AuthorizeAttribute or AllowAnonymousAttribute)))
+		if (controller.Attributes.Any(a => a is ApiControllerAttribute) && !controller.Attributes.Any(a => a is AuthorizeAttribute or AllowAnonymousAttribute))
 		{
 			controller.Filters.Add(new AuthorizeFilter("HbysDefault"));
 		}
