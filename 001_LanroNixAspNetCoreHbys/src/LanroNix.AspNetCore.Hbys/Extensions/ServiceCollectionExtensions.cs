@@ -142,7 +142,7 @@ public static class ServiceCollectionExtensions
             },
             OnAuthenticationFailed = context =>
             {
-                context.HttpContext.WriteProblemDetailsAsync(StatusCodes.Status401Unauthorized, context.Exception?.Message ?? HttpStatusCode.Unauthorized.ToString(), null, context.Exception?.ToString());
+                context.HttpContext.WriteProblemDetailsAsync(StatusCodes.Status401Unauthorized, context.Exception?.Message ?? HttpStatusCode.Unauthorized.ToString(), null, null);
                 return Task.CompletedTask;
             },
             OnForbidden = context =>
@@ -190,6 +190,8 @@ public static class ServiceCollectionExtensions
                     return;
 
                 var moduleCode = configuration.GetValue<int>("LanroNix:Hbys:Module:Code");
+                if (moduleCode <= 0)
+                    moduleCode = Convert.ToInt32(context.HttpContext.RequestServices.GetRequiredService<IOptionsMonitor<ModuleOptions>>().Get("LanroNix:Hbys:Module").Code);
                 if (moduleCode <= 0)
                     throw new ConfigurationErrorsException("Module code not set in Startup.cs!\nYou should add this ConfigureModuleOptions method and configure your module!");
 
