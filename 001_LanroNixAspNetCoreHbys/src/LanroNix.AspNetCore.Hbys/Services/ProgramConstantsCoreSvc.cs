@@ -116,6 +116,20 @@ internal class ProgramConstantsCoreSvc : IProgramConstantsCoreSvc
 
     public async Task SetAsync(int institutionId, string name, string value, string description)
     {
+        ProgramSabiti? existing = await _context.ProgramSabitleri
+                .AsTracking()
+                .Where(p => p.SabitKurumId == institutionId && p.ParametreAdi == name)
+                .FirstOrDefaultAsync();
+
+        if (existing != null)
+        {
+            existing.ParametreDeger = value;
+            existing.ParametreAciklama = description;
+            await _context.SaveChangesAsync();
+            _cache.Remove($"{CRootKey}_Get_{institutionId}_{name}");
+            return;
+        }
+
         ProgramSabiti entt = new()
         {
             SabitKurumId = institutionId,
