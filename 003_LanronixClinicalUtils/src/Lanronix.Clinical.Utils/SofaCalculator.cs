@@ -193,7 +193,7 @@ namespace Lanronix.Clinical.Utils
             if(data.Creatinine <= 0)
                 warningList.Add(_localizer["CreatinineIsInvalid"]);
 
-            if(data.UrineOutput <= 0)
+            if(data.UrineOutput < 0)
                 warningList.Add(_localizer["UrineOutputIsInvalid"]);
 
             return warningList;

@@ -361,7 +361,7 @@ public static class SapsCalculator
             result.Add(_localizer["GCSInvalid"]);
         if (data.HeartRate <= 0)
             result.Add(_localizer["HeartRateInvalid"]);
-        if (data.UrineOutput <= 0)
+        if (data.UrineOutput < 0)
             result.Add(_localizer["UrineOutputIsInvalid"]);
         if (data.Potassium <= 0)
             result.Add(_localizer["PotassiumIsInvalid"]);
