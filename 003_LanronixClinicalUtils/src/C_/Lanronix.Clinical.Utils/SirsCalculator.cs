@@ -51,10 +51,9 @@ namespace Lanronix.Clinical.Utils
 
         private static bool CalcSevereSepsisCriteria(SirsInputDto data)
         {
-            if (SirsCriteria(data))
-                if (data.LacticAcidosis)
-                    if (data.SystolicBloodPressure < 90)
-                        return true;
+            if (SepsisCriteria(data))
+                if (data.LacticAcidosis || data.SystolicBloodPressure < 90)
+                    return true;
             return false;
         }
 
