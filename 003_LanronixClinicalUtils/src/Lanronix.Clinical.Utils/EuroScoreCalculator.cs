@@ -123,8 +123,8 @@ public static class EuroScoreCalculator
         => lvef switch
         {
             > 50 => 0,
-            >= 31 and <= 50 => 0.3150652,
-            >= 21 and <= 30 => 0.8084096,
+            > 30 and <= 50 => 0.3150652,
+            > 20 and <= 30 => 0.8084096,
             <= 20 => 0.9346919,
             _ => throw new ArgumentException(_localizer["InvalidValue4Parameter"], nameof(lvef))
         };
@@ -137,7 +137,7 @@ public static class EuroScoreCalculator
         if (!hasPulmonaryHypertension)
             return 0;
 
-        if (paSystolic is >= 31 and <= 55)
+        if (paSystolic is > 30 and <= 55)
             return 0.1788899;
 
         if (paSystolic > 55)
@@ -231,6 +231,9 @@ public static class EuroScoreCalculator
 
         if(data.Lvef <= 0) 
             result.Add("Lv Function invalid");
+
+        if(!data.HasDialises && data.PlasmaCreatinine <= 0)
+            result.Add(_localizer["SerumCreatinineIsInvalid"]);
 
         if(data.HasPulmonaryHypertension && data.PaSystolic <= 30)
             result.Add("Pa systolic should be bigger than 30 or entered when patient has pulmonary hypertension");
