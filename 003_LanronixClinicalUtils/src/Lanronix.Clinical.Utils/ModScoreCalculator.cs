@@ -39,9 +39,9 @@ public static class ModScoreCalculator
     public static int CalcPlatelets(double platelets)
     {
         if (platelets > 120) return 0;
-        if (platelets >= 81 && platelets <= 120) return 1;
-        if (platelets >= 51 && platelets <= 80) return 2;
-        if (platelets >= 21 && platelets <= 50) return 3;
+        if (platelets > 80 && platelets <= 120) return 1;
+        if (platelets > 50 && platelets <= 80) return 2;
+        if (platelets > 20 && platelets <= 50) return 3;
        
         return 4;
     }
@@ -49,9 +49,9 @@ public static class ModScoreCalculator
     public static int CalcBilirubin(double bilirubin)
     {
         if (bilirubin <= 20) return 0;
-        if (bilirubin is >= 21 and <= 60) return 1;
-        if (bilirubin is >= 61 and <= 120) return 2;
-        if (bilirubin is >= 121 and <= 240) return 3;
+        if (bilirubin is > 20 and <= 60) return 1;
+        if (bilirubin is > 60 and <= 120) return 2;
+        if (bilirubin is > 120 and <= 240) return 3;
         
         return 4;
     }
@@ -59,9 +59,9 @@ public static class ModScoreCalculator
     public static int CalcCreatine(double creatine)
     {
         if (creatine <= 100) return 0;
-        if (creatine >= 101 && creatine <= 200) return 1;
-        if (creatine >= 201 && creatine <= 350) return 2;
-        if (creatine >= 351 && creatine <= 500) return 3;
+        if (creatine > 100 && creatine <= 200) return 1;
+        if (creatine > 200 && creatine <= 350) return 2;
+        if (creatine > 350 && creatine <= 500) return 3;
         
         return 4;
     }
@@ -71,9 +71,9 @@ public static class ModScoreCalculator
         var result = hr * cvp / map;
         
         if (result <= 10) return 0;
-        if (result >= 10.1 && result <= 15) return 1;
-        if (result is >= 15.1 and <= 20) return 2;
-        if (result is >= 20.1 and <= 30) return 3;
+        if (result > 10 && result <= 15) return 1;
+        if (result is > 15 and <= 20) return 2;
+        if (result is > 20 and <= 30) return 3;
         
         return 4;
     }
@@ -93,9 +93,9 @@ public static class ModScoreCalculator
         var result = PaO2 / (Fio2/100);
 
         if (result > 300) return 0;
-        if (result is >= 226 and <= 300) return 1;
-        if (result is >= 151 and <= 225) return 2;
-        if (result is >= 76 and <= 150) return 3;
+        if (result is > 225 and <= 300) return 1;
+        if (result is > 150 and <= 225) return 2;
+        if (result is > 75 and <= 150) return 3;
         
         return 4;
     }
