@@ -50,9 +50,9 @@ public static class MurrayScoreCalculator
         var result = PaO2 / (Fio2/100);
 
         if (result >= 300) return 0;
-        if (result <= 299 && result >= 225) return 1;
-        if (result <= 224 && result >= 175) return 2;
-        if (result <= 174 && result >= 100) return 3;
+        if (result < 300 && result >= 225) return 1;
+        if (result < 225 && result >= 175) return 2;
+        if (result < 175 && result >= 100) return 3;
         
         return 4;
     }
@@ -60,9 +60,9 @@ public static class MurrayScoreCalculator
     private static int CalcPeep(double peep)
     {
         if (peep <= 5) return 0;
-        if (peep >= 6 && peep <= 8) return 1;
-        if (peep >= 9 && peep <= 11) return 2;
-        if (peep >= 12 && peep <= 14) return 3;
+        if (peep > 5 && peep <= 8) return 1;
+        if (peep > 8 && peep <= 11) return 2;
+        if (peep > 11 && peep <= 14) return 3;
         
         return 4;
     }
@@ -72,9 +72,9 @@ public static class MurrayScoreCalculator
         var result = tv / (pip - peep);
 
         if (result >= 80) return 0;
-        if (result >= 60 && result <= 79) return 1;
-        if (result is >= 40 and <= 59) return 2;
-        if (result is >= 20 and <= 39) return 3;
+        if (result >= 60 && result < 80) return 1;
+        if (result is >= 40 and < 60) return 2;
+        if (result is >= 20 and < 40) return 3;
         
         return 4;
     }
