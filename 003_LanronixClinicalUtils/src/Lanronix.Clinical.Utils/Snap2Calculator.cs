@@ -67,10 +67,10 @@ namespace Lanronix.Clinical.Utils
             if (po2DivFio2 < 0.3)
                 return 28;
 
-            if (po2DivFio2 >= 0.3 && po2DivFio2 <= 0.99)
+            if (po2DivFio2 >= 0.3 && po2DivFio2 < 1.0)
                 return 16;
 
-            if (po2DivFio2 >= 1.0 && po2DivFio2 <= 2.49)
+            if (po2DivFio2 >= 1.0 && po2DivFio2 < 2.5)
                 return 5;
 
             return 0;
