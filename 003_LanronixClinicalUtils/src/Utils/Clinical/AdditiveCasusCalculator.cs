@@ -182,8 +182,8 @@ namespace Lanronix.Clinical.Utils
             if (data.MeanArterialPressure is < 0 or > 200) warningList.Add("Allowed values: 0...200 for MAP");
             if (data.IsIntubated)
             {
-                double respScore = CalculateRespiratorySystemScore(data.IsIntubated, data.Pao2, data.Fio2);
-                if (respScore is < 0 or > 700) warningList.Add("Allowed values: 0...700 for Resp Score");
+                double respScore = data.Pao2 / (data.Fio2 / 100);
+                if (double.IsNaN(respScore) || respScore is < 0 or > 700) warningList.Add("Allowed values: 0...700 for Resp Score");
             }
             if (data.Creatinine is < 0 or > 50) warningList.Add("Allowed values: 0...50 for Creatinin");
             if (data.Bilirubin is < 0 or > 75) warningList.Add("Allowed values: 0...75 for Bilirubin");
