@@ -42,7 +42,7 @@ namespace LanroNix.Inpatient.Api.Services
                 }
             }
 
-            Task<List<OrderUygulamaAyrinti>> enjTakipListTask = _context.OrderUygulamaAyrinti.Where(p => TalepnoList.Contains(p.IstemNo ?? 0) && (int)p.Durumu == (int)(OrderStatus.Acik)).ToListAsync();
+            Task<List<OrderUygulamaAyrinti>> enjTakipListTask = Task.FromResult(await _context.OrderUygulamaAyrinti.Where(p => TalepnoList.Contains(p.IstemNo ?? 0) && (int)p.Durumu == (int)(OrderStatus.Acik)).ToListAsync());
 
             var receteSil = _recipeConstantsSvc.GetProgConstBool("RECETE_SILINDIGINDE_TALEP_DETAY_DE_SILSIN_MI");
 
@@ -79,7 +79,8 @@ namespace LanroNix.Inpatient.Api.Services
                 _context.OrderUygulamaAyrinti.Remove(enjTakipList[x]);
             }
 
-            _context.ReceteAyrinti.Remove(orderAyrinti);
+            if (orderAyrinti != null)
+                _context.ReceteAyrinti.Remove(orderAyrinti);
 
             _context.SaveChanges();
 
