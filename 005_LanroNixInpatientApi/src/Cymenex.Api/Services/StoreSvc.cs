@@ -332,6 +332,7 @@ namespace LanroNix.Inpatient.Api.Services
                     };
                     return result;
                 }
+                result.Result = new IsThereStockResponse { Success = true };
                 return result;
             }
 
