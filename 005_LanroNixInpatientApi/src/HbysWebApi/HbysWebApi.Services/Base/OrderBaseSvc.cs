@@ -63,7 +63,7 @@ public abstract partial class OrderBaseSvc: Disposable
 
         YuklenenHizmet yuksenenHizmet = new YuklenenHizmet
         {
-            Adet = adet*20,
+            Adet = adet,
             DoktorKodu = doktorKodu,
             GelirKodu = lGelirKodu ?? 0,
             GrupKodu = hizmetGrupKodu,

@@ -44,7 +44,7 @@ namespace LanroNix.Inpatient.Api.Services.Base
                 cevap = YuklenenSatirEkle(
                     onkayitSirano: orderUygulamaBilgisi.VisitId.GetValueOrDefault(),
                     tetkikKodu: orderUygulamaBilgisi.UrunSirano.GetValueOrDefault(),
-                    adet: orderUygulamaBilgisi.OrderAdet,
+                    adet: orderUygulamaBilgisi.OrderAdet / 20,
                     islemTarihi: HizmetEkleIslemTarihiGetir(orderUygulamaBilgisi, giris.ApplyTime),
                     eczGirisSirano: 0.0m,
                     ekleyenDoktorSiraNo,
