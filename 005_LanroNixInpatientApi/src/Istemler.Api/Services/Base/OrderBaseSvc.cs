@@ -145,7 +145,7 @@ namespace LanroNix.Inpatient.Api.Services.Base
                 return true;
 
             var aktifOrderDiyet = _context.DytYatanDiyetTakip.Any(p =>
-                p.BitisTarihi != default && p.OnkayitId == onkayitSirano);
+                p.BitisTarihi == default && p.OnkayitId == onkayitSirano);
             if (!aktifOrderDiyet)
                 cevap = SetHata(ref cevap, "Hastanın Yemek Listesini Giriniz...", false);
 
