@@ -77,7 +77,7 @@ namespace LanroNix.Inpatient.Api.Services.Base
                             .Where(x => x.r.KimlikId == giris.KimlikNo 
                             && x.ra.IlacKodu== giris.UrunSiraNo && orderTuru.Contains(x.ra.OrderTuru ?? OrderType.Drug) && x.r.KayitTarihi >= tarih1 &&
                             x.r.KayitTarihi <= tarih2).Select(s => new {v1=s.ra.V1, v2= s.ra.V2 / 20}).Sum(s=>s.v1*s.v2);
-                        if ((toplam.GetValueOrDefault()+ giris.Doz)>= maxdoz)
+                        if ((toplam.GetValueOrDefault()+ giris.Doz)> maxdoz)
                         {
                             status = false;
                             msg = string.Format("{0} ilacı için işlem yapılamadı. Yaşa göre ayarlanan maksimum doz miktarı aşıldı.Ayarlanan Günlük Doz :  :{1} Toplam Doz :{2}", UrunAdiGetir(giris, ref urunAdi), maxdoz, toplam.GetValueOrDefault()+ giris.Doz);
