@@ -78,7 +78,7 @@ namespace LanroNix.Inpatient.Api.Services.Base
                 aGirisCikis.OrderAyrintiNo = lSql.OrderAyrintiNo;
                 aGirisCikis.OrderAyrintiNoSabit = lSql.OrderAyrintiNoSabit;
                 aGirisCikis.OrderUygulamaNo = lSql.OrderUygulamaNo;
-                aGirisCikis.StokAltKodu = lSablonStokAltKodu;
+                aGirisCikis.StokAltKodu = lSablonStokAltKodu > 0 ? lSablonStokAltKodu : lSql.StokAltKodu;
                 aGirisCikis.QrBarkod = lSql.QrBarkod;
                 aGirisCikis.QrSeriNo = lSql.QrSeriNo;
                 aGirisCikis.QrMiat = lSql.QrMiat;
