@@ -206,7 +206,7 @@ public class BatchRequestSvc : IBatchRequestSvc
 
                             if (STOK_ISTEMDE_KRITIKTEN_FAZLA_ISTENEMEZ)
                             {
-                                if ((qq.MaxMiktar!) > 0)
+                                if ((qq.KritikMiktar!) > 0)
                                 {
                                     if (request.Quntity > (qq.KritikMiktar - qq.stok))
                                     {
@@ -224,7 +224,7 @@ public class BatchRequestSvc : IBatchRequestSvc
 
                     var entity = new TopluIstemAyrinti
                     {
-                        Adet = request.Quntity * 20,
+                        Adet = request.Quntity,
                         DepoNo = request.WarehouseId,
                         IlacKodu = request.ProductId,
                         IslemYapan = _currentUser.UserId,

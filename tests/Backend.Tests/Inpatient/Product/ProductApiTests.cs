@@ -246,7 +246,7 @@ public class ProductApiTests : IClassFixture<InpatientApiFixture>
         Assert.Equal("İstemin durumu Exists olduğundan dolayı ürün eklenemedi.", lateLine.Message);
         Assert.Equal(PharmacyRequestStatus.Deleted, Assert.Single(removed).Status);
         await using var context = _api.NewContext();
-        Assert.Equal(60f, (await context.TopluIstemAyrinti.SingleAsync(x => x.Id == line.Id)).Adet);
+        Assert.Equal(3f, (await context.TopluIstemAyrinti.SingleAsync(x => x.Id == line.Id)).Adet);
     }
 
     [Fact]
