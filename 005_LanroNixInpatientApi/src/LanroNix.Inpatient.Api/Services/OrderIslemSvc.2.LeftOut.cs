@@ -265,6 +265,7 @@ namespace LanroNix.Inpatient.Api.Services
                     UyariKabul = false,
                     BypassVerifyMessage = entry.BypassVerifyMessageGuid
                 };
+                uygulanacakOrderler.Add(new UygulanacakOrderler { Order = sablonOrderEntry });
             }
 
             foreach (var order in uygulanacakOrderler)
