@@ -393,7 +393,7 @@ public partial class OrderIslemSvc : OrderBaseSvc, IOrderIslemSvc
             ReceteId         = entry.OrderId,
             OnkayitId        = patientInfo.KayitSiraNo.GetValueOrDefault(),
             ReceteAyrintiId  = entry.OrderUrunBilgi.ReceteAyrintiId.GetValueOrDefault(),
-            KayitTarihi      = patientInfo.KayitTarihi,
+            KayitTarihi      = patientInfo.KayitTarihi ?? DateTime.Today,
             OrderUrunBilgi   = entry.OrderUrunBilgi,
             UrunId           = entry.OrderUrunBilgi.UrunId,
             ProtokolNo       = patientInfo.ProtokolNo

@@ -95,7 +95,7 @@ namespace LanroNix.Inpatient.Api.Services
                 }
             }
 
-            var saatZaman = new TimeSpan(isOrder.KayitTarihi.Value.Hour, isOrder.KayitTarihi.Value.Minute, isOrder.KayitTarihi.Value.Second);
+            var saatZaman = new TimeSpan(isOrder.KayitTarihi.GetValueOrDefault().Hour, isOrder.KayitTarihi.GetValueOrDefault().Minute, isOrder.KayitTarihi.GetValueOrDefault().Second);
             var yarin = DateTime.Today.Add(saatZaman);
 
             foreach (var instance in xOrder)
