@@ -160,7 +160,7 @@ namespace LanroNix.Inpatient.Api.Services.Base
         {
             var cevap = new OrderBaseResponseDto();
             var ayrintilar = _context.Recete.Join(_context.OrderUygulamaAyrinti, r => r.Id, a => a.ReceteNo, (r, a) => new { r, a })
-                .Where(h => h.r.KayitSiraNo >= giris.OnkayitSirano && h.a.PlanlamaSaati >= giris.Tarih && h.a.Durumu != OrderStatus.RecetedenIptalEdildi)
+                .Where(h => h.r.KayitSiraNo == giris.OnkayitSirano && h.a.PlanlamaSaati >= giris.Tarih && h.a.Durumu != OrderStatus.RecetedenIptalEdildi)
                 .Select(h => h.a.Id).ToList();
 
             foreach (var ayrinti in ayrintilar)
