@@ -536,6 +536,7 @@ namespace LanroNix.Inpatient.Api.Services
             {
                 if (yeniId > 0)
                 {
+                    _context.ChangeTracker.Clear();
                     var eklenenler = _context.Tabela.FirstOrDefault(x => x.Id == yeniId);
                     if (eklenenler != null)
                     {

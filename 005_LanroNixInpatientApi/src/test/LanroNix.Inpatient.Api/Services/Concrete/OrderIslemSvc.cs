@@ -243,7 +243,9 @@ namespace LanroNix.Inpatient.Api.Services
             {
                 if (yeniId > 0)
                 {
-                    TabelaSablon eklenen = _context.TabelaSablon.FirstOrDefault(x => x.Id == yeniId);
+                    _context.ChangeTracker.Clear();
+                    TabelaSablon eklenen
+ = _context.TabelaSablon.FirstOrDefault(x => x.Id == yeniId);
                     if (eklenen != null)
                     {
                         _context.TabelaSablon.Remove(eklenen);
