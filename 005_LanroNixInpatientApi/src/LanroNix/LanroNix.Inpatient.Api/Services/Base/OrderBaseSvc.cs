@@ -97,6 +97,7 @@ namespace LanroNix.Inpatient.Api.Services.Base
                     {
                         aMesaj += "-" + orderChangeResult.WarningMessage + " <br><br>";
                     }
+                    durum = orderChangeResult.Success;
 
                 }
                 else
@@ -156,6 +157,13 @@ namespace LanroNix.Inpatient.Api.Services.Base
                                              s.DosyaKilitli
                                          })
                                        .FirstOrDefault();
+            if (lHasta == null)
+            {
+                lReturn.Success = false;
+                lReturn.Warning = true;
+                lReturn.WarningMessage = "Hasta Bulunamadı.";
+                return lReturn;
+            }
             if (lHasta.YatPol == "Y")
             {
                 if (lHasta.CikisTarihi != null)
