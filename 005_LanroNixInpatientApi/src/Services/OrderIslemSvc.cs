@@ -416,7 +416,13 @@ public partial class OrderIslemSvc : OrderBaseSvc, IOrderIslemSvc
             foreach (var order in entry.BirlikteOrderUrunBilgi) {
                 s.OrderUrunBilgi = order;
                 s.ReceteAyrintiId = lastUrunId;
-                OrderSatirEkle(ref s);
+                var birlikteResult = OrderSatirEkle(ref s);
+
+                if (!birlikteResult.Success) {
+                    result.ErrorMsg = birlikteResult.ErrorMsg;
+                    result.Success = false;
+                    break;
+                }
             }
         }
 
