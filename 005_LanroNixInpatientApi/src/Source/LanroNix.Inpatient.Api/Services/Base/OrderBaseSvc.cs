@@ -109,7 +109,13 @@ namespace LanroNix.Inpatient.Api.Services.Base
             if (giris.IstemTuruNo == 2)
             {
                 var _detay = await _context.TopluIstemAyrinti.FirstOrDefaultAsync(x => x.Id == giris.RequestNo.ToString().ToDecimalNecessarily());
-                if (_detay?.Acil == "T")
+                if (_detay == null)
+                {
+                    reply.IsSuccess = false;
+                    reply.Msg = "İstem bulunamadı.";
+                    return reply;
+                }
+                if (_detay.Acil == "T")
                 {
                     _detay.Durumu = (PharmacyRequestStatus)5;
                 }
@@ -139,6 +145,12 @@ namespace LanroNix.Inpatient.Api.Services.Base
             else
             {
                 var _sDetay = await _context.OrderUygulamaAyrinti.FirstOrDefaultAsync(x => x.Id == giris.RequestNo.ToString().ToDecimalNecessarily());
+                if (_sDetay == null)
+                {
+                    reply.IsSuccess = false;
+                    reply.Msg = "İstem bulunamadı.";
+                    return reply;
+                }
                 switch (giris.Durum)
                 {
                     case 2:
@@ -249,7 +261,7 @@ namespace LanroNix.Inpatient.Api.Services.Base
                 IstemNo = istemNo,
                 IlacKodu = ilacKodu,
                 DepoNo = depoNo,
-                Adet = adet * 20,
+                Adet = adet,
                 Servisi = servis,
                 StokKodu = stokKodu,
                 Durumu = PharmacyRequestStatus.Request
