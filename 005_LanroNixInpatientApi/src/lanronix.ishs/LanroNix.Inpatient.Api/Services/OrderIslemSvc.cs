@@ -18,6 +18,7 @@ namespace LanroNix.Inpatient.Api.Services
 
             try
             {
+                using var transaction = _context.Database.BeginTransaction();
                 var ayrintiList = new List<int>();
                var receteProcedureData = await _context.ReceteAyrinti.Where(x => x.UstReceteAyrintiNo == recipeDetailId ).Select(s => new { s.Id }).ToListAsync();
 
@@ -67,7 +68,7 @@ namespace LanroNix.Inpatient.Api.Services
                     {
                         respond.Result = new StatusDto
                         {
-                            IsSuccess = checkData.Success,
+                            IsSuccess = false,
                             Msg = "Bu order hareket görmüş. Uygulama durumlarının [başladı] olması gerekiyor."
                         };
                         return respond;
@@ -102,6 +103,8 @@ namespace LanroNix.Inpatient.Api.Services
                 }
 
                
+
+                transaction.Commit();
 
                 respond.Result = new StatusDto
                 {
@@ -142,6 +145,15 @@ namespace LanroNix.Inpatient.Api.Services
             }
 
             var result = _context.ReceteAyrinti.FirstOrDefault(w => w.Id == entry.PrescriptionDetailId);
+            if (result == null)
+            {
+                data.ErrorMsg = $"Reçete Ayrıntı Bulunamadı";
+                data.Success = false;
+
+                response.Result = data;
+
+                return response;
+            }
             result.Bitti = entry.Finished ? "T" : "F";
 
             _context.SaveChanges();
