@@ -26,7 +26,7 @@ public static class InpatientUtil
         if (!aDogumTarihi.HasValue)
             return 0;
 
-        return Convert.ToInt32((DateTime.Today - aDogumTarihi.Value).TotalDays / 365.25);
+        return Convert.ToInt32(Math.Floor((DateTime.Today - aDogumTarihi.Value).TotalDays / 365.25));
     }
 
     public static Dictionary<int, string> OrderTabelaExtremiteRepo => new()
