@@ -29,6 +29,7 @@ namespace Lanronix.SivitCare.Api.Controllers
         }
 
         [HttpPut("[action]")]
+        [AuthorizePerm("anamnesis", CrudType.Edit)]
         public async Task<ActionResult> UpdateInfo([FromBody] AnamnesisReq dto)
         {
             StatusDto res = await _anamnesisSvc.AnamnesisInfoUpdate(dto);
