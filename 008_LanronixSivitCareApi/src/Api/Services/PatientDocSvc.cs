@@ -153,7 +153,7 @@ namespace Lanronix.SivitCare.Api.Services
         {
             var status = new StatusDto<PatientDocAttachmentRes>();
 
-            var query = _docContext.BelgeEk.Where(be => be.Id == attachId);
+            var query = _docContext.BelgeEk.Where(be => be.Id == attachId && (be.Silindi ?? "F") == "F");
 
             status.Result = await query
                 .Select(be => new PatientDocAttachmentRes
@@ -261,6 +261,10 @@ namespace Lanronix.SivitCare.Api.Services
                         w.ProtokolNo == preRegister.YuklenenProtokol
                     );
                 }
+                else
+                {
+                    query = query.Where(w => false);
+                }
             }
 
             return query;
@@ -276,7 +280,7 @@ namespace Lanronix.SivitCare.Api.Services
                     Date = b.IslemTarihi.GetValueOrDefault(),
                     Description = b.Aciklama,
                     Attachments = _docContext.BelgeEk
-                        .Where(be => be.BelgeNo == b.Id)
+                        .Where(be => be.BelgeNo == b.Id && (be.Silindi ?? "F") == "F")
                         .Select(be => new PatientDocAttachmentRes
                         {
                             Id = be.Id,
@@ -298,7 +302,7 @@ namespace Lanronix.SivitCare.Api.Services
                     Date = b.IslemTarihi.GetValueOrDefault(),
                     Description = b.Aciklama,
                     Attachments = _docContext.BelgeEk
-                        .Where(be => be.BelgeNo == b.Id)
+                        .Where(be => be.BelgeNo == b.Id && (be.Silindi ?? "F") == "F")
                         .Select(be => new PatientDocAttachmentWithoutDocRes()
                         {
                             Id = be.Id,

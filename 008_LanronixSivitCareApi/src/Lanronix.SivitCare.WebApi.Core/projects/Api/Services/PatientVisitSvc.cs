@@ -320,5 +320,5 @@ public class PatientVisitSvc : BaseSvc, IPatientVisitSvc
 	}
 
 	private int DocumentCount(int patientId) => _docContext.Belgeler.Join(_docContext.BelgeEk, b => (decimal)b.Id, be => be.BelgeNo,
-		(b, be) => new { b, be }).Where(w => w.b.KimlikNo == patientId && (w.b.Silindi ?? "F") == "F").Select(s => s.b.Id).Count();
+		(b, be) => new { b, be }).Where(w => w.b.KimlikNo == patientId && (w.b.Silindi ?? "F") == "F" && (w.be.Silindi ?? "F") == "F").Select(s => s.b.Id).Count();
 }
