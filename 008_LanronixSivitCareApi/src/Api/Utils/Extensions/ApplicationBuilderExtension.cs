@@ -38,7 +38,7 @@ public static class ApplicationBuilderExtension
 
     private static void AddPermissionType(SivitCareContext context, string policy)
     {
-        if (context.PermissionType.Any(a => a.PermissionKey == policy))
+        if (context.PermissionType.Local.Any(a => a.PermissionKey == policy) || context.PermissionType.Any(a => a.PermissionKey == policy))
         {
             return;
         }
