@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
+using System.ComponentModel;
 using System.Net;
 using System.Reflection;
 using LanroNix.Model.Dto;
@@ -125,8 +126,30 @@ public static class DataTransferObjectsExtension
     public static void FromDictionary<TClass>(this TClass source, Dictionary<string, string> dict) where TClass : class
     {
         foreach (var pi in source.GetType().GetProperties())
-            if (dict.ContainsKey(pi.Name))
-                pi.SetValue(source, dict[pi.Name]);
+            if (pi.CanWrite && dict.ContainsKey(pi.Name) && TryConvertFromString(pi.PropertyType, dict[pi.Name], out var value))
+                pi.SetValue(source, value);
+    }
+
+    private static bool TryConvertFromString(Type type, string text, out object value)
+    {
+        value = null;
+        if (type == typeof(string))
+        {
+            value = text;
+            return true;
+        }
+
+        if (string.IsNullOrEmpty(text))
+        {
+            if (type.IsValueType && Nullable.GetUnderlyingType(type) == null)
+                value = Activator.CreateInstance(type);
+            return true;
+        }
+
+        var converter = TypeDescriptor.GetConverter(type);
+        if (!converter.CanConvertFrom(typeof(string))) return false;
+        value = converter.ConvertFromString(text);
+        return true;
     }
 
     #endregion
