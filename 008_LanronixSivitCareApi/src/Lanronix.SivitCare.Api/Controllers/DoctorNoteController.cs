@@ -28,6 +28,7 @@ public class DoctorNoteController : HbysAuthorizedController
         => RaldezaStatus(await _doctorNoteSvc.GetByIdAsync(id));
 
     [HttpGet("clinicalnote/{preRegisterId:int}")]
+    [AuthorizePerm("doctornote", CrudType.View)]
     public async Task<ActionResult<string>> GetClinicalNote([FromRoute] int preRegisterId)
         => RaldezaStatus(await _doctorNoteSvc.ClinicalNoteAsync(preRegisterId));
 
