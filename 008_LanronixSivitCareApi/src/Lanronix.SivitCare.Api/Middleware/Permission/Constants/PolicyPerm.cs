@@ -43,7 +43,7 @@ public static class PolicyPerm
     public const string ProgressTemplate = "progresstemplate";
     public const string OrderTemplate = "ordertemplate";
     public const string DiscardTransfer = "discardtransfer";
-    public const string DiscardDischarged = "discardtransfer";
+    public const string DiscardDischarged = "discarddischarged";
     public const string CheckTransferStatus = "checktransferstatus";
     public const string PatientTransfer = "patienttransfer";
     private const string Apache = "score.apache";
