@@ -26,7 +26,13 @@ internal class PermissionAuthorizationHandler : AuthorizationHandler<PermissionR
 
 
         var permission = await _userPermissionSvc.GetAllAsync();
-        if (!permission.IsSuccess || permission.Result == null || !permission.Result.Any())
+        if (!permission.IsSuccess || permission.Result == null)
+        {
+            context.Fail();
+            return;
+        }
+
+        if (!permission.Result.Any())
         {
             context.Succeed(requirement);
             return;
