@@ -47,7 +47,7 @@ namespace Lanronix.SivitCare.Api.Services
 
     /// <summary>
     /// The RollBackAsync function is used to update the IcFollowUp table in the database. The function
-    /// will return a status code of 200 if successful, 204 if the exit date is already set, and 500 otherwise.
+    /// will return a status code of 200 if successful, 204 if the exit date is not set, and 500 otherwise.
     /// </summary>
     /// <param name="dto">The IcFollowUpRoolBackDtoReq object that contains the data to be updated.</param>
     /// <returns>A task that represents the asynchronous operation.</returns>
@@ -58,7 +58,7 @@ namespace Lanronix.SivitCare.Api.Services
         try
         {
             var retVal = await _context.IcFollowUp.Where(w => w.OnkayitId == dto.preRequestId).OrderByDescending(o => o.Id).FirstOrDefaultAsync();
-            if(!retVal.CikisTarihi.HasValue){
+            if(retVal.CikisTarihi.HasValue){
                 retVal.CikisOturumKodu = dto.CikisOturumKodu;
                 retVal.CikisIslemYapan = dto.CikisIslemYapan;
                 retVal.CikisTarihi = dto.CikisTarihi;

@@ -111,10 +111,10 @@ public class VisitBedTests
         Assert.Equal(2, created.Body.GetProperty("degree").GetInt32());
         Assert.Equal(HttpStatusCode.OK, check.Status);
         Assert.Equal(HttpStatusCode.NoContent, checkAgain.Status);
-        // RollBack writes the given exit values only while the stay has no exit date (204 once it has one).
-        Assert.Equal(HttpStatusCode.NoContent, rollBack.Status);
+        // RollBack puts back the given exit values once the stay has an exit date (204 while it has none).
+        Assert.Equal(HttpStatusCode.OK, rollBack.Status);
         await using var context = SivitCareApiFixture.NewContext();
-        Assert.NotNull((await context.IcFollowUp.FirstAsync(f => f.OnkayitId == visitId)).CikisTarihi);
+        Assert.Null((await context.IcFollowUp.FirstAsync(f => f.OnkayitId == visitId)).CikisTarihi);
         Assert.Equal(created.Body.GetProperty("id").GetInt32(), Assert.Single(all.Body.EnumerateArray()).GetProperty("id").GetInt32());
     }
 

@@ -13,17 +13,17 @@ namespace Lanronix.SivitCare.Api.Model.Dto.ReportDto.Requests
         /// <summary>
         /// AnaTablo CikisOturumKodu
         /// </summary>
-        public int CikisOturumKodu { get; set; } 
+        public int? CikisOturumKodu { get; set; } 
 
         /// <summary>
         /// AnaTablo CikisIslemYapan
         /// </summary>
-        public int CikisIslemYapan { get; set; }
+        public int? CikisIslemYapan { get; set; }
 
         /// <summary>
         /// AnaTablo CikisTarihi
         /// </summary>
-        public DateTime CikisTarihi { get; set; }
+        public DateTime? CikisTarihi { get; set; }
     }
 
 
