@@ -74,9 +74,9 @@ namespace Lanronix.SivitCare.Api.Services
 
             var result = from pr in patientsData
                          from @by in _context.YbIntobasyonTakip.Where(x => x.OnkayitId == pr.Id).DefaultIfEmpty()
-                         where dto.IntubationTracking == null || @by == null ||
+                         where dto.IntubationTracking == null || (@by != null && (
                                (dto.IntubationTracking == true && @by.OrotrakealTarih != null) ||
-                               (dto.IntubationTracking == false && @by.OrotrakealTarih == null)
+                               (dto.IntubationTracking == false && @by.OrotrakealTarih == null)))
                          orderby pr.ServisAdi
                          select new IntubationPatientReportDto
                          {
@@ -254,12 +254,12 @@ namespace Lanronix.SivitCare.Api.Services
             return status;
         }
 
-        private async Task<IQueryable<ReceivingDeviceDataPatientDto>> GetPatientData(DefaultReportReqDto dto)
+        private async Task<IQueryable<ReceivingDeviceDataPatientDto>> GetPatientData(DefaultReportReqDto dto, bool withDeviceData = false)
         {
             var patDatas = from onk in _context.Onkayit
                            from cr in _context.Cryptography.Where(x => x.OnkayitId == onk.Id && x.Deleted == 0).OrderBy(x => x.EkleneTarih).Take(1).DefaultIfEmpty()
                            from rep in _context.HdsRcp.Where(x => x.OnkayitId == onk.Id && onk.Durum != Lanronix.SivitCare.Ef.Entities.Enums.PreRegisterFileStatus.KayitIptal).OrderBy(x => x.EkleneTarih).Take(1).DefaultIfEmpty()
-                           where dto.InsertDate == null || onk.KayitTarihi.Date == dto.InsertDate.Value.Date
+                           where onk.Durum != Lanronix.SivitCare.Ef.Entities.Enums.PreRegisterFileStatus.KayitIptal && (dto.InsertDate == null || onk.KayitTarihi.Date == dto.InsertDate.Value.Date)
                            select new ReceivingDeviceDataPatientDto
                            {
                                Id = onk.Id,
@@ -287,7 +287,7 @@ namespace Lanronix.SivitCare.Api.Services
                             from mlog in _context.MachineLogs.Where(x => x.EklenenZaman == gv.EklenmeTarihi && x.Deleted == 0).OrderBy(x => x.Id).Take(1).DefaultIfEmpty()
                             from cd in _context.ConnectedDevice.Where(x => x.Id == mlog.ConnectedDeviceId && x.Deleted != 1).DefaultIfEmpty()
                             join d in patDatas on gv.OnkayitId equals d.Id
-                            where cd == null || cd.EklenenZaman == d.ogumTarihi.Value.Date
+                            where cd == null || cd.OnkayitId == d.Id
                             select new
                             {
                                 HDSCount = (int)HdsType.Hds,
@@ -295,7 +295,7 @@ namespace Lanronix.SivitCare.Api.Services
                             };
 
             var result = from d in patDatas
-                         from gd in graphData.Where(x => x.OnkayitId == d.Id)
+                         where !withDeviceData || graphData.Any(x => x.OnkayitId == d.Id)
                          select new ReceivingDeviceDataPatientDto
                          {
                              Id = d.Id,
@@ -317,7 +317,7 @@ namespace Lanronix.SivitCare.Api.Services
                              NameOfConnectedPerson = d.NameOfConnectedPerson,
                              CountDaysInIntensiveCare = d.CountDaysInIntensiveCare,
                              HastaUyumBarkod = d.HastaUyumBarkod,
-                             DayOfStay = gd.HDSCount
+                             DayOfStay = d.CountDaysInIntensiveCare
                          };
 
             return result;
@@ -325,7 +325,7 @@ namespace Lanronix.SivitCare.Api.Services
 
         private async Task<IEnumerable<ReceivingDataPatientReportDto>> GetReceivingDeviceDataPatientReport(DefaultReportReqDto dto, DeviceType deviceType)
         {
-            var patientsData = await GetPatientData(dto);
+            var patientsData = await GetPatientData(dto, withDeviceData: true);
 
             return from pr in patientsData.AsEnumerable()
                    select new ReceivingDataPatientReportDto
