@@ -65,7 +65,8 @@ namespace Lanronix.SivitCare.Api.Services
 						.Join(_context.KimlikBilgi, y => y.KimlikNo, k => k.Id, (y, k) => new { y, k })
 						.Where(yyk =>
 							yyk.k.Id == yyk.y.KimlikNo &&
-							yyk.y.Siralamadegeri == 0
+							yyk.y.Siralamadegeri == 0 &&
+							_context.Onkayit.Any(o => o.CikisTarihi == null && o.Yatis == "Y" && o.OdaNo == s.ob.Id && o.KimlikNo == yyk.y.KimlikNo)
 						)
 						.OrderByDescending(y => y.y.Id)
 						.Select(s => s.y.KimlikNo)
@@ -74,7 +75,8 @@ namespace Lanronix.SivitCare.Api.Services
 						.Join(_context.KimlikBilgi, y => y.KimlikNo, k => k.Id, (y, k) => new { y, k })
 						.Where(yyk =>
 							yyk.k.Id == yyk.y.KimlikNo &&
-							yyk.y.Siralamadegeri == 0
+							yyk.y.Siralamadegeri == 0 &&
+							_context.Onkayit.Any(o => o.CikisTarihi == null && o.Yatis == "Y" && o.OdaNo == s.ob.Id && o.KimlikNo == yyk.y.KimlikNo)
 						)
 						.OrderByDescending(y => y.y.Id)
 						.Select(s => s.k)
@@ -85,7 +87,8 @@ namespace Lanronix.SivitCare.Api.Services
 							.Join(_context.KimlikBilgi, y => y.KimlikNo, k => k.Id, (y, k) => new { y, k })
 							.Where(yyk =>
 								yyk.k.Id == yyk.y.KimlikNo &&
-								yyk.y.Siralamadegeri == 0
+								yyk.y.Siralamadegeri == 0 &&
+								_context.Onkayit.Any(o => o.CikisTarihi == null && o.Yatis == "Y" && o.OdaNo == s.ob.Id && o.KimlikNo == yyk.y.KimlikNo)
 							)
 							.OrderByDescending(y => y.y.Id)
 							.Select(s => s.y.KimlikNo)
