@@ -193,7 +193,6 @@ namespace Lanronix.SivitCare.Api.Services
                 if (entity.Skor >= critical.Value)
                 {
                     await AddEvent(entity.Skor.ConvertTo<string>(), PriorityType.HighRisk, entity.ProtokolNo, RuleType.Apach, false);
-                    return;
                 }
                 else
                 {

@@ -163,7 +163,7 @@ public class ScoreTests
     [Theory] // Suspicious from 15, high risk from 25 (PatientReferenceRepository); the old `<` raised high risk below 15.
     [InlineData(14, null, true)]
     [InlineData(20, PriorityType.Suspicious, true)]
-    [InlineData(27, PriorityType.HighRisk, false)]
+    [InlineData(27, PriorityType.HighRisk, true)]
     public async Task An_apache_score_raises_the_alert_of_its_range(float score, PriorityType? alert, bool jobAssigned)
     {
         var stay = await Jobs3Data.NewStayAsync();
