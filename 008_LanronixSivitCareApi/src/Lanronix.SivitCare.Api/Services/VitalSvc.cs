@@ -72,7 +72,10 @@ public class VitalSvc : CrudSvc<YbIzlemTanim, VitalRes, VitalReq>, IVitalSvc
         return query.Select(ToDto());
     }
 
-    protected override async Task AddValidAsync(StatusDto<VitalRes> status, VitalReq dto)
+    protected override Task AddValidAsync(StatusDto<VitalRes> status, VitalReq dto) =>
+        DefinitionValidAsync(status, dto, null);
+
+    private async Task DefinitionValidAsync(StatusDto<VitalRes> status, VitalReq dto, int? excludeId)
     {
         if (string.IsNullOrEmpty(dto.Name))
         {
@@ -80,19 +83,19 @@ public class VitalSvc : CrudSvc<YbIzlemTanim, VitalRes, VitalReq>, IVitalSvc
             return;
         }
 
-        if (dto.Code.HasValue && await _context.YbIzlemTanim.AnyAsync(a => a.Kod == dto.Code && a.Aktif == 1))
+        if (dto.Code.HasValue && await _context.YbIzlemTanim.AnyAsync(a => a.Kod == dto.Code && a.Aktif == 1 && a.Id != excludeId))
         {
             status.Set(HttpStatusCode.Conflict, "Code");
             return;
         }
 
-        if (!string.IsNullOrEmpty(dto.LoincCode) && await _context.YbIzlemTanim.AnyAsync(a => a.LoincCode == dto.LoincCode && a.Aktif == 1))
+        if (!string.IsNullOrEmpty(dto.LoincCode) && await _context.YbIzlemTanim.AnyAsync(a => a.LoincCode == dto.LoincCode && a.Aktif == 1 && a.Id != excludeId))
             status.Set(HttpStatusCode.Conflict, "LoincCode");
     }
 
     protected override async Task<bool> UpdateValid(StatusDto<VitalRes> status, YbIzlemTanim entity, VitalReq dto)
     {
-        await AddValidAsync(status, dto);
+        await DefinitionValidAsync(status, dto, entity.Id);
         if (!status.IsSuccess)
             return false;
         return await base.UpdateValid(status, entity, dto);
@@ -498,12 +501,21 @@ public class VitalSvc : CrudSvc<YbIzlemTanim, VitalRes, VitalReq>, IVitalSvc
 
         await _fcoSvc.CheckAsync(entity.OnkayitId, FileControlOperation.Discharged, FileControlOperation.FileNotAccepted);
 
+        if (string.IsNullOrEmpty(dto.Value))
+            return status.Set(HttpStatusCode.BadRequest, _localizer["MustHaveAValue", "Value"].Value);
+        dto.Value = dto.Value.Replace(",", ".");
+        var definition = await _context.YbIzlemTanim.FirstOrDefaultAsync(a => a.Id == entity.IzlemTanimId);
+        if (definition != null && !VitalValueValidation(status, definition, dto.Value))
+            return status;
+
         entity.Deger = dto.Value.ToString(CultureInfo.CurrentCulture);
         entity.Zaman = dto.Time;
         entity.IslemYapan = _currentUserSvc.UserId;
         entity.Aciklama = dto.Description;
 
         await _context.SaveChangesAsync();
+        if (definition?.Kod != null)
+            await _latestValuesSvc.AddOrUpdateAsync(entity.OnkayitId, dto.Value, definition.Kod.Value);
         status.Result = dto;
         return status;
     }
@@ -568,14 +580,16 @@ public class VitalSvc : CrudSvc<YbIzlemTanim, VitalRes, VitalReq>, IVitalSvc
                 GroupName = vg.Key.Tip != null ? _localizer[vg.Key.Tip.ToString()].Value : "",
                 VitalValue = vg.Key.Tip is VitalType.Io or VitalType.AntropometricMeasurement or VitalType.HomeCare
                         ? vg.Where(w => w.v.Zaman.HasValue && w.d.Hour == w.v.Zaman.Value.Hour)
-                                   .Sum(k => Convert.ToInt32(k.v.Deger ?? "0"))
-                                   .ToString()
+                                   .Sum(k => (k.v.Deger ?? "0").ToDoubleInvariant())
+                                   .ToString(CultureInfo.InvariantCulture)
                         : vg.Where(w => w.v.Zaman.HasValue && w.d.Hour == w.v.Zaman.Value.Hour)
                                    .OrderByDescending(o => o.v.Zaman)
                                    .Select(s => s.v.Deger)
                                    .FirstOrDefault(),
                 Time = vg.Key.d,
-                VitalHistoryId = vg.Select(s => s.v.Id).FirstOrDefault(),
+                VitalHistoryId = vg.Where(w => w.v.Zaman.HasValue && w.d.Hour == w.v.Zaman.Value.Hour)
+                                   .OrderByDescending(o => o.v.Zaman)
+                                   .Select(s => s.v.Id).FirstOrDefault(),
                 Description = vg.Key.Aciklama,
             });
 
