@@ -14,6 +14,7 @@ namespace Lanronix.SivitCare.Api.Model.FluentValidator
         public SkinDiagnosisValidator(SivitCareContext context, IStringLocalizer<SivitCareRes> localizer) : base(context, localizer)
         {
             RuleFor(f => f.Value)
+                .Cascade(CascadeMode.Stop)
                 .NotNull()
                 .Must(m => m.Any());
             
@@ -22,7 +23,7 @@ namespace Lanronix.SivitCare.Api.Model.FluentValidator
 
             RuleFor(f => f.ValueDescription)
                 .NotNull()
-                .When(w => w.Value.Contains(SkinType.Other));
+                .When(w => w.Value != null && w.Value.Contains(SkinType.Other));
         }
     }
 }
