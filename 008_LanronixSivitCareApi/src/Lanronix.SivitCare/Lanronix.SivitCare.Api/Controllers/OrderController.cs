@@ -17,7 +17,7 @@ public class OrderController : HbysAuthorizedController
     }
     
     [HttpPost("updateOrderDate")]
-    [AuthorizePerm("nutrition", CrudType.View)]
+    [AuthorizePerm("nutrition", CrudType.Edit)]
     public async Task<ActionResult<LanroNix.Model.Dto.StatusDto>> UpdateOrderDate([FromBody] UpdateOrderDateReq req)
     {
         return await _patientSvc.UpdateOrderDateAsync(req);
