@@ -255,7 +255,16 @@ public class PatientSvc : BaseSvc, IPatientSvc
 		};
 		
 		await AdjustIcFollowUpForDischargeAsync(dto.PreRegisterId, dto.Date);
-		var response = await client.SendAsync(request);
+		HttpResponseMessage response;
+		try
+		{
+			response = await client.SendAsync(request);
+		}
+		catch
+		{
+			await AdjustIcFollowUpForDischargeAsync(dto.PreRegisterId, null);
+			throw;
+		}
 
 		try
 		{
@@ -335,7 +344,16 @@ public class PatientSvc : BaseSvc, IPatientSvc
 		
 		await AdjustIcFollowUpForDischargeAsync(dto.PreRegisterId, dto.Date);
 		
-		var response = await client.SendAsync(request);
+		HttpResponseMessage response;
+		try
+		{
+			response = await client.SendAsync(request);
+		}
+		catch
+		{
+			await AdjustIcFollowUpForDischargeAsync(dto.PreRegisterId, null);
+			throw;
+		}
 
 		try
 		{
@@ -377,7 +395,7 @@ public class PatientSvc : BaseSvc, IPatientSvc
 		var url = $"{client.BaseAddress}/api/yatis/taburcu/{preRegisterId}";
 		
 		var request = new HttpRequestMessage(HttpMethod.Delete, url);
-		await AdjustIcFollowUpForDischargeAsync(preRegisterId, default(DateTime));
+		await AdjustIcFollowUpForDischargeAsync(preRegisterId, null);
 		
 		var response = await client.SendAsync(request);
 
@@ -431,7 +449,16 @@ public class PatientSvc : BaseSvc, IPatientSvc
 		};
 		
 		await AdjustIcFollowUpForDischargeAsync(dto.PreRegisterId, dto.Date);
-		var response = await client.SendAsync(request);
+		HttpResponseMessage response;
+		try
+		{
+			response = await client.SendAsync(request);
+		}
+		catch
+		{
+			await AdjustIcFollowUpForDischargeAsync(dto.PreRegisterId, null);
+			throw;
+		}
 
 		try
 		{
@@ -487,7 +514,16 @@ public class PatientSvc : BaseSvc, IPatientSvc
 		};
 		
 		await AdjustIcFollowUpForDischargeAsync(dto.PreRegisterId, dto.Date);
-		var response = await client.SendAsync(request);
+		HttpResponseMessage response;
+		try
+		{
+			response = await client.SendAsync(request);
+		}
+		catch
+		{
+			await AdjustIcFollowUpForDischargeAsync(dto.PreRegisterId, null);
+			throw;
+		}
 
 		try
 		{
@@ -955,7 +991,6 @@ public class PatientSvc : BaseSvc, IPatientSvc
 			}), Encoding.UTF8, "application/json")
 		};
 
-		await AdjustIcFollowUpForDischargeAsync(dto.PreRegisterId, dto.Date);
 		var response = await client.SendAsync(request);
 
 
