@@ -60,7 +60,7 @@ public class DataTransferSvc : BaseSvc, IDataTransferSvc {
                 Trademark = d.MarkaAdi,
                 PcName = d.PcAdi,
                 SerialNo = d.SeriNo,
-                Vitals = codes.Where(w => w.CihazId == d.Id).Select(ss => {
+                Vitals = codes.Where(w => w.CihazId == d.Id).GroupBy(g => g.IzlemId).Select(g => g.First()).Select(ss => {
                     return new VitalCodeRes {
                         Id = ss.IzlemId,
                         Name = vitals.Where(w => w.Id == ss.IzlemId).Select(sv => sv.Adi).FirstOrDefault(),
