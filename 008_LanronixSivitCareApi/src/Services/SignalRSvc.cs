@@ -69,7 +69,7 @@ public class SignalRSvc : ISignalRSvc
             return;
         }
 
-        _connection = new HubConnectionBuilder()
+        var connection = new HubConnectionBuilder()
             .WithUrl($"{_options.SignalrUrl}/hubs")
             .ConfigureLogging(logging =>
             {
@@ -80,7 +80,8 @@ public class SignalRSvc : ISignalRSvc
             })
             .WithAutomaticReconnect()
             .Build();
-        await _connection.StartAsync();
+        await connection.StartAsync();
+        _connection = connection;
     }
 
     private async Task SendNotification(Event data)
