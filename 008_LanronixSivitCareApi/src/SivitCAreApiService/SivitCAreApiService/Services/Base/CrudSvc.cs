@@ -153,6 +153,8 @@ public abstract class CrudSvc<TEntity, TDto, TReqDto> : BaseSvc where TEntity : 
             return status;
         Table.Update(entity);
         await SaveChangeBeforeAsync(status, entity, dto);
+        if (!status.IsSuccess)
+            return status;
         await _context.SaveChangesAsync();
         SaveChangeAfter(entity);
         await UpdateAfterAsync(entity, dto);
