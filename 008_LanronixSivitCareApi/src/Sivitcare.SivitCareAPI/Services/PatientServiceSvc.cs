@@ -49,10 +49,10 @@ public class PatientServiceSvc : BaseSvc, IPatientServiceSvc
             .Select(g => new
             {
                 ServiceId = g.Key,
-                EndDate = g.FirstOrDefault().BitisZamani,
+                EndDate = g.OrderByDescending(o => o.RaldezaLastUpdate).FirstOrDefault().BitisZamani,
                 Description = string.Format("Service Id: {0} | Message: {1}",
                     g.Key,
-                    g.FirstOrDefault().Aciklama)
+                    g.OrderByDescending(o => o.RaldezaLastUpdate).FirstOrDefault().Aciklama)
             }).ToListAsync();
 
 
@@ -211,7 +211,9 @@ public class PatientServiceSvc : BaseSvc, IPatientServiceSvc
             if (patientLevel <= 0)
                 return;
 
-            var levelService = kalemBasamak.FirstOrDefault(f => f != patientLevel);
+            var levelService = kalemBasamak.FirstOrDefault(f => f > 0 && f != patientLevel);
+            if (levelService <= 0)
+                return;
             var levelRequest = new CareLevelReq { Level = levelService, AddBedService = true, PreRegisterId = preRegisterId };
 
             await _careLevel.AddAsync(levelRequest);
