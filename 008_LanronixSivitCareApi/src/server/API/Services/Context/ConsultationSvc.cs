@@ -56,9 +56,15 @@ namespace Lanronix.SivitCare.Api.Services
         {
             StatusDto<bool> status = new() { Result = false };
             StatusDto<PatientRes> patient = await _patientSvc.GetByVisitIdAsync(preRegisterId);
+            if (!patient.IsSuccess || patient.Result == null)
+                return status.Set(HttpStatusCode.NotFound, _localizer["RecordNotFound", preRegisterId.ToString()]);
             ServisAlt subDepartment = await _context.ServisAlt.Where(x => x.Id == patient.Result.SubDepartmentId).FirstOrDefaultAsync();
+            if (subDepartment == null)
+                return status.Set(HttpStatusCode.NotFound, _localizer["RecordNotFound", patient.Result.SubDepartmentId.ToString()]);
             Servis department = await _context.Servis.Where(x => x.Id == subDepartment.ServisSira).FirstOrDefaultAsync();
             DoktorBilgi doctor = await _context.DoktorBilgi.Where(x => x.Id == patient.Result.DoctorId).FirstOrDefaultAsync();
+            if (doctor == null)
+                return status.Set(HttpStatusCode.NotFound, _localizer["RecordNotFound", patient.Result.DoctorId.ToString()]);
             Sabitler system = await _context.Sabitler.Where(x => x.SabitKurumId == _currentUserSvc.InstutionId).FirstOrDefaultAsync();
             TimeSpan currentTime = DateTime.Now.TimeOfDay;
             TimeSpan? workingStart = TimeSpan.Parse(system.MesaiBaslangic), workingEnd = TimeSpan.Parse(system.MesaiBitis);
