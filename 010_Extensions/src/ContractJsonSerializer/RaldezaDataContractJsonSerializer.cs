@@ -52,6 +52,7 @@ namespace LanroNix.Utils.Serialization.ContractJsonSerializer
         {
             var stream = CreateMemoryStream();
             SerializeDataContractJson(stream, serializableObject, xmlParams);
+            stream.Position = 0;
             return stream;
         }
 
