@@ -49,6 +49,7 @@ namespace LanroNix.Utils.Serialization.ContractSerializer
         {
             var stream = CreateMemoryStream();
             SerializeDataContract(stream, serializableObject, xmlParams);
+            stream.Position = 0;
             return stream;
         }
 
