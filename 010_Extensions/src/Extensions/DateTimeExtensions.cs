@@ -428,7 +428,7 @@ namespace LanroNix.Utils.Extensions
             DateTime d2 = after.After(before).Date;
             int yil = d1.YearsBetween(d2.Date);
             int toplamgun = d1.DaysBetween(d2.Date);
-            toplamgun = (toplamgun - yil * 365.25).ToIntAlt();
+            toplamgun = Math.Max(0, (toplamgun - yil * 365.25).ToIntAlt());
             int ay = (toplamgun / 30.4375).ToIntAlt();
             toplamgun = (toplamgun - ay * 30.4375).ToIntAlt();
             string s = string.Format(ResHelper.GetStringDll("YILAYGUN", "{0} Yıl {1} Ay {2} Gün", culture), yil, ay, toplamgun);
