@@ -206,7 +206,7 @@ namespace LanroNix.Utils.Types
             return v;
         }
 
-        public int Cardinality => _members.Length;
+        public int Cardinality => GetList().Count;
 
         public override bool Equals(object obj)
         {
@@ -230,7 +230,11 @@ namespace LanroNix.Utils.Types
 
         public override int GetHashCode()
         {
-            return _members.GetHashCode();
+            var hash = 17;
+            for (var i = 0; i < _members.Count; i++)
+                if (_members[i])
+                    hash = unchecked(hash * 31 + i + 1);
+            return hash;
         }
 
         public override string ToString()
