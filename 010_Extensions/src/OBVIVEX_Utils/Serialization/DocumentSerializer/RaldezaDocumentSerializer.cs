@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Concurrent;
 using System.IO;
 using System.Xml.Serialization;
 using LanroNix.Utils.Serialization.Base;
@@ -69,6 +71,7 @@ namespace LanroNix.Utils.Serialization.DocumentSerializer
         {
             var stream = CreateMemoryStream();
             SerializeXml(stream, serializableObject, xmlParams);
+            stream.Position = 0;
             return stream;
         }
 
@@ -101,10 +104,14 @@ namespace LanroNix.Utils.Serialization.DocumentSerializer
             return DeSerializeXmlAsObject(bytes, xmlParams);
         }
 
+        private static readonly ConcurrentDictionary<string, XmlSerializer> SerializerCache = new ConcurrentDictionary<string, XmlSerializer>();
+
         private static XmlSerializer CreateXmlSerializer(RaldezaXmlSerializerParams xmlParams)
         {
-            return xmlParams.ExtraTypes != null
-               ? new XmlSerializer(GetSerializerType(xmlParams), xmlParams.ExtraTypes) : new XmlSerializer(GetSerializerType(xmlParams));
+            var type = GetSerializerType(xmlParams);
+            if (xmlParams.ExtraTypes == null) return new XmlSerializer(type);
+            var key = type.AssemblyQualifiedName + "|" + string.Join("|", Array.ConvertAll(xmlParams.ExtraTypes, t => t.AssemblyQualifiedName));
+            return SerializerCache.GetOrAdd(key, _ => new XmlSerializer(type, xmlParams.ExtraTypes));
         }
 
         private static void SerializeXml(TextWriter writer, TClass serializableObject, RaldezaXmlSerializerParams xmlParams)

@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Concurrent;
 using System.IO;
 using System.Text;
 using System.Xml;
@@ -167,10 +169,17 @@ namespace LanroNix.Utils.Serialization.SpecialSerializer
             }
         }
 
+        private static readonly ConcurrentDictionary<string, XmlSerializer> SerializerCache = new ConcurrentDictionary<string, XmlSerializer>();
+
         private static XmlSerializer CreateXmlSerializer(RaldezaXmlSerializerParams xmlParams)
         {
-            return xmlParams.ExtraTypes != null ? new XmlSerializer(GetSerializerType(xmlParams), xmlParams.ExtraTypes) :
-                   xmlParams.Overrides != null ? new XmlSerializer(GetSerializerType(xmlParams), xmlParams.Overrides) : new XmlSerializer(GetSerializerType(xmlParams));
+            var type = GetSerializerType(xmlParams);
+            if (xmlParams.ExtraTypes != null)
+            {
+                var key = type.AssemblyQualifiedName + "|" + string.Join("|", Array.ConvertAll(xmlParams.ExtraTypes, t => t.AssemblyQualifiedName));
+                return SerializerCache.GetOrAdd(key, _ => new XmlSerializer(type, xmlParams.ExtraTypes));
+            }
+            return xmlParams.Overrides != null ? new XmlSerializer(type, xmlParams.Overrides) : new XmlSerializer(type);
         }
 
         private static void SerializeXml(Stream stream, TClass serializableObject, RaldezaXmlSerializerParams xmlParams)
