@@ -3,6 +3,7 @@ using System;
 using System.IO;
 using System.Runtime.Serialization;
 using System.Runtime.Serialization.Json;
+using System.Text;
 using System.Text.RegularExpressions;
 
 namespace LanroNix.Utils.Serialization.ContractJsonSerializer
@@ -87,7 +88,7 @@ namespace LanroNix.Utils.Serialization.ContractJsonSerializer
         {
             using var stream = CreateMemoryStream();
             SerializeDataContractJson(stream, serializableObject, xmlParams);
-            var jsonString = GetEncoding(xmlParams).GetString(stream.ToArray());
+            var jsonString = Encoding.UTF8.GetString(stream.ToArray());
             jsonString = ToJsonDate(jsonString);
             return jsonString;
         }
@@ -96,7 +97,7 @@ namespace LanroNix.Utils.Serialization.ContractJsonSerializer
         {
             using var stream = CreateMemoryStream();
             SerializeDataContractJsonAsObject(stream, serializableObject, xmlParams);
-            var jsonString = GetEncoding(xmlParams).GetString(stream.ToArray());
+            var jsonString = Encoding.UTF8.GetString(stream.ToArray());
             jsonString = ToJsonDate(jsonString);
             return jsonString;
         }
@@ -104,14 +105,14 @@ namespace LanroNix.Utils.Serialization.ContractJsonSerializer
         private static TClass FromStringWithStream(string str, RaldezaXmlSerializerParams xmlParams)
         {
             var str2 = FromJsonDate(str);
-            using var stream = CreateMemoryStream(GetEncoding(xmlParams).GetBytes(str2));
+            using var stream = CreateMemoryStream(Encoding.UTF8.GetBytes(str2));
             return DeSerializeDataContractJson(stream, xmlParams);
         }
 
         private static object FromStringWithStreamAsObject(string str, RaldezaXmlSerializerParams xmlParams)
         {
             var str2 = FromJsonDate(str);
-            using var stream = CreateMemoryStream(GetEncoding(xmlParams).GetBytes(str2));
+            using var stream = CreateMemoryStream(Encoding.UTF8.GetBytes(str2));
             return DeSerializeDataContractJsonAsObject(stream, xmlParams);
         }
 

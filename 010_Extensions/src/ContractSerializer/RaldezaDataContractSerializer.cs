@@ -1,6 +1,7 @@
 using LanroNix.Utils.Serialization.Base;
 using System.IO;
 using System.Runtime.Serialization;
+using System.Text;
 using System.Xml;
 
 namespace LanroNix.Utils.Serialization.ContractSerializer
@@ -84,14 +85,14 @@ namespace LanroNix.Utils.Serialization.ContractSerializer
         {
             using var stream = CreateMemoryStream();
             SerializeDataContract(stream, serializableObject, xmlParams);
-            return GetEncoding(xmlParams).GetString(stream.ToArray());
+            return Encoding.UTF8.GetString(stream.ToArray());
         }
 
         private static string ToStringWithStreamAsObject(object serializableObject, RaldezaXmlSerializerParams xmlParams)
         {
             using var stream = CreateMemoryStream();
             SerializeDataContractAsObject(stream, serializableObject, xmlParams);
-            return GetEncoding(xmlParams).GetString(stream.ToArray());
+            return Encoding.UTF8.GetString(stream.ToArray());
         }
 
         private static string ToStringWithXmlWriter(TClass serializableObject, RaldezaXmlSerializerParams xmlParams)
@@ -114,13 +115,13 @@ namespace LanroNix.Utils.Serialization.ContractSerializer
 
         private static TClass FromStringWithStream(string str, RaldezaXmlSerializerParams xmlParams)
         {
-            using var stream = CreateMemoryStream(GetEncoding(xmlParams).GetBytes(str));
+            using var stream = CreateMemoryStream(Encoding.UTF8.GetBytes(str));
             return DeSerializeDataContract(stream, xmlParams);
         }
 
         private static object FromStringWithStreamAsObject(string str, RaldezaXmlSerializerParams xmlParams)
         {
-            using var stream = CreateMemoryStream(GetEncoding(xmlParams).GetBytes(str));
+            using var stream = CreateMemoryStream(Encoding.UTF8.GetBytes(str));
             return DeSerializeDataContractAsObject(stream, xmlParams);
         }
 

@@ -59,6 +59,7 @@ namespace LanroNix.Utils.Serialization.SpecialSerializer
         {
             var stream = CreateMemoryStream();
             SerializeXml(stream, serializableObject, xmlParams);
+            stream.Position = 0;
             return stream;
         }
 
@@ -96,7 +97,7 @@ namespace LanroNix.Utils.Serialization.SpecialSerializer
             using (var memoryStream = CreateMemoryStream())
             {
                 SerializeXml(memoryStream, serializableObject, xmlParams);
-                return GetEncoding(xmlParams).GetString(memoryStream.ToArray());
+                return Encoding.UTF8.GetString(memoryStream.ToArray());
             }
         }
 
@@ -105,7 +106,7 @@ namespace LanroNix.Utils.Serialization.SpecialSerializer
             using (var memoryStream = CreateMemoryStream())
             {
                 SerializeXmlAsObject(memoryStream, serializableObject, xmlParams);
-                return GetEncoding(xmlParams).GetString(memoryStream.ToArray());
+                return Encoding.UTF8.GetString(memoryStream.ToArray());
             }
         }
 
@@ -135,7 +136,7 @@ namespace LanroNix.Utils.Serialization.SpecialSerializer
 
         private static TClass FromStringWithStream(string str, RaldezaXmlSerializerParams xmlParams)
         {
-            using (var memoryStream = CreateMemoryStream(GetEncoding(xmlParams).GetBytes(str)))
+            using (var memoryStream = CreateMemoryStream(Encoding.UTF8.GetBytes(str)))
             {
                 return DeSerializeXml(memoryStream, xmlParams);
             }
@@ -143,7 +144,7 @@ namespace LanroNix.Utils.Serialization.SpecialSerializer
 
         private static object FromStringWithStreamAsObject(string str, RaldezaXmlSerializerParams xmlParams)
         {
-            using (var memoryStream = CreateMemoryStream(GetEncoding(xmlParams).GetBytes(str)))
+            using (var memoryStream = CreateMemoryStream(Encoding.UTF8.GetBytes(str)))
             {
                 return DeSerializeXmlAsObject(memoryStream, xmlParams);
             }
