@@ -222,7 +222,9 @@ namespace LanroNix.Utils.Serialization.Base
         /// <returns></returns>
         protected static XmlReader CreateXmlTextReader(string fileName, RaldezaXmlSerializerParams xmlParams)
         {
-            return new XmlTextReader(fileName) { DtdProcessing = DtdProcessing.Prohibit, XmlResolver = null };
+            return xmlParams.IsolatedStorageDirectory == null
+                ? new XmlTextReader(fileName) { DtdProcessing = DtdProcessing.Prohibit, XmlResolver = null }
+                : new XmlTextReader(new IsolatedStorageFileStream(fileName, FileMode.Open, xmlParams.IsolatedStorageDirectory)) { DtdProcessing = DtdProcessing.Prohibit, XmlResolver = null };
         }
 
         /// <summary>

@@ -8,7 +8,7 @@ namespace LanroNix.Utils.Serialization
     {
         public static TClass FromFile(string fileName, RaldezaXmlSerializerParams xmlParams)
         {
-            if (!File.Exists(fileName))
+            if (xmlParams.IsolatedStorageDirectory == null ? !File.Exists(fileName) : !xmlParams.IsolatedStorageDirectory.FileExists(fileName))
                 return null;
 
             return GetSerializer(xmlParams).FromFile(fileName, xmlParams);
