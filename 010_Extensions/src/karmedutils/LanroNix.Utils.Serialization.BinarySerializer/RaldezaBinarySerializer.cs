@@ -116,6 +116,7 @@ namespace LanroNix.Utils.Serialization.BinarySerializer
         {
             MemoryStream stream = CreateMemoryStream();
             SerializeBinary(stream, serializableObject);
+            stream.Position = 0;
             return stream;
         }
 
