@@ -93,8 +93,9 @@ public class SivitCareContextTests : IClassFixture<C4ServerFixture>
     {
         await using var provider = Services();
         await using var context = New<SivitCareContext>(provider);
-        var yatis = new Onkayit { KimlikNo = 1, PolSer = 1, PolSerAlt = 1, KayitTarihi = DateTime.Now, Geldi = 1, YatPol = "Y", ProtokolNo = 11, YprotokolNo = 22 };
-        var poliklinik = new Onkayit { KimlikNo = 1, PolSer = 1, PolSerAlt = 1, KayitTarihi = DateTime.Now, Geldi = 1, YatPol = "P", ProtokolNo = 33, YprotokolNo = 44 };
+        int kimlikNo = Random.Shared.Next(1_000_000, int.MaxValue); // a patient of its own: the other tests' patients are drawn from 1 up
+        var yatis = new Onkayit { KimlikNo = kimlikNo, PolSer = 1, PolSerAlt = 1, KayitTarihi = DateTime.Now, Geldi = 1, YatPol = "Y", ProtokolNo = 11, YprotokolNo = 22 };
+        var poliklinik = new Onkayit { KimlikNo = kimlikNo, PolSer = 1, PolSerAlt = 1, KayitTarihi = DateTime.Now, Geldi = 1, YatPol = "P", ProtokolNo = 33, YprotokolNo = 44 };
         context.Onkayit.AddRange(yatis, poliklinik);
         await context.SaveChangesAsync();
 
