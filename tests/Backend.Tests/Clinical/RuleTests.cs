@@ -1,5 +1,6 @@
 using Lanronix.Clinical.Utils;
 using Lanronix.Clinical.Utils.Dto;
+using Lanronix.Clinical.Utils.Enums;
 using Xunit;
 
 namespace Backend.Tests.Clinical;
@@ -100,4 +101,61 @@ public class RuleTests
         AverageArterialPressure = 40, MinimumTemperature = 37, Po2 = 40, Fio2 = 100, MinimumPlasmapH = 7.3, Diuresis = 2,
         ApgarScore = 8, BirthWeight = 1500, Hypotrophy = 5
     }, L).Snap2Score);
+
+    [Fact] // anuria is < 0.5 L/day, 11 points (old: refused as invalid, no score); medical 6, age 65: 12, MV 160: 9
+    public void Saps_scores_an_urine_output_of_0() => Assert.Equal(38, SapsCalculator.Calculate(new SapsInputDto
+    {
+        AdmissionType = TypeOfAdmission.Medical, Age = 65, Temperature = 38, Urea = 5, Sodium = 140, SystolicBloodPressure = 120,
+        TypeOfVentilation = VentilationType.MV, PaO2 = 80, Fio2 = 0.5, WBC = 10000, HCO3 = 24, GlasgowComaScale = 15, HeartRate = 80,
+        UrineOutput = 0, Potassium = 4, Bilirubin = 1, Gender = Gender.Male, LengthOfStayBeforeIcu = 0,
+        TrasferDepartment = HospitalDepartment.Emergency, ClinicalCategory = ClinicalCategory.Other, HasPoisoning = false
+    }, L).SapsScore);
+
+    [Fact] // severe sepsis is sepsis (SIRS and infection) with lactic acidosis or SBP < 90 (old: SIRS with both)
+    public void Severe_sepsis_needs_infection_and_either_sign()
+    {
+        SirsInputDto Input(bool infection, int sbp) => new()
+        { Temp = 39, HeartRate = 100, RespiratoryRate = 18, Paco2 = 40, Wbc = 8000, Infection = infection, LacticAcidosis = true, SystolicBloodPressure = sbp };
+
+        Assert.False(SirsCalculator.Calculate(Input(false, 85)).GetSevereSepsis);
+        Assert.True(SirsCalculator.Calculate(Input(true, 120)).GetSevereSepsis);
+    }
+
+    [Fact] // LVEF 30.5 lies in the moderate band (old: no band, ArgumentException); creatinine 0 gave an infinite clearance
+    public void EuroScore_takes_a_fractional_lvef_and_refuses_a_creatinine_of_0()
+    {
+        EuroInputDto Input(double lvef, double creatinine) => new()
+        {
+            Age = 70, Gender = Gender.Male, PlasmaCreatinine = creatinine, Weight = 72, Nyha = Nyha.ClassI, Lvef = lvef,
+            Urgency = Urgency.Elective, WeightOfIntervention = WeightOfIntervention.IsolatedCabg
+        };
+
+        Assert.Equal(1.22, EuroScoreCalculator.Calculate(Input(30.5, 88.4), L).EuroScore); // logit -4.7072849 + 0.3150652
+        Assert.Contains("Serum creatinine is not valid", EuroScoreCalculator.Calculate(Input(60, 0), L).Warnings);
+    }
+
+    [Fact] // values between the old integer bands scored the worst, 4: bilirubin 20.5 -> 1, PEEP 5.5 -> 1, PO2/FiO2 0.995 -> 16
+    public void Fractional_values_between_bands_get_the_next_band()
+    {
+        Assert.Equal(1, ModScoreCalculator.Calculate(new ModInputDto
+        {
+            Platelets = 150, Bilirubin = 20.5, Creatinine = 80, HeartRate = 80, MaxCvp = 10, MeanArterialPressure = 100,
+            GlasgowComaScale = 15, Pao2 = 400, Fio2 = 100
+        }, L).ModScore);
+        Assert.Equal(0.5, MurrayScoreCalculator.Calculate(new MurrayInputDto
+        { Cxr = Cxr.OneQuadrant, PaO2 = 400, Fio2 = 100, Peep = 5.5, TidalVolume = 1000, Pip = 15 }, L).MurrayScore);
+        Assert.Equal(16, Snap2Calculator.Calculate(new Snap2InputDto
+        {
+            AverageArterialPressure = 40, MinimumTemperature = 37, Po2 = 99.5, Fio2 = 100, MinimumPlasmapH = 7.3, Diuresis = 2,
+            ApgarScore = 8, BirthWeight = 1500, Hypotrophy = 5
+        }, L).Snap2Score);
+    }
+
+    [Fact] // the check compared the 1-4 respiratory score with 0...700, and 0/0 threw
+    public void Casus_warns_of_an_oxygen_ratio_it_cannot_take() => Assert.Contains("Allowed values: 0...700 for Resp Score",
+        CasusAdditiveCalculator.Calculate(new CasusAdditiveInputDto
+        {
+            LacticAcid = 3, HeartRate = 100, MaxCvp = 10, MeanArterialPressure = 80, IsIntubated = true, Pao2 = 0, Fio2 = 0,
+            Creatinine = 1.5, Bilirubin = 2, Platelets = 100, NeurologicalState = NeurologicalState.ConfusedConversation
+        }, L).Warnings);
 }

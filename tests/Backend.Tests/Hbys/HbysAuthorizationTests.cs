@@ -99,6 +99,7 @@ public class HbysAuthorizationTests : IClassFixture<HbysHostFixture>
 
         Assert.Equal(HttpStatusCode.Unauthorized, response.StatusCode);
         Assert.Equal("application/problem+json", response.Content.Headers.ContentType!.MediaType);
+        Assert.DoesNotContain(" at ", await response.Content.ReadAsStringAsync()); // the exception's stack trace stays on the server
     }
 
     [Theory]

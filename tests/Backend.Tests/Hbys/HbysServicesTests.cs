@@ -103,6 +103,9 @@ public class HbysServicesTests : IClassFixture<HbysHostFixture>
             Assert.True(await programConstants.GetAsBooleanAsync(institution, "WEB_SAYFA_BAZLI_YETKI_DEVREDE"));
             Assert.Equal("http://127.0.0.1:5104/uss", await programConstants.GetAsStringAsync(institution, "USS_SVC_URL"));
             Assert.Equal(3, await programConstants.GetAsIntAsync(institution, "YOK_BOYLE_SABIT", 3));
+
+            await programConstants.SetAsync(institution, "USS_SVC_URL", "http://127.0.0.1:5105/uss", "test"); // a second row broke its key
+            Assert.Equal("http://127.0.0.1:5105/uss", await programConstants.GetAsStringAsync(institution, "USS_SVC_URL"));
         }
         finally
         {

@@ -119,4 +119,7 @@ public class InpatientContextTests : IClassFixture<C4ServerFixture>
         Assert.Equal(metin, yeni.TabelaIslemTuruString(deger));
         Assert.Equal(RalletraEnum<TabelaIslemTuru>.GetEnumDescription(eski), RalletraEnum<TabelaIslemTuru>.GetEnumDescription(yeni));
     }
+
+    [Fact] // 15 years and 7 months is 15 (it was rounded to 16, so the antibiotic check that spares patients up to 15 ran for them)
+    public void Age_is_counted_in_whole_years() => Assert.Equal(15, InpatientUtil.YasHesapla(DateTime.Today.AddYears(-15).AddMonths(-7)));
 }

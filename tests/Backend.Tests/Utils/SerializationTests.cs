@@ -63,8 +63,7 @@ public class SerializationTests
 
         using (var stream = LanronixXMLSerializer<HastaKart>.ToStream(kart, p))
         {
-            stream.Position = 0;
-            HastaKart.AssertSame(kart, LanronixXMLSerializer<HastaKart>.FromStream(stream, p));
+            HastaKart.AssertSame(kart, LanronixXMLSerializer<HastaKart>.FromStream(stream, p)); // ToStream hands the stream back at its start
         }
 
         string file = Path.Combine(Path.GetTempPath(), $"hastakart_{format}_{Guid.NewGuid():N}.dat");
@@ -78,6 +77,21 @@ public class SerializationTests
         {
             File.Delete(file);
         }
+    }
+
+    [Theory] // the stream is written in UTF-8 whatever the encoding; it was read back in the encoding set
+    [InlineData(RaldezaXMLSerializedFormat.SpecialXML)]
+    [InlineData(RaldezaXMLSerializedFormat.DataContract)]
+    [InlineData(RaldezaXMLSerializedFormat.DataContractJson)]
+    public void StreamMode_KeepsTheTextWithAnotherEncoding(RaldezaXMLSerializedFormat format)
+    {
+        var kart = HastaKart.Ornek();
+        var p = new RaldezaXmlSerializerParams { SerializedFormat = format, UseStream = true, Encodings = Encoding.Unicode };
+
+        string text = LanronixXMLSerializer<HastaKart>.ToString(kart, p);
+
+        Assert.Contains("Şükrü Öztürk", text);
+        HastaKart.AssertSame(kart, LanronixXMLSerializer<HastaKart>.FromString(text, p));
     }
 
     [Fact]

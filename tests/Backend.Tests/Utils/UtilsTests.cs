@@ -27,6 +27,8 @@ public class EnumSetTests
         Assert.Equal("[Pazartesi,Cuma]", mesai.ToString());
         Assert.True(mesai == 34L);
         Assert.Equal(127, new EnumSet<Gunler>(true).GetValue());
+        Assert.Equal(2, mesai.Cardinality); // it counted every day of the enum
+        Assert.Contains(new EnumSet<Gunler>(Gunler.Cuma, Gunler.Pazartesi), new HashSet<EnumSet<Gunler>> { mesai }); // equal sets hash alike
     }
 
     [Fact]
@@ -114,6 +116,7 @@ public class DateHelperTests
         var dogum = new DateTime(2020, 1, 1);
 
         Assert.Equal("2 Yıl 3 Ay 9 Gün", dogum.IkiTarihArasiYilAyGun(new DateTime(2022, 4, 12)));
+        Assert.Equal("1 Yıl 0 Ay 0 Gün", new DateTime(2021, 3, 1).IkiTarihArasiYilAyGun(new DateTime(2022, 3, 1))); // was "1 Yıl -1 Ay 29 Gün"
         Assert.Equal("5 Hafta 3 Gün", dogum.IkiTarihArasiHaftaGun(new DateTime(2020, 2, 8)));
         Assert.Equal("5 Hafta 3 Gün", dogum.IkiTarihArasiHaftaGun(new DateTime(2020, 2, 8), "en"));
     }

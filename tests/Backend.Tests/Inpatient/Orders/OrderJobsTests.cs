@@ -99,6 +99,8 @@ public class OrderJobsTests : IClassFixture<InpatientApiFixture>
         var detail = await _api.GetJsonAsync<OrderApplyDetailDto>($"Order/ApplyDetail?id={application.Id}");
         Assert.Equal(OrderStatus.Yuklendi, detail.Status);
         Assert.True(detail.BillDetailId > 0);
+        await using (var billed = _api.NewContext()) // one unit is billed as one (it was 20)
+            Assert.Equal(1f, (await billed.YuklenenHizmet.SingleAsync(y => y.OnkayitId == visit.VisitId)).Adet);
         var history = await _api.GetJsonAsync<List<ApplyHistoryDto>>($"Order/ApplyHistory?visitId={visit.VisitId}&applyItemId={visit.ServiceItemId}");
         Assert.Equal(OrderStatus.Yuklendi, Assert.Single(history).Status);
 
@@ -131,6 +133,8 @@ public class OrderJobsTests : IClassFixture<InpatientApiFixture>
         var added = await PostAsync<OrderBaseResponseDto>("Order/AddDose", Dose(orderId, visit, visit.ServiceItemId, OrderType.Hizmet, 1));
         Assert.False(added.Success);
         Assert.Equal("Kesinleştirilmiş order değiştirilemez.", added.ErrorMsg);
+        var finished = await PostAsync<OrderBaseResponseDto>("Order/Finished", new { prescriptionDetailId = 2147483000, finished = true });
+        Assert.Equal((false, "Reçete Ayrıntı Bulunamadı"), (finished.Success, finished.ErrorMsg)); // a line that is not there was a 500
     }
 
     [Fact]

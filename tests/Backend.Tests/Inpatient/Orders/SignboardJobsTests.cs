@@ -126,7 +126,10 @@ public class SignboardJobsTests : IClassFixture<InpatientApiFixture>
         await PostAsync<SetStatusReply>("Order/DetailSetStatus", new { istemTuruNo = 1, requestNo = application.Id, durum = 2 });
         var refused = await PostAsync<StatusDto>("Order/DetailSetStatus", new { istemTuruNo = 1, requestNo = application.Id, durum = 1 });
         await PostAsync<SetStatusReply>("Order/DetailSetStatus", new { istemTuruNo = 2, requestNo = requestLine.Id, durum = 1 });
+        var unknownApplication = await PostAsync<StatusDto>("Order/DetailSetStatus", new { istemTuruNo = 1, requestNo = 2147483000, durum = 1 });
+        var unknownRequest = await PostAsync<StatusDto>("Order/DetailSetStatus", new { istemTuruNo = 2, requestNo = 2147483000, durum = 1 });
 
+        Assert.All(new[] { unknownApplication, unknownRequest }, u => Assert.Equal((false, "İstem bulunamadı."), (u.IsSuccess, u.Msg))); // a request that is not there was a 500
         Assert.False(refused.IsSuccess);
         Assert.Equal("Silinmis ya da uygulanmamis ilaci tekrar onaylayamazsınız.", refused.Msg);
         await using var check = _api.NewContext();

@@ -39,6 +39,8 @@ public class DocumentServiceTests
         var read = await SendAsync(client, HttpMethod.Get, $"api/v1/patientdocument/attachment/{attachmentId}");
         var deleted = await SendAsync(client, HttpMethod.Delete, $"api/v1/patientdocument/attachment/{attachmentId}");
         var deletedAgain = await SendAsync(client, HttpMethod.Delete, $"api/v1/patientdocument/attachment/{attachmentId}");
+        var afterDelete = await SendAsync(client, HttpMethod.Get, $"api/v1/patientdocument/all/withoutdoc?patientId={patientId}&preRegisterId={visitId}");
+        var ofAnUnknownVisit = await SendAsync(client, HttpMethod.Get, "api/v1/patientdocument/all/withoutdoc?patientId=0&preRegisterId=2147483000");
 
         Assert.Equal(HttpStatusCode.OK, response.StatusCode);
         Assert.Equal("epikriz.txt", attachment.GetProperty("name").GetString());
@@ -46,6 +48,9 @@ public class DocumentServiceTests
         Assert.Equal("epikriz metni"u8.ToArray(), read.Body.GetProperty("doc").GetBytesFromBase64());
         Assert.Equal(HttpStatusCode.OK, deleted.Status);
         Assert.Equal(HttpStatusCode.NotFound, deletedAgain.Status);
+        // the deleted attachment was still listed, and a visit that is not there listed every patient's documents
+        Assert.Empty(Assert.Single(afterDelete.Body.EnumerateArray()).GetProperty("attachments").EnumerateArray());
+        Assert.Equal(HttpStatusCode.NoContent, ofAnUnknownVisit.Status);
     }
 
     [Fact]

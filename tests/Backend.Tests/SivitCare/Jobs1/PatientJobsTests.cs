@@ -140,6 +140,7 @@ public class PatientJobsTests
                 ProtokolNo = protocolNo, YatPol = "Y", IslemYapan = _api.UserId
             };
             context.YuklenenHizmet.Add(service);
+            context.IcFollowUp.Add(new IcFollowUp { OnkayitId = visitId, GirisTarihi = DateTime.Now.AddDays(-2), Derece = 2 });
             await context.SaveChangesAsync();
             serviceId = service.Id;
         }
@@ -152,6 +153,7 @@ public class PatientJobsTests
         Assert.Equal(HttpStatusCode.OK, update.Status);
         await using var check = SivitCareApiFixture.NewContext();
         Assert.Equal(date, (await check.YuklenenHizmet.FirstAsync(y => y.Id == serviceId)).IslemTarihi);
+        Assert.Null((await check.IcFollowUp.FirstAsync(f => f.OnkayitId == visitId)).CikisTarihi); // it closed the ICU follow-up at the order date
     }
 
     public static TheoryData<string, string, object, HttpStatusCode> BadPatientRequests => new()

@@ -38,10 +38,12 @@ public class PermissionTests
         var record = await SendAsync(client, HttpMethod.Post, "api/v1/death", new { patientId, preRegisterId = visitId });
         var refer = await SendAsync(client, HttpMethod.Get, $"api/v1/referred/all/{patientId}");
         var transfer = await SendAsync(client, HttpMethod.Post, "api/v1/patient/transfer", new { preRegisterId = visitId });
+        // these three were open to every signed-in user, or to a user with the view permission alone
+        var anamnesis = await SendAsync(client, HttpMethod.Put, "api/v1/anamnesis/UpdateInfo", new { ustId = 12, groupId = 1, patientId, doctorId = 1 });
+        var orderDate = await SendAsync(client, HttpMethod.Post, "api/v1/order/updateOrderDate", new { preRegisterId = visitId, date = DateTime.Today, services = new[] { 1 } });
+        var clinicalNote = await SendAsync(client, HttpMethod.Get, $"api/v1/doctornote/clinicalnote/{visitId}");
 
         Assert.Equal(HttpStatusCode.NoContent, read.Status);
-        Assert.Equal(HttpStatusCode.Forbidden, record.Status);
-        Assert.Equal(HttpStatusCode.Forbidden, refer.Status);
-        Assert.Equal(HttpStatusCode.Forbidden, transfer.Status);
+        Assert.All(new[] { record, refer, transfer, anamnesis, orderDate, clinicalNote }, r => Assert.Equal(HttpStatusCode.Forbidden, r.Status));
     }
 }

@@ -97,6 +97,29 @@ public class VisitBedTests
     }
 
     [Fact]
+    public async Task Bed_detail_shows_the_patient_lying_in_each_bed()
+    {
+        var (firstPatient, firstVisit, unitId, _) = await StayAsync();
+        var (secondPatient, secondVisit, _, _) = await StayAsync();
+        int firstBed = await BedAsync(unitId, RoomStatus.Occupied), secondBed = await BedAsync(unitId, RoomStatus.Occupied);
+        await using (var context = SivitCareApiFixture.NewContext())
+        {
+            await context.Onkayit.Where(o => o.Id == firstVisit).ExecuteUpdateAsync(s => s.SetProperty(o => o.OdaNo, firstBed));
+            await context.Onkayit.Where(o => o.Id == secondVisit).ExecuteUpdateAsync(s => s.SetProperty(o => o.OdaNo, secondBed));
+            context.Ybyatis.AddRange(new Ybyatis { KimlikNo = firstPatient, Siralamadegeri = 0 }, new Ybyatis { KimlikNo = secondPatient, Siralamadegeri = 0 });
+            await context.SaveChangesAsync();
+        }
+        using var admin = await Jobs2.Jobs2.NewUserClientAsync(_api, admin: true);
+
+        var beds = await SendAsync(admin, HttpMethod.Get, "api/v1/roombed/detailinfo");
+
+        // every bed showed the latest patient of the ICU, whichever bed they lay in
+        var patientOfBed = beds.Body.EnumerateArray().Where(b => b.GetProperty("bedId").GetInt32() == firstBed || b.GetProperty("bedId").GetInt32() == secondBed)
+            .ToDictionary(b => b.GetProperty("bedId").GetInt32(), b => b.GetProperty("patientId").GetInt64());
+        Assert.Equal((firstPatient, secondPatient), ((int)patientOfBed[firstBed], (int)patientOfBed[secondBed]));
+    }
+
+    [Fact]
     public async Task Icu_follow_up_is_closed_once_by_the_last_discharge_check()
     {
         var (_, visitId, _, _) = await StayAsync();

@@ -1,6 +1,7 @@
 using System.Net;
 using Lanronix.SivitCare.Ef.Entities;
 using Lanronix.SivitCare.Ef.Entities.Enums;
+using Microsoft.EntityFrameworkCore;
 using Xunit;
 
 namespace Backend.Tests.SivitCare.Jobs2;
@@ -78,14 +79,20 @@ public class DashboardAlertsReportTests
     {
         using var client = _api.NewClient(withToken: true);
         var stay = await Jobs2.NewStayAsync();
+        var withoutDeviceData = await Jobs2.NewStayAsync();
+        var cancelled = await Jobs2.NewStayAsync();
         string unit = Jobs2.Unique("YB");
         await using (var context = SivitCareApiFixture.NewContext())
         {
-            context.Cryptography.Add(new Cryptography { OnkayitId = stay.Id, ServisAdi = unit, HastaAdi = "Ali", HastaSoyadi = "Test", Yas = 46, EkleneTarih = DateTime.Now, Deleted = 0 });
-            context.HdsRcp.Add(new HdsRcp { OnkayitId = stay.Id, KabulDurumu = "Kabul", EkleneTarih = DateTime.Now });
-            context.GraphValues.Add(new GraphValues { OnkayitId = stay.Id, EklenmeTarihi = DateTime.Now });
-            context.YbSepsisTakip.Add(new YbSepsisTakip { OnkayitId = stay.Id, SepsisEvre = 1, Durum = 1, SepsisTarihi = DateTime.Now, VazopressorVeridemi = 1, SofaScore = 7, Deleted = 0 });
+            foreach (int id in new[] { stay.Id, withoutDeviceData.Id, cancelled.Id })
+            {
+                context.Cryptography.Add(new Cryptography { OnkayitId = id, ServisAdi = unit, HastaAdi = "Ali", HastaSoyadi = "Test", Yas = 46, EkleneTarih = DateTime.Now, Deleted = 0 });
+                context.HdsRcp.Add(new HdsRcp { OnkayitId = id, KabulDurumu = "Kabul", EkleneTarih = DateTime.Now });
+                context.YbSepsisTakip.Add(new YbSepsisTakip { OnkayitId = id, SepsisEvre = 1, Durum = 1, SepsisTarihi = DateTime.Now, VazopressorVeridemi = 1, SofaScore = 7, Deleted = 0 });
+            }
+            context.GraphValues.AddRange(new GraphValues { OnkayitId = stay.Id, EklenmeTarihi = DateTime.Now }, new GraphValues { OnkayitId = stay.Id, EklenmeTarihi = DateTime.Now });
             await context.SaveChangesAsync();
+            await context.Onkayit.Where(o => o.Id == cancelled.Id).ExecuteUpdateAsync(s => s.SetProperty(o => o.Durum, PreRegisterFileStatus.KayitIptal));
         }
         var today = new { insertDate = Jobs2.At(DateTime.Today) };
 
@@ -97,6 +104,11 @@ public class DashboardAlertsReportTests
         Assert.Equal((unit, "Var", "Evet", "7"), (row.GetProperty("servisAdi").GetString(), row.GetProperty("results").GetString(),
             row.GetProperty("vasopressorAppliedBySepsis").GetString(), row.GetProperty("sofa").GetString()));
         Assert.Equal((int)DeviceType.Monitor, monitor.EnumerateArray().Single(r => r.GetProperty("id").GetInt32() == stay.Id).GetProperty("deviceType").GetInt32());
+        // a stay without device data is still in the clinical reports, not in the device ones; a cancelled stay in none
+        var listed = sepsis.EnumerateArray().Select(r => r.GetProperty("id").GetInt32()).ToList();
+        Assert.Contains(withoutDeviceData.Id, listed);
+        Assert.DoesNotContain(cancelled.Id, listed);
+        Assert.DoesNotContain(monitor.EnumerateArray(), r => r.GetProperty("id").GetInt32() == withoutDeviceData.Id);
     }
 
     [Fact]

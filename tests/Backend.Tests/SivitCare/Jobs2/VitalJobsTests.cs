@@ -1,4 +1,5 @@
 using System.Net;
+using System.Net.Http.Json;
 using Lanronix.SivitCare.Ef.Entities.Enums;
 using Microsoft.EntityFrameworkCore;
 using Xunit;
@@ -72,7 +73,10 @@ public class VitalJobsTests
         var stay = await Jobs2.NewStayAsync();
         string name = Jobs2.Unique("Ates");
 
-        var created = await (await admin.PostJsonAsync("api/v1/vital", new { name, vitalType = 0, unit = "°C", showType = 1, sheetForm = true })).ReadAsync();
+        var definition = new { name, vitalType = 0, unit = "°C", showType = 1, sheetForm = true, loincCode = Jobs2.Unique("L") };
+        var created = await (await admin.PostJsonAsync("api/v1/vital", definition)).ReadAsync();
+        // a definition that keeps its own LOINC code found itself as the duplicate (409)
+        var kept = await admin.PutAsJsonAsync($"api/v1/vital/{created.GetProperty("id").GetInt32()}", definition, Jobs2.Json);
         var byViewer = await viewer.PostJsonAsync("api/v1/vital", new { name = Jobs2.Unique("x") });
         var valueByViewer = await viewer.PostJsonAsync("api/v1/vital/detail",
             new { definitionId = created.GetProperty("id").GetInt32(), time = Jobs2.At(DateTime.Now), value = "37", preRegisterId = stay.Id });
@@ -80,6 +84,7 @@ public class VitalJobsTests
             new { parameterId = created.GetProperty("id").GetInt32(), protocolNo = stay.Protocol, date = Jobs2.At(DateTime.Now.AddHours(-1)) });
 
         Assert.Equal(name, created.GetProperty("name").GetString());
+        Assert.Equal(HttpStatusCode.OK, kept.StatusCode);
         Assert.Equal(HttpStatusCode.Forbidden, byViewer.StatusCode);
         Assert.Equal(HttpStatusCode.Forbidden, valueByViewer.StatusCode);
         Assert.Equal(HttpStatusCode.NoContent, readByViewer.StatusCode);

@@ -89,6 +89,7 @@ public class NursingFormsRulesTests
     [InlineData("api/v1/fallriskprecaution", """{"precautionId":0,"fallRiskId":1}""", "PrecautionId")]
     [InlineData("api/v1/propertydelivery/return", """{"id":0,"deliveryNurse":1,"deliveryDate":"{now}"}""", "Id")]
     [InlineData("api/v1/fallingpatientfollow", """{"preRegisterId":{pre},"date":"{now}","place":99,"riskScore":2,"notifier":1,"notifierJob":2221}""", "Place")]
+    [InlineData("api/v1/skindiagnosis", """{"protocolNo":{prot}}""", "Value")] // no list at all: the validator threw (500)
     public async Task Invalid_form_is_refused_by_its_validator(string path, string body, string field)
     {
         await EnsureFallLookupsAsync();

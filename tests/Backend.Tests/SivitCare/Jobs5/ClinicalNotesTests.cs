@@ -161,6 +161,8 @@ public class ClinicalNotesTests
 
         Assert.Equal(HttpStatusCode.BadRequest, edit.StatusCode);
         Assert.Equal("Nöbet", (await (await client.GetAsync($"api/v1/consultation/latest/{stay}")).JsonAsync()).GetProperty("reason").GetString());
+        // the EHU question on a stay that is not there dereferenced the missing patient (500)
+        Assert.Equal(HttpStatusCode.NotFound, (await client.GetAsync("api/v1/consultation/isehuconsultable/2147483000")).StatusCode);
     }
 
     [Theory]
