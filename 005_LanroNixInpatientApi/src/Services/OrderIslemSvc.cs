@@ -393,7 +393,7 @@ public partial class OrderIslemSvc : OrderBaseSvc, IOrderIslemSvc
             ReceteId         = entry.OrderId,
             OnkayitId        = patientInfo.KayitSiraNo.GetValueOrDefault(),
             ReceteAyrintiId  = entry.OrderUrunBilgi.ReceteAyrintiId.GetValueOrDefault(),
-            KayitTarihi      = patientInfo.KayitTarihi,
+            KayitTarihi      = patientInfo.KayitTarihi ?? DateTime.Today,
             OrderUrunBilgi   = entry.OrderUrunBilgi,
             UrunId           = entry.OrderUrunBilgi.UrunId,
             ProtokolNo       = patientInfo.ProtokolNo
@@ -416,7 +416,13 @@ public partial class OrderIslemSvc : OrderBaseSvc, IOrderIslemSvc
             foreach (var order in entry.BirlikteOrderUrunBilgi) {
                 s.OrderUrunBilgi = order;
                 s.ReceteAyrintiId = lastUrunId;
-                OrderSatirEkle(ref s);
+                var birlikteResult = OrderSatirEkle(ref s);
+
+                if (!birlikteResult.Success) {
+                    result.ErrorMsg = birlikteResult.ErrorMsg;
+                    result.Success = false;
+                    break;
+                }
             }
         }
 

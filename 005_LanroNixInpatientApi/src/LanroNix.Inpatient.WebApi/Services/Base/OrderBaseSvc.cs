@@ -44,7 +44,7 @@ namespace LanroNix.Inpatient.Api.Services.Base
                 cevap = YuklenenSatirEkle(
                     onkayitSirano: orderUygulamaBilgisi.VisitId.GetValueOrDefault(),
                     tetkikKodu: orderUygulamaBilgisi.UrunSirano.GetValueOrDefault(),
-                    adet: orderUygulamaBilgisi.OrderAdet,
+                    adet: orderUygulamaBilgisi.OrderAdet / 20,
                     islemTarihi: HizmetEkleIslemTarihiGetir(orderUygulamaBilgisi, giris.ApplyTime),
                     eczGirisSirano: 0.0m,
                     ekleyenDoktorSiraNo,
@@ -160,7 +160,7 @@ namespace LanroNix.Inpatient.Api.Services.Base
         {
             var cevap = new OrderBaseResponseDto();
             var ayrintilar = _context.Recete.Join(_context.OrderUygulamaAyrinti, r => r.Id, a => a.ReceteNo, (r, a) => new { r, a })
-                .Where(h => h.r.KayitSiraNo >= giris.OnkayitSirano && h.a.PlanlamaSaati >= giris.Tarih && h.a.Durumu != OrderStatus.RecetedenIptalEdildi)
+                .Where(h => h.r.KayitSiraNo == giris.OnkayitSirano && h.a.PlanlamaSaati >= giris.Tarih && h.a.Durumu != OrderStatus.RecetedenIptalEdildi)
                 .Select(h => h.a.Id).ToList();
 
             foreach (var ayrinti in ayrintilar)

@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Concurrent;
 using System.IO;
 using System.Text;
 using System.Xml;
@@ -57,6 +59,7 @@ namespace LanroNix.Utils.Serialization.SpecialSerializer
         {
             var stream = CreateMemoryStream();
             SerializeXml(stream, serializableObject, xmlParams);
+            stream.Position = 0;
             return stream;
         }
 
@@ -94,7 +97,7 @@ namespace LanroNix.Utils.Serialization.SpecialSerializer
             using (var memoryStream = CreateMemoryStream())
             {
                 SerializeXml(memoryStream, serializableObject, xmlParams);
-                return GetEncoding(xmlParams).GetString(memoryStream.ToArray());
+                return Encoding.UTF8.GetString(memoryStream.ToArray());
             }
         }
 
@@ -103,7 +106,7 @@ namespace LanroNix.Utils.Serialization.SpecialSerializer
             using (var memoryStream = CreateMemoryStream())
             {
                 SerializeXmlAsObject(memoryStream, serializableObject, xmlParams);
-                return GetEncoding(xmlParams).GetString(memoryStream.ToArray());
+                return Encoding.UTF8.GetString(memoryStream.ToArray());
             }
         }
 
@@ -133,7 +136,7 @@ namespace LanroNix.Utils.Serialization.SpecialSerializer
 
         private static TClass FromStringWithStream(string str, RaldezaXmlSerializerParams xmlParams)
         {
-            using (var memoryStream = CreateMemoryStream(GetEncoding(xmlParams).GetBytes(str)))
+            using (var memoryStream = CreateMemoryStream(Encoding.UTF8.GetBytes(str)))
             {
                 return DeSerializeXml(memoryStream, xmlParams);
             }
@@ -141,7 +144,7 @@ namespace LanroNix.Utils.Serialization.SpecialSerializer
 
         private static object FromStringWithStreamAsObject(string str, RaldezaXmlSerializerParams xmlParams)
         {
-            using (var memoryStream = CreateMemoryStream(GetEncoding(xmlParams).GetBytes(str)))
+            using (var memoryStream = CreateMemoryStream(Encoding.UTF8.GetBytes(str)))
             {
                 return DeSerializeXmlAsObject(memoryStream, xmlParams);
             }
@@ -167,10 +170,17 @@ namespace LanroNix.Utils.Serialization.SpecialSerializer
             }
         }
 
+        private static readonly ConcurrentDictionary<string, XmlSerializer> SerializerCache = new ConcurrentDictionary<string, XmlSerializer>();
+
         private static XmlSerializer CreateXmlSerializer(RaldezaXmlSerializerParams xmlParams)
         {
-            return xmlParams.ExtraTypes != null ? new XmlSerializer(GetSerializerType(xmlParams), xmlParams.ExtraTypes) :
-                   xmlParams.Overrides != null ? new XmlSerializer(GetSerializerType(xmlParams), xmlParams.Overrides) : new XmlSerializer(GetSerializerType(xmlParams));
+            var type = GetSerializerType(xmlParams);
+            if (xmlParams.ExtraTypes != null)
+            {
+                var key = type.AssemblyQualifiedName + "|" + string.Join("|", Array.ConvertAll(xmlParams.ExtraTypes, t => t.AssemblyQualifiedName));
+                return SerializerCache.GetOrAdd(key, _ => new XmlSerializer(type, xmlParams.ExtraTypes));
+            }
+            return xmlParams.Overrides != null ? new XmlSerializer(type, xmlParams.Overrides) : new XmlSerializer(type);
         }
 
         private static void SerializeXml(Stream stream, TClass serializableObject, RaldezaXmlSerializerParams xmlParams)
