@@ -1,17 +1,23 @@
+using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Metadata.Builders;
+
 namespace LanroNix.AspNetCore.Hbys.Ef.Entities.Maps;
 
 internal class RaldezaParametreMap : IEntityTypeConfiguration<RaldezaParametre>
 {
 	public void Configure(EntityTypeBuilder<RaldezaParametre> builder)
 	{
-		builder.Property(p => p.Ad).HasMaxLength(50).HasColumnName("AD");
-		builder.Property(p => p.Deger).HasMaxLength(100).HasColumnName("DEGER");
-		builder.Property(p => p.Aciklama).HasMaxLength(400).HasColumnName("ACIKLAMA");
+		builder.Property(p => p.Ad).HasColumnName("AD")
+		   .HasMaxLength(100)
+		   .IsRequired();
 
-		builder.HasKey(r => r.Id);
+		builder.Property(p => p.Deger).HasColumnName("DEGER")
+		   .HasMaxLength(500);
 
-		builder.HasIndex(x => x.Ad);
+		builder.Property(p => p.Aciklama).HasColumnName("ACIKLAMA")
+		   .HasMaxLength(4000);
 
-		builder.ToTable("RALDEZA_PARAMETRELER");
+		builder.HasKey(p => p.Ad);
+		builder.ToTable("RALDEZA_PARAMETRE");
 	}
 }
