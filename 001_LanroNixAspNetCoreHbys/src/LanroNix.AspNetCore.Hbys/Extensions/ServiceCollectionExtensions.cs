@@ -191,7 +191,7 @@ public static class ServiceCollectionExtensions
 
                 var moduleCode = configuration.GetValue<int>("LanroNix:Hbys:Module:Code");
                 if (moduleCode <= 0)
-                    moduleCode = Convert.ToInt32(context.HttpContext.RequestServices.GetRequiredService<IOptionsMonitor<ModuleOptions>>().Get("LanroNix:Hbys:Module").Code);
+                    moduleCode = context.HttpContext.RequestServices.GetRequiredService<IOptionsMonitor<ModuleOptions>>().Get("LanroNix:Hbys:Module").Code;
                 if (moduleCode <= 0)
                     throw new ConfigurationErrorsException("Module code not set in Startup.cs!\nYou should add this ConfigureModuleOptions method and configure your module!");
 

@@ -42,7 +42,7 @@ namespace LanroNix.Inpatient.Api.Services
                 }
             }
 
-            Task<List<OrderUygulamaAyrinti>> enjTakipListTask = Task.FromResult(await _context.OrderUygulamaAyrinti.Where(p => TalepnoList.Contains(p.IstemNo ?? 0) && (int)p.Durumu == (int)(OrderStatus.Acik)).ToListAsync());
+            var enjTakipList = await _context.OrderUygulamaAyrinti.Where(p => TalepnoList.Contains(p.IstemNo ?? 0) && (int)p.Durumu == (int)(OrderStatus.Acik)).ToListAsync();
 
             var receteSil = _recipeConstantsSvc.GetProgConstBool("RECETE_SILINDIGINDE_TALEP_DETAY_DE_SILSIN_MI");
 
@@ -71,8 +71,6 @@ namespace LanroNix.Inpatient.Api.Services
                     }
                 }
             }
-
-            var enjTakipList = await enjTakipListTask;
 
             for (var x = 0; x < enjTakipList.Count; x++)
             {
