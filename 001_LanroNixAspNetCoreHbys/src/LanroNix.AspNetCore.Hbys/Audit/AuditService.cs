@@ -61,10 +61,9 @@ internal class AuditService
     {
         _dbContext?.ChangeTracker.DetectChanges();
 
-        var entries = _dbContext?.ChangeTracker.Entries()
+        return _dbContext?.ChangeTracker.Entries()
             .Where(p =>
                 p.State is EntityState.Added or EntityState.Modified || p.State == EntityState.Deleted).ToList();
-        return entries;
     }
 
     public void SetEntityFields(List<EntityEntry> entries)
@@ -130,28 +129,28 @@ internal class AuditService
                     // Ozel Ozellikler
                     var cv = entry.CurrentValues;
                     var ov = entry.OriginalValues;
-                    var props = entry.Entity
+                    var ignoredProps = entry.Entity
                         .GetType()
                         .GetProperties()
                         .Where(p => p.GetCustomAttribute<AuditIgnoreAttribute>(true) != null)
                         .ToList();
 
-                    var isProps = cv.Properties
-                        .Where(prop => props.All(p => p.Name != prop.Name))
+                    var auditedProps = cv.Properties
+                        .Where(prop => ignoredProps.All(p => p.Name != prop.Name))
                         .ToList();
 
-                    foreach (var propName in isProps)
+                    foreach (var property in auditedProps)
                     {
-                        if (cv[propName] is null && ov[propName] is null)
+                        if (cv[property] is null && ov[property] is null)
                             continue;
 
-                        if (cv[propName] is not null && cv[propName].Equals(ov[propName]))
+                        if (cv[property] is not null && cv[property].Equals(ov[property]))
                             continue;
 
                         if (logBilgisi.Length >= 4000) break;
                         if (logBilgisi.Length > 0) logBilgisi.AppendLine();
-                        logBilgisi.Append(propName).Append(" = (").Append(ov[propName]).Append(") -> (")
-                            .Append(cv[propName]).Append(')');
+                        logBilgisi.Append(property).Append(" = (").Append(ov[property]).Append(") -> (")
+                            .Append(cv[property]).Append(')');
                     }
 
                     break;
@@ -238,7 +237,7 @@ internal class AuditService
 
         if (tableName.Length > 26) tableName = tableName[..26];
 
-        var renameName = "DEL$" + tableName;
+        var delTableName = "DEL$" + tableName;
         var seqName = "DL$" + tableName;
 
         var list = CreateAuditSqlPrams(entry);
@@ -248,7 +247,7 @@ internal class AuditService
         list.Add(new SqlParam(n++, "DEL$OTURUM_KODU", GetOturumId()));
         list.Add(new SqlParam(n, "DEL$ZAMAN", DateTime.Now));
 
-        return CreateAuditSql(renameName, list);
+        return CreateAuditSql(delTableName, list);
     }
 
     private int? AuditKeyIntValue(EntityEntry entry)

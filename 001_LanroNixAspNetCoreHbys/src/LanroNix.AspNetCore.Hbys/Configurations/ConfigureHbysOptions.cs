@@ -41,8 +41,7 @@ internal class ConfigureHbysOptions : IPostConfigureOptions<HbysOptions>
 		builder.ConfigureWarnings(c => c.Log(new EventId(1, "StartUpDbParamsReading")));
 		using (var ctx = new HbysContext(builder.Options))
 		{
-			var parametreSet = ctx.Parametreler;
-			var parametreler = parametreSet.Select(p => new { p.Ad, p.Deger })
+			var parametreler = ctx.Parametreler.Select(p => new { p.Ad, p.Deger })
 				.ToList();
 
 			var secretKey = parametreler.FirstOrDefault(p => p.Ad == "TOKEN_SECRET_KEY")?.Deger;

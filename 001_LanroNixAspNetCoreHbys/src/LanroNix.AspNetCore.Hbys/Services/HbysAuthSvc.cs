@@ -108,8 +108,7 @@ namespace LanroNix.AspNetCore.Hbys.Services
         return new VersionDto("0.0.0.0");
       }
       string json = await response.Content.ReadAsStringAsync();
-      VersionDto dto = JsonConvert.DeserializeObject<VersionDto>(json);
-      return dto;
+      return JsonConvert.DeserializeObject<VersionDto>(json);
     }
 
     public async Task<StatusDto> IsActiveAsync(string token)

@@ -130,7 +130,7 @@ internal class ProgramConstantsCoreSvc : IProgramConstantsCoreSvc
             return;
         }
 
-        ProgramSabiti entt = new()
+        ProgramSabiti programSabiti = new()
         {
             SabitKurumId = institutionId,
             ParametreAdi = name,
@@ -138,7 +138,7 @@ internal class ProgramConstantsCoreSvc : IProgramConstantsCoreSvc
             ParametreAciklama = description
         };
 
-        await _context.ProgramSabitleri.AddAsync(entt);
+        await _context.ProgramSabitleri.AddAsync(programSabiti);
         await _context.SaveChangesAsync();
     }
 
