@@ -81,8 +81,7 @@ namespace Lanronix.Clinical.Utils
 
         private static double CalculatePressureAdjustedHeartrateScore(double hr, double cvp, double map)
         {
-            double pressureAdjustedHeartrate = hr * cvp / map;
-            return pressureAdjustedHeartrate;
+            return hr * cvp / map;
         }
 
         private static double CalculateParCoef(double hr, double cvp, double map)
@@ -132,18 +131,18 @@ namespace Lanronix.Clinical.Utils
             var va = CalculateHasVADeviceCoef(data.HasVentricularAssistDevice);
             var dialysis = CalculateHasDialysisCoef(data.HasDialysis);
             var lacticAcid = CalculateLacticAcidCoef(data.LacticAcid);
-            var hr = CalculateParCoef(data.HeartRate, data.MaxCvp, data.MeanArterialPressure);
+            var parCoef = CalculateParCoef(data.HeartRate, data.MaxCvp, data.MeanArterialPressure);
             var respSystem = CalculateRespiratoryCoef(data.IsIntubated, data.Pao2, data.Fio2);
             var serumCreatinine = CalculateCreatinineCoef(data.Creatinine);
             var bilirubin = CalculateBilirubinCoef(data.Bilirubin);
             var platelets = CalculatePlateletsCoef(data.Platelets);
 
-            var ments = respSystem + icuCoef + serumCreatinine + hr + bilirubin + dialysis + lacticAcid + iabp + va + platelets + neuState - 5.64120787235573;
+            var logit = respSystem + icuCoef + serumCreatinine + parCoef + bilirubin + dialysis + lacticAcid + iabp + va + platelets + neuState - 5.64120787235573;
 
-            var ments2 = Math.Exp(ments) / (1 + Math.Exp(ments)) * 100;
-            ments2 = Math.Round(ments2, 2, MidpointRounding.ToZero);
+            var mortalityPercent = Math.Exp(logit) / (1 + Math.Exp(logit)) * 100;
+            mortalityPercent = Math.Round(mortalityPercent, 2, MidpointRounding.ToZero);
 
-            return ments2;
+            return mortalityPercent;
         }
 
         private static List<string> Validate(CasusLogisticInputDto data)

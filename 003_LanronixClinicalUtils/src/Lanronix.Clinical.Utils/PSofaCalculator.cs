@@ -48,8 +48,8 @@ namespace Lanronix.Clinical.Utils
         static int CalculcateRespiratoryScoreWithSpO2(double spo2, double fio2)
         {
             if (spo2 <= 0) { return 0; }
-            var sPInPF2 = spo2 / (fio2 / 100);
-            return sPInPF2 switch
+            var spo2FiO2Ratio = spo2 / (fio2 / 100);
+            return spo2FiO2Ratio switch
             {
                 >= 292 => 0,
                 < 292 and >= 264 => 1,

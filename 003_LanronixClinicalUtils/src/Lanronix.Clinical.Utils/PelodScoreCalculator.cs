@@ -12,20 +12,20 @@ public static class PelodScoreCalculator
         if (data == null) throw new ArgumentNullException(nameof(data));
          _localizer  = localizer ?? throw new ArgumentNullException(nameof(localizer));
 
-        var prismResultDto = new PelodResultDto();
+        var pelodResultDto = new PelodResultDto();
 
         var validationWarnings = Validate(data);
         if (validationWarnings.Any())
         {
-            prismResultDto.Warnings.AddRange(validationWarnings);
-            return prismResultDto;
+            pelodResultDto.Warnings.AddRange(validationWarnings);
+            return pelodResultDto;
         }
 
         var pelodScore = CalcPelodScore(data);
-        prismResultDto.PelodScore = pelodScore;
-        prismResultDto.PredictedDeathRate = CalcPredictedDeathRate(pelodScore);
+        pelodResultDto.PelodScore = pelodScore;
+        pelodResultDto.PredictedDeathRate = CalcPredictedDeathRate(pelodScore);
 
-        return prismResultDto;
+        return pelodResultDto;
     }
 
     private static int CalcPelodScore(PelodInputDto model)

@@ -115,7 +115,7 @@ public static class PrismCalculator
 
     private static int CalcPtPttIndex(double Pt, double Ptt)
     {
-        var ratio = (double)Pt / Ptt;
+        var ratio = Pt / Ptt;
 
         if (ratio > 1.5)
             return 2;

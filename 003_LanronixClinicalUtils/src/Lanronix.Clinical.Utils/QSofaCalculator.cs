@@ -6,14 +6,14 @@ namespace Lanronix.Clinical.Utils
     {
         public static QSofaResultDto Calculate(QSofaInputDto input)
         {
-            int calc = 0;
-            if (input.IsGCSlessThan15) { calc++; }
-            if (input.IsRespiratoryRateGreaterOrEqualsThan22) { calc++; }
-            if (input.IsSystolicBPLessOrEqualsThan100) { calc++; }
+            int criteriaMet = 0;
+            if (input.IsGCSlessThan15) { criteriaMet++; }
+            if (input.IsRespiratoryRateGreaterOrEqualsThan22) { criteriaMet++; }
+            if (input.IsSystolicBPLessOrEqualsThan100) { criteriaMet++; }
 
             return new QSofaResultDto
             {
-                HighRisk = calc >= 2
+                HighRisk = criteriaMet >= 2
             };
         }
     }

@@ -37,9 +37,7 @@ namespace Lanronix.Clinical.Utils
 
         static int CalcRass(RassInputDto data)
         {
-            int rass = CalcSedationScale(data.SedationScale);
-
-            return rass;
+            return CalcSedationScale(data.SedationScale);
         }
     }
 }

@@ -118,15 +118,15 @@ public static class SapsCalculator
 
     private static int CalculatePao2DivFio2Score(double pao2, double fio2)
     {
-        var scalar = pao2 / fio2;
+        var ratio = pao2 / fio2;
 
-        if(scalar < 100)
+        if(ratio < 100)
             return 11;
         
-        if (scalar >= 100 && scalar < 200)
+        if (ratio >= 100 && ratio < 200)
             return 9;
 
-        if (scalar >= 200)
+        if (ratio >= 200)
             return 6;
 
         throw new ArgumentException(_localizer["InvalidValue4Parameter"]);
@@ -244,7 +244,7 @@ public static class SapsCalculator
     #region extened SAPS
 
 
-    private static double CalculateAgeScore2(int age)
+    private static double CalculateExtendedAgeScore(int age)
     {
         return age switch
         {
@@ -307,7 +307,7 @@ public static class SapsCalculator
     {
         double score = 0.0742 * sapsScore;
 
-        score += CalculateAgeScore2(data.Age);
+        score += CalculateExtendedAgeScore(data.Age);
 
         score += CalculateHospitalDepartmentScore(data.TrasferDepartment);
 
