@@ -189,7 +189,7 @@ class UserAuthCoreSvc : Contracts.IUserAuthCoreSvc
                 k => k.Id,
                 (ku, k) => new { ku, k })
             // where
-            .Where(p => p.k.Turu == 1
+            .Where(p => p.k.Turu == (int)KullaniciTuru.Grup
                 && p.ku.KullaniciKodu == id)
             // select
             .Select(s => s.k.Id)

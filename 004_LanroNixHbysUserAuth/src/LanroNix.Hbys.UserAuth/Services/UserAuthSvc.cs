@@ -52,7 +52,7 @@ internal class UserAuthSvc : IUserAuthSvc
         if (_cache.TryGetValue(key, out KullaniciYetkiDto? value))
         {
             _logger.LogInformation($"{key} read from cache.");
-            return value ?? null;
+            return value;
         }
         #endregion
 
@@ -134,7 +134,7 @@ internal class UserAuthSvc : IUserAuthSvc
         if (_cache.TryGetValue(key, out KullaniciYetkiTanimDto? value))
         {
             _logger.LogInformation($"{key} read from cache.");
-            return value ?? null;
+            return value;
         }
         #endregion
 
@@ -195,7 +195,7 @@ internal class UserAuthSvc : IUserAuthSvc
         if (_cache.TryGetValue(key, out ServisYetkiDto? value))
         {
             _logger.LogInformation($"{key} read from cache.");
-            return value ?? null;
+            return value;
         }
         #endregion
 
@@ -212,7 +212,7 @@ internal class UserAuthSvc : IUserAuthSvc
 
         foreach (int id in uyeler.Liste)
         {
-            List<ServisDto> lYetkili = await _authCore.YetkiliServisAltGetirAsync((int?)id);
+            List<ServisDto> lYetkili = await _authCore.YetkiliServisAltGetirAsync(id);
             foreach (ServisDto f in lYetkili)
             {
                 if (f.Servis.IsBool())
@@ -242,8 +242,7 @@ internal class UserAuthSvc : IUserAuthSvc
     /// <returns></returns>
     public async Task<List<BinaYetkiDto>> GetKullaniciBinaYetkileriAsync(int? userId)
     {
-        List<BinaYetkiDto> lKullaniciYetkiTanimlar = await _authCore.KullaniciBinaYetkiGetirAsync(userId);
-        return lKullaniciYetkiTanimlar;
+        return await _authCore.KullaniciBinaYetkiGetirAsync(userId);
     }
 
     /// <summary>
@@ -261,7 +260,7 @@ internal class UserAuthSvc : IUserAuthSvc
         if (_cache.TryGetValue(key, out List<AccessControlListDto>? value))
         {
             _logger.LogInformation($"{key} read from cache.");
-            return value ?? null;
+            return value;
         }
         #endregion
 
