@@ -2,6 +2,7 @@ using LanroNix.AspNetCore;
 using LanroNix.AspNetCore.Extensions;
 using LanroNix.AspNetCore.Hbys.Extensions;
 using LanroNix.AspNetCore.Hbys.Options;
+using LanroNix.Inpatient.Api.Constants;
 
 namespace LanroNix.Inpatient.Api;
 
@@ -25,7 +26,7 @@ public static class Program
         {
             builder.AddModuleConfiguration(context, options =>
             {
-                options.Code = 1001114;
+                options.Code = inpatientConstants.ModuleCode;
                 options.Name = "LanroNix inpatient Module";
                 options.Developer = "Alex Morgan";
             });

@@ -166,9 +166,9 @@ public class BatchRequestSvc : IBatchRequestSvc
                 else
                 {
                     var STOK_ISTEMDE_KRITIKTEN_FAZLA_ISTENEMEZ = _programConstantsSvc.GetAsBooleanAsync("STOK_ISTEMDE_KRITIKTEN_FAZLA_ISTENEMEZ", false).Result;
-                    var SERVIS_STOK_MAX_ASIM_KONTROLU_IPTAL = !_programConstantsSvc.GetAsBooleanAsync("SERVIS_STOK_MAX_ASIM_KONTROLU_IPTAL", false).Result;
+                    var maxAsimKontroluYap = !_programConstantsSvc.GetAsBooleanAsync("SERVIS_STOK_MAX_ASIM_KONTROLU_IPTAL", false).Result;
 
-                    if (SERVIS_STOK_MAX_ASIM_KONTROLU_IPTAL || STOK_ISTEMDE_KRITIKTEN_FAZLA_ISTENEMEZ)
+                    if (maxAsimKontroluYap || STOK_ISTEMDE_KRITIKTEN_FAZLA_ISTENEMEZ)
                     {
                         var girisCikisQ = _context.ServisStokGirisCikis.Select(g => new
                         {
@@ -188,17 +188,17 @@ public class BatchRequestSvc : IBatchRequestSvc
                             x.IlacKodu == request.ProductId)
                             .Select(st => new { st, stok = girisCikisQ.Where(x => x.StokTakipId == st.Id).Sum(s => s.Miktar - s.cikisMiktar) }).Select(x => new { x.st.MinMiktar, x.st.MaxMiktar, x.st.KritikMiktar, x.st.BirimAdeti, x.stok });
 
-                        var qq = await stokQ.FirstOrDefaultAsync();
-                        if (qq != null)
+                        var stokBilgisi = await stokQ.FirstOrDefaultAsync();
+                        if (stokBilgisi != null)
                         {
-                            if (SERVIS_STOK_MAX_ASIM_KONTROLU_IPTAL && (qq.MaxMiktar!) > 0)
+                            if (maxAsimKontroluYap && (stokBilgisi.MaxMiktar!) > 0)
                             {
-                                if (request.Quntity > (qq.MaxMiktar - qq.stok))
+                                if (request.Quntity > (stokBilgisi.MaxMiktar - stokBilgisi.stok))
                                 {
                                     result.Result = new BatchRequestProductAddResponse
                                     {
                                         Success = false,
-                                        Message = $"İstem miktarınız {qq.MaxMiktar - qq.stok} adetten fazla olamaz"
+                                        Message = $"İstem miktarınız {stokBilgisi.MaxMiktar - stokBilgisi.stok} adetten fazla olamaz"
                                     };
                                     return result;
                                 }
@@ -206,14 +206,14 @@ public class BatchRequestSvc : IBatchRequestSvc
 
                             if (STOK_ISTEMDE_KRITIKTEN_FAZLA_ISTENEMEZ)
                             {
-                                if ((qq.KritikMiktar!) > 0)
+                                if ((stokBilgisi.KritikMiktar!) > 0)
                                 {
-                                    if (request.Quntity > (qq.KritikMiktar - qq.stok))
+                                    if (request.Quntity > (stokBilgisi.KritikMiktar - stokBilgisi.stok))
                                     {
                                         result.Result = new BatchRequestProductAddResponse
                                         {
                                             Success = false,
-                                            Message = $"İstem miktarınız {qq.KritikMiktar - qq.stok} adetten fazla olamaz"
+                                            Message = $"İstem miktarınız {stokBilgisi.KritikMiktar - stokBilgisi.stok} adetten fazla olamaz"
                                         };
                                         return result;
                                     }

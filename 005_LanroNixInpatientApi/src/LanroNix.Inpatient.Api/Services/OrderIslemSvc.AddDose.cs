@@ -277,9 +277,7 @@ public partial class OrderIslemSvc : OrderBaseSvc, IOrderIslemSvc
                     (AntibiyotikTedaviOnayTuru)urunkayitayar.EhuOnayi;
             }
 
-            entry.OrderUrunBilgi.AntibiyotikUyariGun = urunkayitayar.AntibiyotikUyariGun != null
-                                                               ? (decimal)urunkayitayar.AntibiyotikUyariGun
-                                                               : null;
+            entry.OrderUrunBilgi.AntibiyotikUyariGun = urunkayitayar.AntibiyotikUyariGun;
 
             entry.OrderUrunBilgi.IstemYapilsin = entry.OrderUrunBilgi.OnayliBitis
                 ? GetIlkUygulamaKontrol((decimal)entry.OrderUrunBilgi.UrunId,
@@ -352,8 +350,8 @@ public partial class OrderIslemSvc : OrderBaseSvc, IOrderIslemSvc
                 if (entry.OrderUrunBilgi.OrderTuru == OrderType.Treatment)
                 {
                     var hizmet = _context.Tanimlamalar.Where(t =>
-                                         t.SabitKurumId == (int?)_currentUser.InstutionId &&
-                                         t.Grup == (int?)43 && t.Id == entry.OrderUrunBilgi.UrunId);
+                                         t.SabitKurumId == _currentUser.InstutionId &&
+                                         t.Grup == 43 && t.Id == entry.OrderUrunBilgi.UrunId);
 
                     if (!hizmet.Any()) {
                         result.ErrorMsg =
@@ -388,7 +386,7 @@ public partial class OrderIslemSvc : OrderBaseSvc, IOrderIslemSvc
 
         #region Order Ekle ve Guncelle
 
-        var s = new OrderInsertParam
+        var insertParam = new OrderInsertParam
         {
             ReceteId         = entry.OrderId,
             OnkayitId        = patientInfo.KayitSiraNo.GetValueOrDefault(),
@@ -399,24 +397,24 @@ public partial class OrderIslemSvc : OrderBaseSvc, IOrderIslemSvc
             ProtokolNo       = patientInfo.ProtokolNo
         };
 
-        result = s.ReceteAyrintiId > 0
-                     ? OrderSatirGuncelle(s)
-                     : OrderSatirEkle(ref s);
+        result = insertParam.ReceteAyrintiId > 0
+                     ? OrderSatirGuncelle(insertParam)
+                     : OrderSatirEkle(ref insertParam);
         
-        result.Id = s.ReceteAyrintiId;
+        result.Id = insertParam.ReceteAyrintiId;
 
         if (!string.IsNullOrEmpty(entry.OrderUrunBilgi.MorReceteSeriNo)) {
-            SetRecetebilgileri(s.ReceteAyrintiId, entry.OrderUrunBilgi.MorReceteSeriNo,
+            SetRecetebilgileri(insertParam.ReceteAyrintiId, entry.OrderUrunBilgi.MorReceteSeriNo,
                                entry.OrderUrunBilgi.MorReceteTeshis, entry.OrderUrunBilgi.MorReceteAciklama, 5);
         }
 
         if (entry.BirlikteOrderUrunBilgi != null && entry.BirlikteOrderUrunBilgi.Any()) {
-            var lastUrunId = s.ReceteAyrintiId;
+            var ilkReceteAyrintiId = insertParam.ReceteAyrintiId;
 
             foreach (var order in entry.BirlikteOrderUrunBilgi) {
-                s.OrderUrunBilgi = order;
-                s.ReceteAyrintiId = lastUrunId;
-                var birlikteResult = OrderSatirEkle(ref s);
+                insertParam.OrderUrunBilgi = order;
+                insertParam.ReceteAyrintiId = ilkReceteAyrintiId;
+                var birlikteResult = OrderSatirEkle(ref insertParam);
 
                 if (!birlikteResult.Success) {
                     result.ErrorMsg = birlikteResult.ErrorMsg;

@@ -23,8 +23,8 @@ public partial class OrderIslemSvc : OrderBaseSvc, IOrderIslemSvc
 
     /// <summary>The service with the program's settings (AntibioticUsageInformation:*); the container takes this one.</summary>
     public OrderIslemSvc(ILogger<OrderIslemSvc> logger, InpatientContext context, ICurrentUserSvc currentUser,
-        IPConstantsSvc _pConstantsSvc, IKullaniciSvc kullaniciSvc, IStoreSvc storeSvc, IConfiguration configuration)
-        : this(logger, context, currentUser, _pConstantsSvc, kullaniciSvc, storeSvc)
+        IPConstantsSvc pConstantsSvc, IKullaniciSvc kullaniciSvc, IStoreSvc storeSvc, IConfiguration configuration)
+        : this(logger, context, currentUser, pConstantsSvc, kullaniciSvc, storeSvc)
         => _configuration = configuration;
 
     /// <summary>

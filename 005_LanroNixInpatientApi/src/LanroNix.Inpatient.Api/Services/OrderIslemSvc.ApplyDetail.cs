@@ -23,7 +23,7 @@ namespace LanroNix.Inpatient.Api.Services
         {
             var data = new StatusDto<OrderApplyDetailDto>();
             var result = await (from oua in _context.OrderUygulamaAyrinti.Where(o => o.Id == id).AsQueryable().OrderBy(o => o.Id)
-                                join k in _context.Kullanicilar on (decimal?)oua.UygulayanId equals k.Id into kj
+                                join k in _context.Kullanicilar on oua.UygulayanId equals k.Id into kj
                                 from k in kj.DefaultIfEmpty()
                                 select new OrderApplyDetailDto
                                 {

@@ -47,18 +47,18 @@ namespace LanroNix.Inpatient.Api.Services
                 }
             }
 
-            var isERecete = OrderEkleyebilir(entry.VisitId);
-            if (!isERecete.Success)
+            var orderEkleyebilir = OrderEkleyebilir(entry.VisitId);
+            if (!orderEkleyebilir.Success)
             {
                 result.Result = new()
                 {
                     IsSuccess = false,
-                    Msg = isERecete.ErrorMsg
+                    Msg = orderEkleyebilir.ErrorMsg
                 };
                 return result;
             }
 
-            var xOrder = new List<UygulanacakOrderler>();
+            var uygulanacakOrderler = new List<UygulanacakOrderler>();
             var templateDetailList = TemplateDetailList(entry.TemplateId).Result.Result;
 
             var orderOrderlar = templateDetailList.Where(x => !x.SablonDetayUstId.HasValue).ToList();
@@ -76,9 +76,9 @@ namespace LanroNix.Inpatient.Api.Services
                 {
                     var birlikte = new List<OrderUrunBilgi>();
 
-                    foreach (var abc in birlikteUygulanacaklar)
+                    foreach (var birlikteUrun in birlikteUygulanacaklar)
                     {
-                        var birlitekeEkle = abc;
+                        var birlitekeEkle = birlikteUrun;
 
                         bool statusBirlikte = KonturolOrderDoz(ref birlitekeEkle, ref _errorMsg, entry.VisitId);
                         if (statusBirlikte)
@@ -87,7 +87,7 @@ namespace LanroNix.Inpatient.Api.Services
                         }
                     }
 
-                    xOrder.Add(new()
+                    uygulanacakOrderler.Add(new()
                     {
                         UrunBilgi = uygun,
                         BirlikteUrunBilgi = birlikte
@@ -98,7 +98,7 @@ namespace LanroNix.Inpatient.Api.Services
             var saatZaman = new TimeSpan(isOrder.KayitTarihi.GetValueOrDefault().Hour, isOrder.KayitTarihi.GetValueOrDefault().Minute, isOrder.KayitTarihi.GetValueOrDefault().Second);
             var yarin = DateTime.Today.Add(saatZaman);
 
-            foreach (var instance in xOrder)
+            foreach (var instance in uygulanacakOrderler)
             {
                 if (instance.UrunBilgi.OnayliBitis)
                 {
@@ -110,7 +110,7 @@ namespace LanroNix.Inpatient.Api.Services
                 }
                 instance.UrunBilgi.SonrakiGunIcinSaat = isOrder.KayitTarihi ?? DateTime.Today;
 
-                var abc = await AddDose(new()
+                await AddDose(new()
                 {
                     OrderUrunBilgi = instance.UrunBilgi,
                     OrderId = entry.OrderId,

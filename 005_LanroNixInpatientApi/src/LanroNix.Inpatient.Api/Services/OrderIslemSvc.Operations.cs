@@ -26,10 +26,10 @@ namespace LanroNix.Inpatient.Api.Services
             ILogger<OrderIslemSvc> logger,
             InpatientContext context,
             ICurrentUserSvc currentUser,
-            IPConstantsSvc _pConstantsSvc,
+            IPConstantsSvc pConstantsSvc,
             IKullaniciSvc kullaniciSvc,
             IStoreSvc storeSvc)
-           : base(logger, context, currentUser, _pConstantsSvc, kullaniciSvc, storeSvc)
+           : base(logger, context, currentUser, pConstantsSvc, kullaniciSvc, storeSvc)
         {
 
 

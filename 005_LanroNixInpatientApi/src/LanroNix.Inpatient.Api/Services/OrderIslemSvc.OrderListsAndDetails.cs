@@ -1,5 +1,5 @@
 // The order jobs whose only code was written for another data model (OrderIslemSvc.*.LeftOut.cs)
-// or nowhere (shared/notes/inpatient.md, section 1), written against the RECETE / RECETE_AYRINTI /
+// or nowhere, written against the RECETE / RECETE_AYRINTI /
 // ORDER_UYGULAMA_AYRINTI / ORDER_SABLON entities; the wrappers of OrderIslemSvc.Operations.cs call them.
 using LanroNix.Inpatient.Api.Model.Dto;
 using LanroNix.Inpatient.Api.Model.Dto.Base;

@@ -46,13 +46,13 @@ public partial class OrderIslemSvc:OrderBaseSvc, IOrderIslemSvc
         result.Result = result.Result.Concat(servisUygulamaIslemListesi);
 
         //3-LABORATUVAR - RADYOLOJİ - FTR
-        var GelirKodlari = new List<decimal>() { 5, 6, 7, 10 };
+        var gelirKoduGruplari = new List<decimal>() { 5, 6, 7, 10 };
         var hizmetKalemleri = await _context.HizmetKalemi
             .Select(hk =>
              new { hk, gkod = Math.Round((decimal)(hk.GelirKodu ?? 1) / 256) })
             .Where(hk => (
             hk.hk.TetkikIsmi.ToUpper().Contains(valueU) || hk.hk.TetkikIsmi.ToLower().Contains(valueL)
-            ) && hk.hk.Goster == null && hk.hk.GrupKodu != "PAK" && GelirKodlari.Contains(hk.gkod)
+            ) && hk.hk.Goster == null && hk.hk.GrupKodu != "PAK" && gelirKoduGruplari.Contains(hk.gkod)
             ).Select(hk => new SignageTreatmentSearchResponse { 
                 Id = hk.hk.Id,
                 Name = hk.hk.TetkikIsmi,

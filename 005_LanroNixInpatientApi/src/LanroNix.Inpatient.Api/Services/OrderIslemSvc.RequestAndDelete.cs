@@ -76,7 +76,7 @@ namespace LanroNix.Inpatient.Api.Services
             RecipeType receteTuru = RecipeType.Normal;
             string soguzZincirUrun = "";
 
-            var depotalepbyreceteTur = _pConstantsSvc.GetProgConstBool("DEPO_BAZLI_ORDER_ISTEM");
+            var depoBazliIstem = _pConstantsSvc.GetProgConstBool("DEPO_BAZLI_ORDER_ISTEM");
             var receteTuruneGoreAyriIstemOlustur = _pConstantsSvc.GetProgConstBool("RECETE_TURUNE_GORE_AYRI_ISTEM_OLUSTUR");
             var soguzZincirUrunlerineGoreAyriIstemOlustur = _pConstantsSvc.GetProgConstBool("SOGUK_ZINCIR_URUNLERINE_GORE_AYRI_ISTEM_OLUSTUR");
 
@@ -84,7 +84,7 @@ namespace LanroNix.Inpatient.Api.Services
             {
                 if (lOrderIstemIlac != null)
                 {
-                    if (oncekiDepNo == 0 || (depotalepbyreceteTur && oncekiDepNo != lOrderIstemIlac.DepoNo) ||
+                    if (oncekiDepNo == 0 || (depoBazliIstem && oncekiDepNo != lOrderIstemIlac.DepoNo) ||
                         ((receteTuruneGoreAyriIstemOlustur && receteTuru != lOrderIstemIlac.ReceteTuru) ||
                         soguzZincirUrunlerineGoreAyriIstemOlustur && soguzZincirUrun != lOrderIstemIlac.SogukZincireTabi))
                     {
@@ -98,10 +98,10 @@ namespace LanroNix.Inpatient.Api.Services
                     }
 
                     var ilacKodu = lOrderIstemIlac.IlacKodu;
-                    decimal iistemMiktar = IstemDetayOlustur(talepNo, ilacKodu, lOrderIstemIlac.DepoNo, createStockRequestInput.ServisSira,
+                    decimal istemDetayId = IstemDetayOlustur(talepNo, ilacKodu, lOrderIstemIlac.DepoNo, createStockRequestInput.ServisSira,
                         createStockRequestInput.StokKodu, lOrderIstemIlac.Adet);
 
-                    if (!(iistemMiktar == decimal.Zero))
+                    if (!(istemDetayId == decimal.Zero))
                     {
                         var receteAyrintilar = _context.ReceteAyrinti.Where(p => lOrderIstemIlac.ReceteAyrintilar.Contains(p.Id)).ToList();
 
@@ -126,7 +126,7 @@ namespace LanroNix.Inpatient.Api.Services
 
                         CreateStockRequestDto createRequestOutput = new CreateStockRequestDto();
                         createRequestOutput.Success = true;
-                        createRequestOutput.Message = "Aktif Tedavi İstemi Başarıyla Tamamlandı. İstem No(lar) :" + string.Join(",", talepnoList.Select(s => s).ToList());
+                        createRequestOutput.Message = "Aktif Tedavi İstemi Başarıyla Tamamlandı. İstem No(lar) :" + string.Join(",", talepnoList);
                         status.Result = createRequestOutput;
                     }
                 }

@@ -4,6 +4,7 @@ using LanroNix.Inpatient.Api.Model.Dto.Response.Base;
 using LanroNix.Inpatient.Api.Services.Base;
 using LanroNix.Inpatient.Api.Services.Contracts;
 using LanroNix.Inpatient.Ef.Entities;
+using LanroNix.Inpatient.Ef.Entities.Enums;
 using LanroNix.Model.Dto;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Logging;
@@ -155,9 +156,7 @@ namespace LanroNix.Inpatient.Api.Services
 
         public async Task<StatusDto<IEnumerable<SignagePlanResponse>>> SignagePlans(int visitId, bool allPlans)
         {
-            var status = new StatusDto<IEnumerable<SignagePlanResponse>>();
-            status = await GetSignagePlanAsync(visitId, allPlans);
-            return status;
+            return await GetSignagePlanAsync(visitId, allPlans);
         }
 
         public async Task<StatusDto<SignagePlanDetailResponse>> SignagePlanDetail(int signageId)
@@ -481,7 +480,7 @@ namespace LanroNix.Inpatient.Api.Services
                 }
 
                 //TabelaHizmetler
-                var tabelaHizmetlerList = await _context.TabelaHizmetler.Where(x => x.UstId == request.SignageId && x.Tur == 0).ToListAsync();
+                var tabelaHizmetlerList = await _context.TabelaHizmetler.Where(x => x.UstId == request.SignageId && x.Tur == TabelaHizmetlerTuru.Talep).ToListAsync();
                 foreach (var hizmet in tabelaHizmetlerList)
                 {
                     TabelaHizmetler yeniKayit = new ()

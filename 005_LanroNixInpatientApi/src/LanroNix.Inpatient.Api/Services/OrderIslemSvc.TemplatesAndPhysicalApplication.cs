@@ -336,22 +336,22 @@ namespace LanroNix.Inpatient.Api.Services
                 sablon.CvOrder = entry.CvOrder ? "T" : "F";
                 sablon.Kutu = entry.Kutu;
                 sablon.OrderTuru = entry.OrderTuru;
-                string subKayit = "";
+                string saatler = "";
                 entry.Saat = OrderSaatleriniHesapla(entry.Doz1 ?? 0);
-                int denetim = 0;
+                int sira = 0;
                 foreach (var item in entry.Saat)
                 {
-                    if (denetim == 0)
+                    if (sira == 0)
                     {
-                        subKayit = ";" + item;
+                        saatler = ";" + item;
                     }
                     else
                     {
-                        subKayit = subKayit + "," + item;
+                        saatler = saatler + "," + item;
                     }
-                    denetim += 1;
+                    sira += 1;
                 }
-                sablon.Saatler = subKayit;
+                sablon.Saatler = saatler;
                 sablon.SonrakiGuneAt = entry.SonrakiGunOtele;
                 sablon.TedaviZamaniGectiYap = entry.TedaviZamaniGecmis ? 1 : 0;
                 sablon.UstId = (int)entry.SablonUstId!;

@@ -104,7 +104,7 @@ namespace LanroNix.Inpatient.Api.Services
                     }
                 }
 
-                var hizmetlerQ = _context.TabelaHizmetler.Where(x => x.UstId == request.SignageId && x.Tur == 0).ToList();
+                var hizmetlerQ = _context.TabelaHizmetler.Where(x => x.UstId == request.SignageId && x.Tur == TabelaHizmetlerTuru.Talep).ToList();
 
                 foreach (var tabelaHizmetler in hizmetlerQ)
                 {

@@ -17,11 +17,11 @@ namespace LanroNix.Inpatient.Api.Services
         {
             var status = new StatusDto<IEnumerable<TreatmentListDto>>();
 
-            var GelirKodlari = new List<decimal> { 5, 6, 7, 10 };
+            var gelirKoduGruplari = new List<decimal> { 5, 6, 7, 10 };
 
             status.Result = await _context.HizmetKalemi
                                     .Select(hk => new { hk, gkod = Math.Round((decimal)((hk.GelirKodu ?? 1) / 256)) })
-                                        .Where(h => h.hk.Goster == null && h.hk.GrupKodu != "PAK" && GelirKodlari.Contains(h.gkod))
+                                        .Where(h => h.hk.Goster == null && h.hk.GrupKodu != "PAK" && gelirKoduGruplari.Contains(h.gkod))
                                     .Select(x => new TreatmentListDto
                                     {
                                         Id = x.hk.Id,

@@ -112,7 +112,7 @@ namespace LanroNix.Inpatient.Api.Services
                 appointListQ.Add(findAppointments);
             }
 
-            return await Task.FromResult(appointListQ);
+            return appointListQ;
         }
     }
 }

@@ -196,8 +196,8 @@ namespace LanroNix.Inpatient.Api.Services
                 UrunId = sat.Id,
                 UrunUyarilari = sat.UrunUyarilari,
                 Uyusturucu = sat.Uyusturucu,
-                TpnAmbalajMiktari = (float?)sat.TpnAmbalajMiktari,
-                SatisFiyati = (float?)sat.SatisFiyati,
+                TpnAmbalajMiktari = sat.TpnAmbalajMiktari,
+                SatisFiyati = sat.SatisFiyati,
                 EnyakinMiat = sat.Enyakinmiat
             }).OrderBy(o => o.DepoAd).ThenBy(o => o.UrunAd).ToListAsync();
             status.Result = data;
@@ -293,8 +293,8 @@ namespace LanroNix.Inpatient.Api.Services
                     UrunId = sat.Id,
                     UrunUyarilari = sat.UrunUyarilari,
                     Uyusturucu = sat.Uyusturucu,
-                    TpnAmbalajMiktari = (float?)sat.TpnAmbalajMiktari,
-                    SatisFiyati = (float?)sat.SatisFiyati,
+                    TpnAmbalajMiktari = sat.TpnAmbalajMiktari,
+                    SatisFiyati = sat.SatisFiyati,
                     EnyakinMiat = sat.Enyakinmiat
                 }).OrderBy(o => o.DepoAd).ToListAsync();
 

@@ -1,4 +1,5 @@
 using LanroNix.AspNetCore.Hbys.Services.Contracts;
+using LanroNix.Inpatient.Api.Constants;
 using LanroNix.Inpatient.Api.Extensions;
 using LanroNix.Inpatient.Api.Services.Contracts;
 using LanroNix.Inpatient.Ef;
@@ -22,7 +23,7 @@ public abstract class KullaniciBaseSvc : Disposable
         _context = context;
         _currentUser = currentUser;
         _pConstantsSvc = pConstantsSvc;
-        _context.PostgreDbSetSession(_currentUser.Sid, 1001114, _currentUser.Username,
+        _context.PostgreDbSetSession(_currentUser.Sid, inpatientConstants.ModuleCode, _currentUser.Username,
             _currentUser.InstutionId);
     }
 
@@ -47,9 +48,9 @@ public abstract class KullaniciBaseSvc : Disposable
 
         var lUyelikler = KullaniciUyelikleriGetir();
 
-        var lx = _context.KullaniciYetkiTanimlari.Where(p => lUyelikler.Contains(p.Id));
+        var yetkiTanimlari = _context.KullaniciYetkiTanimlari.Where(p => lUyelikler.Contains(p.Id));
 
-        var yetkiList = lx.Select(s => new { s.OrderYetki }).ToList();
+        var yetkiList = yetkiTanimlari.Select(s => new { s.OrderYetki }).ToList();
         foreach (var item in yetkiList)
         {
             list.AddList(((decimal?)item.OrderYetki).GetEnumSet<IslemYetkiTuru>());

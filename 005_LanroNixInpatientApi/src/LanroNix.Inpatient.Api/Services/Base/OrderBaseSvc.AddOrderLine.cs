@@ -25,7 +25,7 @@ public abstract partial class OrderBaseSvc : Disposable
         if (orderAyrintiSirano > 0)
             sorgu = sorgu.Where(p => p.Id == orderAyrintiSirano);
 
-        foreach (dp<PharmacyRequestStatus?, int?, OrderType?> order in sorgu.Select(p => new dp<PharmacyRequestStatus?, int?, OrderType?>(p.IstemYapildi, p.Uygulandi, p.OrderTuru)).ToList())
+        foreach (ReceteAyrintiIslemDurumu<PharmacyRequestStatus?, int?, OrderType?> order in sorgu.Select(p => new ReceteAyrintiIslemDurumu<PharmacyRequestStatus?, int?, OrderType?>(p.IstemYapildi, p.Uygulandi, p.OrderTuru)).ToList())
         {
             if (OrderIlacTuruKumesi.Contains(order.OrderTuru))
             {
@@ -115,11 +115,11 @@ public abstract partial class OrderBaseSvc : Disposable
 
             if (orderReg != null)
             {
-                DateTime aKayitTarihi = DateTime.Today.Date.AddDays(-1).Date;
+                DateTime dun = DateTime.Today.Date.AddDays(-1).Date;
 
-                var _date_now = orderReg.KayitTarihi.Value;
+                var receteKayitTarihi = orderReg.KayitTarihi.Value;
 
-                if (_date_now.Date < aKayitTarihi)
+                if (receteKayitTarihi.Date < dun)
                 {
                     return new OrderBaseResponseDto
                     {
@@ -144,10 +144,10 @@ public abstract partial class OrderBaseSvc : Disposable
             Success = true
         };
 
-        var Order_No = 0;
-        var Param_Id = 0;
+        var istemNo = 0;
+        var receteAyrintiId = 0;
         if (param.OrderUrunBilgi.OnayliBitis)
-            Order_No = GetIstemNoIslem(param.OnkayitId, param.UrunId);
+            istemNo = GetIstemNoIslem(param.OnkayitId, param.UrunId);
         float doz = param.OrderUrunBilgi.Doz2.GetValueOrDefault() / (param.OrderUrunBilgi != null && param.OrderUrunBilgi.BirimAdeti != 0 ? param.OrderUrunBilgi.BirimAdeti : 1) * 20;
         if (RecipeType.Morphine == param.OrderUrunBilgi.ReceteTuru)
             return new OrderBaseResponseDto
@@ -156,8 +156,8 @@ public abstract partial class OrderBaseSvc : Disposable
                 ErrorMsg = "Bu Ürün İçin Mor Reçete Girilmeli."
             };
 
-        Param_Id = Create2IstemNoReceteAyrinti(param.ReceteId, param.OrderUrunBilgi, doz, Order_No, param.ReceteAyrintiId, false, param.UstReceteAyrintiNo);
-        param.ReceteAyrintiId = Param_Id;
+        receteAyrintiId = Create2IstemNoReceteAyrinti(param.ReceteId, param.OrderUrunBilgi, doz, istemNo, param.ReceteAyrintiId, false, param.UstReceteAyrintiNo);
+        param.ReceteAyrintiId = receteAyrintiId;
 
         var zamanAraligi = 0;
         if (param.OrderUrunBilgi.DozZamanAraligi > 0)
@@ -165,8 +165,8 @@ public abstract partial class OrderBaseSvc : Disposable
             zamanAraligi = param.OrderUrunBilgi.DozZamanTur == 1 ? (60 * param.OrderUrunBilgi.DozZamanAraligi.Value) : param.OrderUrunBilgi.DozZamanAraligi.Value;
         }
 
-        OrderUygulamaAyrintilariEkle(ref param, Param_Id, zamanAraligi);
-        param.ReceteAyrintiId = Param_Id;
+        OrderUygulamaAyrintilariEkle(ref param, receteAyrintiId, zamanAraligi);
+        param.ReceteAyrintiId = receteAyrintiId;
 
         DtoEhuKontrol ehuKontrol = new()
         {
@@ -178,7 +178,7 @@ public abstract partial class OrderBaseSvc : Disposable
             ProfilaksiUygulanabilir = param.OrderUrunBilgi.ProfilaksiUygulanabilir,
             ReceteAyrintiId = param.ReceteAyrintiId,
             OnkayitSiraNo = param.OnkayitId,
-            ProtokolNo = param.ProtokolNo != null ? (decimal?)param.ProtokolNo : null,
+            ProtokolNo = param.ProtokolNo,
             UrunAdi = param.OrderUrunBilgi.UrunAdi,
             SonAyrintiNo = param.SonAyrintiNo,
             AntibiyotikTedaviTuru = param.OrderUrunBilgi.AntibiyotikTedaviTuru ?? 0

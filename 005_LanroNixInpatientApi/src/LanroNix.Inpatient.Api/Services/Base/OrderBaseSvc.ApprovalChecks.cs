@@ -41,7 +41,7 @@ namespace LanroNix.Inpatient.Api.Services.Base
 
         internal bool OnayliUrunGeriIadeEdilebilirmi(OrderUygulamaBilgisi uygulamaBilgisi)
         {
-            var sayi = _context.ReceteAyrinti.Join(_context.Recete, ra => ra.ReceteNo, r => r.Id,
+            var uygulanmisVar = _context.ReceteAyrinti.Join(_context.Recete, ra => ra.ReceteNo, r => r.Id,
                                 (ra, r) => new { ra, r })
                                 .Where(
                                     x => (x.ra.Uygulandi ?? 0) > 0 &&
@@ -51,7 +51,7 @@ namespace LanroNix.Inpatient.Api.Services.Base
                                 )
                                 .Select(q => new { rId = q.r.Id, raId = q.ra.Id }).Any();
 
-            return !sayi;
+            return !uygulanmisVar;
         }
 
         internal bool OnayliUrunBittiOlarakIsaretlenebilirmi(OrderUygulamaBilgisi uygulamaBilgisi)

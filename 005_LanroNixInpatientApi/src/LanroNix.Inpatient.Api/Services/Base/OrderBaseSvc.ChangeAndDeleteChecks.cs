@@ -210,7 +210,7 @@ namespace LanroNix.Inpatient.Api.Services.Base
             var lOrderUygulamaIdListe = _context.OrderUygulamaAyrinti.Where(q => q.OrderHizmetId == receteAyrintiId).Select(o => o.Id).ToList();
             if (lRecete != null)
             {
-                if ((lRecete.AntibiyotikTedaviTuru ?? 0) == 1)
+                if ((lRecete.AntibiyotikTedaviTuru ?? 0) == (int)AntibiyotikTedaviTuru.Tedavi)
                 {
                     if (_context.EhuOnayTakip.Any(x => lOrderUygulamaIdListe.Contains(x.OrderUygulamaAyrintiId ?? 0)))
                     {

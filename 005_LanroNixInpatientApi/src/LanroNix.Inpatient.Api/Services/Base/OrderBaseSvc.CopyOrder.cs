@@ -52,7 +52,7 @@ namespace LanroNix.Inpatient.Api.Services.Base
                 if (!giris.Date.HasValue)
                 {
                     var sonTarih = _context.Recete
-                        .Where(p => (int?)p.Turu == (int?)ReceteOrder.Order
+                        .Where(p => p.Turu == ReceteOrder.Order
                             && p.YatPol == lOnkayit.YatPol
                             && p.ProtokolNo == lOnkayit.ProtokolNo
                             && p.KayitSiraNo == (int?)lOnkayitSirano)

@@ -76,13 +76,13 @@ public abstract partial class OrderBaseSvc : Disposable
 
     }
 
-    internal void EhuOtomatikOnay(AntibiyotikTedaviTuru att, OrderStatus od, decimal receteayrintisirano)
+    internal void EhuOtomatikOnay(AntibiyotikTedaviTuru tedaviTuru, OrderStatus durum, decimal receteayrintisirano)
     {
         var lOrderHizmet = _context.ReceteAyrinti.FirstOrDefault(x => x.Id == receteayrintisirano);
         if (lOrderHizmet != null)
         {
-            lOrderHizmet.AntibiyotikTedaviTuru = att.GetHashCode();
-            lOrderHizmet.Durumu = od;
+            lOrderHizmet.AntibiyotikTedaviTuru = tedaviTuru.GetHashCode();
+            lOrderHizmet.Durumu = durum;
             _context.SaveChanges();
         }
     }

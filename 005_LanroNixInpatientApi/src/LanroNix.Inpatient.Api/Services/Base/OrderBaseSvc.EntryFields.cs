@@ -108,17 +108,17 @@ namespace LanroNix.Inpatient.Api.Services.Base
         {
             string kod = ((int)tur).ToString();
 
-            var sqlAnestezi = _context.Tanimlamalar.Where(x => x.Grup == 43 && x.Kod == kod)
+            var mevcutTanim = _context.Tanimlamalar.Where(x => x.Grup == 43 && x.Kod == kod)
                 .Select(s => new
                 {
                     s.Id
                 }).FirstOrDefault();
 
-            if (sqlAnestezi != null)
-                return sqlAnestezi.Id;
+            if (mevcutTanim != null)
+                return mevcutTanim.Id;
 
 
-            LanroNix.Inpatient.Ef.Entities.Tanimlamalar anestezi = new LanroNix.Inpatient.Ef.Entities.Tanimlamalar()
+            LanroNix.Inpatient.Ef.Entities.Tanimlamalar yeniTanim = new LanroNix.Inpatient.Ef.Entities.Tanimlamalar()
             {
                 Grup = 43,
                 Kod = kod,
@@ -126,10 +126,10 @@ namespace LanroNix.Inpatient.Api.Services.Base
                 SabitKurumId = _currentUser.InstutionId,
             };
 
-            _context.Tanimlamalar.Add(anestezi);
+            _context.Tanimlamalar.Add(yeniTanim);
             _context.SaveChanges();
 
-            return anestezi.Id;
+            return yeniTanim.Id;
         }
         internal async void KonsulteEkle(int onkayitId, int orderUygulamaId, string urunAdi)
         {

@@ -21,7 +21,7 @@ public abstract partial class OrderBaseSvc : Disposable
     internal OrderBaseResponseDto OrderHareketKaydetOnkayit(OhKaydetOnkayitGiris giris)
     {
         var response = new OrderBaseResponseDto();
-        var ahread = _context.Recete.Join
+        var bekleyenUygulamaIdleri = _context.Recete.Join
             (_context.OrderUygulamaAyrinti,
                 r => r.Id,
                 a => a.ReceteNo,
@@ -31,7 +31,7 @@ public abstract partial class OrderBaseSvc : Disposable
                       && p.a.Durumu == OrderStatus.WaitingApplication).Select
             (p => p.a.Id).ToList();
 
-        foreach (var order in ahread)
+        foreach (var order in bekleyenUygulamaIdleri)
         {
             var ret
                 = OrderHareketKaydet

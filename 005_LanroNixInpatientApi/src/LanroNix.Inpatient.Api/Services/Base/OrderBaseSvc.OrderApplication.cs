@@ -1,4 +1,4 @@
-// Helpers that the order code calls and that were written nowhere (shared/notes/inpatient.md, section 2), written from
+// Helpers that the order code calls and that were written nowhere, written from
 // their callers, their names and the entities they touch.
 using LanroNix.Inpatient.Api.Model.Dto;
 using LanroNix.Inpatient.Api.Model.Dto.Base;
@@ -17,26 +17,26 @@ public abstract partial class OrderBaseSvc : Disposable
     /// </summary>
     internal int ReceteOtoKayit(int onkayitSirano)
     {
-        var ok = _context.Onkayit.Where(x => x.Id == onkayitSirano)
+        var onkayit = _context.Onkayit.Where(x => x.Id == onkayitSirano)
             .Select(s => new { s.YatPol, s.PolSerAlt, s.YProtokolNo, s.ProtokolNo, s.KimlikId, s.Doktor, s.PolSer })
             .FirstOrDefault();
-        if (ok == null)
+        if (onkayit == null)
             return 0;
 
         var recete = new Recete
         {
             ReceteTuruId = 0,
             ReceteTuruAltId = 0,
-            YatPol = ok.YatPol,
-            ProtokolNo = ok.YatPol == "Y" ? ok.YProtokolNo : ok.ProtokolNo,
-            KimlikId = ok.KimlikId,
+            YatPol = onkayit.YatPol,
+            ProtokolNo = onkayit.YatPol == "Y" ? onkayit.YProtokolNo : onkayit.ProtokolNo,
+            KimlikId = onkayit.KimlikId,
             KayitSiraNo = onkayitSirano,
             IstemYapanId = _currentUser.UserId,
             Turu = ReceteOrder.OrderRegistration,
             IlacMalzeme = IlacMalzeme.Order,
-            DoktorId = ok.Doktor,
-            ServisId = ok.PolSer,
-            ServisAltId = ok.PolSerAlt,
+            DoktorId = onkayit.Doktor,
+            ServisId = onkayit.PolSer,
+            ServisAltId = onkayit.PolSerAlt,
             KayitTarihi = DateTime.Now
         };
         _context.Recete.Add(recete);

@@ -72,7 +72,7 @@ namespace LanroNix.Inpatient.Api.Services.Base
         {
             var stokTakipId = 0;
 
-            if (receteAyrintiSirano != (decimal)0)
+            if (receteAyrintiSirano != 0)
             {
                 stokTakipId = _context.ServisStokGirisCikis
                     .Where(p => p.DevirGirisCikis == "G" && p.OrderAyrintiNo == receteAyrintiSirano)
@@ -80,7 +80,7 @@ namespace LanroNix.Inpatient.Api.Services.Base
                     .FirstOrDefault()
                     ?? 0;
             }
-            if (stokTakipId == 0 && orderUygulamaAyrintiSirano != (decimal)0)
+            if (stokTakipId == 0 && orderUygulamaAyrintiSirano != 0)
             {
                 stokTakipId = _context.ServisStokGirisCikis
                     .Where(p => p.DevirGirisCikis == "G" && p.OrderUygulamaNo == orderUygulamaAyrintiSirano)
@@ -219,9 +219,7 @@ namespace LanroNix.Inpatient.Api.Services.Base
                      recete_no => {giris.ReceteNo})")
                 .AsNoTracking()
                 .ToListAsync();
-            var response = await query;
-
-            return response;
+            return await query;
         }
 
         internal int IstemOlustur(int stokKodu, bool aAcil)
@@ -232,7 +230,7 @@ namespace LanroNix.Inpatient.Api.Services.Base
             {
                 servisId = lkpservis.StokAdi ?? 0;
             }
-            var aTopluIstemAyrinti = new Ef.Entities.TopluIstem
+            var aTopluIstem = new Ef.Entities.TopluIstem
             {
                 IstemTarihi = DateTime.Now,
                 IstemYapan = _currentUser.UserId,
@@ -245,9 +243,9 @@ namespace LanroNix.Inpatient.Api.Services.Base
                 IstemTuru = PharmacyRequestType.Malzeme,
                 Acil = aAcil ? "T" : "F"
             };
-            _context.TopluIstem.Add(aTopluIstemAyrinti);
+            _context.TopluIstem.Add(aTopluIstem);
             _context.SaveChanges();
-            return aTopluIstemAyrinti.Id;
+            return aTopluIstem.Id;
         }
 
         internal decimal IstemDetayOlustur(int istemNo, int ilacKodu, int depoNo, int servis, int stokKodu, float adet)

@@ -29,10 +29,10 @@ public abstract partial class OrderBaseSvc : Disposable
         etkenMaddeKodu = etkenMaddeKodu.ToUpper();
         if (RaporNumarasiZorunlu(barkodNo))
         {
-            var etkein = _context.Atc.Where(x => x.BarkodNo == barkodNo).Select(x => x.EtkinMaddeKodu)
+            var etkinMaddeKodu = _context.Atc.Where(x => x.BarkodNo == barkodNo).Select(x => x.EtkinMaddeKodu)
                 .FirstOrDefault() ?? etkenMaddeKodu;
-            return RaporTakipBilgisiMevcut(kimlikNo, etkein, islemeTarihi) ||
-                   RaporTakipBilgisiMevcut(kimlikNo, etkein, islemeTarihi);
+            return RaporTakipBilgisiMevcut(kimlikNo, etkinMaddeKodu, islemeTarihi) ||
+                   RaporTakipBilgisiMevcut(kimlikNo, etkinMaddeKodu, islemeTarihi);
         }
 
         return true;
@@ -53,7 +53,7 @@ public abstract partial class OrderBaseSvc : Disposable
             return false;
         }
 
-        if (new[] { 257, 259, 260 }.Contains(stokHareketi.GelirKodu ?? 0))
+        if (InpatientUtil.GelirKodlariIlacGrubu.Contains(stokHareketi.GelirKodu ?? 0))
         {
             var onk = _context.Onkayit.FirstOrDefault(x => x.Id == onkayitSiraNo);
 

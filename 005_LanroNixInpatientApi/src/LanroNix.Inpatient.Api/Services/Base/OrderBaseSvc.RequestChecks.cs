@@ -1,4 +1,5 @@
 using LanroNix.AspNetCore.Hbys.Services.Contracts;
+using LanroNix.Inpatient.Api.Constants;
 using LanroNix.Inpatient.Api.Model.Dto;
 using LanroNix.Inpatient.Api.Model.Dto.Base;
 using LanroNix.Inpatient.Api.Services.Contracts;
@@ -28,17 +29,17 @@ namespace LanroNix.Inpatient.Api.Services.Base
             ILogger<OrderIslemSvc> logger,
             InpatientContext context,
             ICurrentUserSvc currentUser,
-            IPConstantsSvc _pConstantsSvc,
+            IPConstantsSvc pConstantsSvc,
             IKullaniciSvc kullaniciSvc,
             IStoreSvc storeSvc)
         {
             this._logger = logger;
             this._context = context;
             this._currentUser = currentUser;
-            this._pConstantsSvc = _pConstantsSvc;
+            this._pConstantsSvc = pConstantsSvc;
             this._kullaniciSvc = kullaniciSvc;
             this._storeSvc = storeSvc;
-            _context.PostgreDbSetSession(_currentUser.Sid, 1001114, _currentUser.Username, _currentUser.InstutionId);
+            _context.PostgreDbSetSession(_currentUser.Sid, inpatientConstants.ModuleCode, _currentUser.Username, _currentUser.InstutionId);
         }
 
         #region Tanimlamalar

@@ -42,7 +42,7 @@ namespace LanroNix.Inpatient.Api.Services.Base
         {
             recetelerSql = _context.Recete.Select(p => p);
             List<OrderStatus> lDurumlar = new() { OrderStatus.DoctorEntered, OrderStatus.AssignedProtocol };
-            receteAyrintilarSql = _context.ReceteAyrinti.Where(p => (p.IstemYapildi ?? PharmacyRequestStatus.NotProcessed) == PharmacyRequestStatus.NotProcessed && OrderIlacTuruKumesi.Contains(p.OrderTuru) && p.Turu == 2 && (p.StoktanUygulanacak == null || p.StoktanUygulanacak == "F") && lDurumlar.Contains(p.Durumu ?? OrderStatus.DoctorEntered)).Select(s => s);
+            receteAyrintilarSql = _context.ReceteAyrinti.Where(p => (p.IstemYapildi ?? PharmacyRequestStatus.NotProcessed) == PharmacyRequestStatus.NotProcessed && OrderIlacTuruKumesi.Contains(p.OrderTuru) && p.Turu == (int)ReceteOrder.ACTIVE_ORDER && (p.StoktanUygulanacak == null || p.StoktanUygulanacak == "F") && lDurumlar.Contains(p.Durumu ?? OrderStatus.DoctorEntered)).Select(s => s);
             onkayitlarSql = _context.Onkayit.Select(p => p);
 
             recetelerSql = recetelerSql.Where(p => p.Id == giris.ReceteNo);
@@ -63,12 +63,12 @@ namespace LanroNix.Inpatient.Api.Services.Base
 
         internal OrderBaseResponseDto OrderEkleyebilir(decimal onkayitid)
         {
-            var ok = _context.Onkayit.Where(x =>
+            var onkayit = _context.Onkayit.Where(x =>
                 x.Id == onkayitid).Select(s => new
                     { yprotokolNo = s.YProtokolNo, yatPol = s.YatPol, s.DosyaKilitli, s.CikisDurumu, s.CikisTarihi })
                 .FirstOrDefault();
 
-            if (ok == null)
+            if (onkayit == null)
                 return new OrderBaseResponseDto()
                 {
                     Success = false,
@@ -83,10 +83,10 @@ namespace LanroNix.Inpatient.Api.Services.Base
                 };
 
             var fark = true;
-            if (ok.yatPol == "Y")
+            if (onkayit.yatPol == "Y")
             {
                 var yatisPOl = _context.YatisPoliklinik.Where(x =>
-                    x.ProtokolNo == ok.yprotokolNo && x.YatPol == ok.yatPol).Select(s => new { s.FaturaAcmaTarihi }).FirstOrDefault();
+                    x.ProtokolNo == onkayit.yprotokolNo && x.YatPol == onkayit.yatPol).Select(s => new { s.FaturaAcmaTarihi }).FirstOrDefault();
 
                 if (yatisPOl != null)
                 {
@@ -98,11 +98,11 @@ namespace LanroNix.Inpatient.Api.Services.Base
 
             if (fark)
             {
-                if (ok.yatPol == "Y")
+                if (onkayit.yatPol == "Y")
                 {
-                    if (ok.DosyaKilitli == 1)
+                    if (onkayit.DosyaKilitli == 1)
                     {
-                        if (ok.CikisDurumu != null)
+                        if (onkayit.CikisDurumu != null)
                             return new OrderBaseResponseDto()
                             {
                                 Success = false,
@@ -111,7 +111,7 @@ namespace LanroNix.Inpatient.Api.Services.Base
                     }
                 }
 
-                if (ok.DosyaKilitli == 1)
+                if (onkayit.DosyaKilitli == 1)
                 {
                     return new OrderBaseResponseDto()
                     {
@@ -120,9 +120,9 @@ namespace LanroNix.Inpatient.Api.Services.Base
                     };
                 }
 
-                if (ok.yatPol == "Y")
+                if (onkayit.yatPol == "Y")
                 {
-                    if (ok.CikisTarihi != null)
+                    if (onkayit.CikisTarihi != null)
                         return new OrderBaseResponseDto()
                         {
                             Success = false,

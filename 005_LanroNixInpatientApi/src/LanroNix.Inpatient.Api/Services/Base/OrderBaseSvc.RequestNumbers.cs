@@ -197,7 +197,7 @@ namespace LanroNix.Inpatient.Api.Services.Base
             foreach (var orderUygulamaSaat in orderUygulamaSaatleriNew)
             {
                 var orderDurumSatirEk = OrderStatus.OPEN;
-                var siradakiModulus = 0;
+                var gunEkle = 0;
 
                 TimeSpan istenenSaatLocal;
                 if (adimlama > 0)
@@ -213,7 +213,7 @@ namespace LanroNix.Inpatient.Api.Services.Base
                         istenenSaatLocal = TimeSpan.Parse(orderUygulamaSaat.Saat);
                         if (sonrakiGunSaati.CompareTo(istenenSaatLocal) > 0)
                         {
-                            siradakiModulus = 1;
+                            gunEkle = 1;
                         }
                         else if (param.OrderUrunBilgi.TedaviZamaniGecmis)
                         {
@@ -237,7 +237,7 @@ namespace LanroNix.Inpatient.Api.Services.Base
                 adimlama++;
                 Create2OrderSatirEkle(param.ReceteAyrintiId /*OrderAyrintiNo*/,
                     istenenSaatLocal, orderDurumSatirEk, param.ReceteId /*OrderKodu*/,
-                    siradakiModulus /*sonraki*/,
+                    gunEkle /*sonraki*/,
                     ref enKucukSaatId);
             }
 

@@ -75,11 +75,11 @@ namespace LanroNix.Inpatient.Api.Services.Base
                     }
                 }
 
-                var yaziKod = (from s in _context.Onkayit
+                var onkayitDoktoru = (from s in _context.Onkayit
                                where s.Id == onkayitSiraNo
                                select new { s.Doktor }).FirstOrDefault()?.Doktor ?? 0;
 
-                drDoktorSiraNo = yaziKod;
+                drDoktorSiraNo = onkayitDoktoru;
                 girisSiraNo = GirisSiraNo(stokTakipSirano, 0, 0, DateTime.MinValue);
                 
 
@@ -111,7 +111,7 @@ namespace LanroNix.Inpatient.Api.Services.Base
         public MuadilDto GetMuadilBilgisi(decimal urunSiraNo, DateTime tarih, decimal girisSiraNo, YuklenenHizmetTuru yuklenenHizmetTuru)
         {
             MuadilDto? muadilDto;
-            if (girisSiraNo != 0 && _context.EczUrunKayit.Any(euk => euk.GelirKodu == 258 && euk.Id == urunSiraNo))
+            if (girisSiraNo != 0 && _context.EczUrunKayit.Any(euk => euk.GelirKodu == (int)GelirKodlari.TibbiSarf && euk.Id == urunSiraNo))
             {
                 muadilDto = GiriseGoreMuadil(girisSiraNo) ?? TariheGoreMuadil(urunSiraNo, tarih, yuklenenHizmetTuru);
                 if (muadilDto != null)

@@ -218,7 +218,7 @@ namespace LanroNix.Inpatient.Api.Services.Base
                     var lUrunSirano = giris.UrunSirano;
                     var lStokTakip =
                         (from stokTakip in _context.StokTakip
-                         where stokTakip.Id == (int?)lEleman.StokTakipSirano
+                         where stokTakip.Id == lEleman.StokTakipSirano
                          select new { stokTakip.StokAltKodu, stokTakip.IlacKodu })
                         .FirstOrDefault();
 
@@ -257,8 +257,8 @@ namespace LanroNix.Inpatient.Api.Services.Base
                     };
 
                     dKarekodUrunCikisNo = hk.UrunCikisNo ?? 0;
-                    int iStokTakipSirano = lEleman.IlacKodu ?? 0;
-                    dYuklenenAlisFiyati = (decimal)iStokTakipSirano;
+                    int ilacKodu = lEleman.IlacKodu ?? 0;
+                    dYuklenenAlisFiyati = (decimal)ilacKodu;
                     if (hk.OrderUygulamaNo == 0)
                     {
                         if (giris.OrderUygulamaAyrintiSirano > 0)
@@ -355,7 +355,7 @@ namespace LanroNix.Inpatient.Api.Services.Base
                 ouAyrinti.YuklenenSiraNo = 1;
                 _context.SaveChanges();
 
-                var lReceteAyrinti = _context.ReceteAyrinti.FirstOrDefault(p => p.Id == (int?)ouAyrinti.OrderHizmetId);
+                var lReceteAyrinti = _context.ReceteAyrinti.FirstOrDefault(p => p.Id == ouAyrinti.OrderHizmetId);
 
                 if (lReceteAyrinti != null)
                 {

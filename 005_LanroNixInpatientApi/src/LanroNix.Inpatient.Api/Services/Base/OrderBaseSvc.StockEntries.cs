@@ -1,4 +1,4 @@
-// Helpers that the order code calls and that were written nowhere (they threw in OrderBaseSvc.Pending.cs), written from
+// Helpers that the order code calls and that were written nowhere, written from
 // their callers and names against the service stock entities: a SERVIS_STOK_GIRIS_CIKIS entry ("G") holds an amount of
 // a STOK_TAKIP item in a service stock, reserved for an order line when ORDER_AYRINTI_NO is set; each exit ("C") names
 // its entry in GIRIS_DETAY_NO, so an entry's stock is its amount minus its exits (as StoreBaseSvc computes it). An entry

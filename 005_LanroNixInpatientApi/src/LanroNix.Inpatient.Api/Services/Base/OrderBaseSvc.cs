@@ -133,13 +133,13 @@ namespace LanroNix.Inpatient.Api.Services.Base
                         foreach (var expSaat in lSiraliSaatler)
                         {
 
-                            int lvalku = 0;
+                            int gunEkle = 0;
                             var durum = OrderStatus.beklemede;
                             var aExpSaat = TimeSpan.Parse(expSaat.Saat);
                             if (lSaat.CompareTo(aExpSaat) >
                                 0)
                             {
-                                lvalku = 1;
+                                gunEkle = 1;
                             }
                             else if (orderUrunBilgi.TedaviZamaniGecmis)
                             {
@@ -152,7 +152,7 @@ namespace LanroNix.Inpatient.Api.Services.Base
                                 }
                             }
                             Create2OrderSatirEkle(param.ReceteAyrintiId, aExpSaat, durum,
-                                param.ReceteId, lvalku, ref aSonAyrintiNo);
+                                param.ReceteId, gunEkle, ref aSonAyrintiNo);
                         }
                         
                     }
@@ -296,7 +296,7 @@ namespace LanroNix.Inpatient.Api.Services.Base
                             {
                                 if (EhuOnayiVerebilir((decimal) aEhuKontrol.OnkayitSiraNo.GetValueOrDefault()))
                                 {
-                                    var aOnkayitSiraNo =Convert.ToInt32(aEhuKontrol.OnkayitSiraNo.GetValueOrDefault());
+                                    var aOnkayitSiraNo =aEhuKontrol.OnkayitSiraNo.GetValueOrDefault();
                                     var aPrescriptionDetailId =
                                         Convert.ToInt32(aEhuKontrol.ReceteAyrintiId);
                                    

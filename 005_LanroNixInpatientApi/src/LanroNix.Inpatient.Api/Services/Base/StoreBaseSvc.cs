@@ -1,4 +1,5 @@
 using LanroNix.AspNetCore.Hbys.Services.Contracts;
+using LanroNix.Inpatient.Api.Constants;
 using LanroNix.Inpatient.Api.Model.Dto.Stock;
 using LanroNix.Inpatient.Api.Services.Contracts;
 using LanroNix.Inpatient.Ef;
@@ -28,7 +29,7 @@ public abstract class StoreBaseSvc : Disposable
         _context = context;
         _currentUser = currentUser;
         _pConstantsSvc = pConstantsSvc;
-        _context.PostgreDbSetSession(_currentUser.Sid, 1001114, _currentUser.Username,
+        _context.PostgreDbSetSession(_currentUser.Sid, inpatientConstants.ModuleCode, _currentUser.Username,
             _currentUser.InstutionId);
     }
 

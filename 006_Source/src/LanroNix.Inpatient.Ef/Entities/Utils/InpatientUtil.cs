@@ -92,7 +92,7 @@ public static class InpatientUtil
 
     public static string? TabelaIslemTuruString(this TabelaIslemTuru aTur, int aDeger)
     {
-        string videService = "";
+        string secimMetni = "";
         int count = 0;
         switch (aTur)
         {
@@ -107,13 +107,13 @@ public static class InpatientUtil
                                  .Select(s => s.Value).ToList())
                     {
                         if (count == 0)
-                            videService = strData;
+                            secimMetni = strData;
                         else
-                            videService += " , " + strData;
+                            secimMetni += " , " + strData;
                         count++;
                     }
 
-                    return videService;
+                    return secimMetni;
                 }
             case TabelaIslemTuru.Act:
                 valuePair = OrderTabelaActRepo.FirstOrDefault(x => x.Key == aDeger);
@@ -127,13 +127,13 @@ public static class InpatientUtil
                                  .ToList())
                     {
                         if (count == 0)
-                            videService = strData;
+                            secimMetni = strData;
                         else
-                            videService += " , " + strData;
+                            secimMetni += " , " + strData;
                         count++;
                     }
 
-                    return videService;
+                    return secimMetni;
                 }
             case TabelaIslemTuru.Mayi:
                 {
@@ -144,13 +144,13 @@ public static class InpatientUtil
                                  .ToList())
                     {
                         if (count == 0)
-                            videService = strData;
+                            secimMetni = strData;
                         else
-                            videService += " , " + strData;
+                            secimMetni += " , " + strData;
                         count++;
                     }
 
-                    return videService;
+                    return secimMetni;
                 }
             case TabelaIslemTuru.Mobilizasyon:
                 valuePair = OrderTabelaMobilizasyonRepo.FirstOrDefault(x => x.Key == aDeger);
@@ -170,13 +170,13 @@ public static class InpatientUtil
                                  .ToList())
                     {
                         if (count == 0)
-                            videService = strData;
+                            secimMetni = strData;
                         else
-                            videService += " , " + strData;
+                            secimMetni += " , " + strData;
                         count++;
                     }
 
-                    return videService;
+                    return secimMetni;
                 }
             case TabelaIslemTuru.KanSekeri:
                 {
@@ -187,13 +187,13 @@ public static class InpatientUtil
                                  .ToList())
                     {
                         if (count == 0)
-                            videService = strData;
+                            secimMetni = strData;
                         else
-                            videService += " , " + strData;
+                            secimMetni += " , " + strData;
                         count++;
                     }
 
-                    return videService;
+                    return secimMetni;
                 }
             case TabelaIslemTuru.Monitorizasyon:
                 {
@@ -204,13 +204,13 @@ public static class InpatientUtil
                                  .ToList())
                     {
                         if (count == 0)
-                            videService = strData;
+                            secimMetni = strData;
                         else
-                            videService += " , " + strData;
+                            secimMetni += " , " + strData;
                         count++;
                     }
 
-                    return videService;
+                    return secimMetni;
                 }
             case TabelaIslemTuru.Kan:
                 {
@@ -221,13 +221,13 @@ public static class InpatientUtil
                                  .ToList())
                     {
                         if (count == 0)
-                            videService = strData;
+                            secimMetni = strData;
                         else
-                            videService += " , " + strData;
+                            secimMetni += " , " + strData;
                         count++;
                     }
 
-                    return videService;
+                    return secimMetni;
                 }
         }
 

@@ -18,12 +18,10 @@ namespace LanroNix.Inpatient.Api.Services.Base
                .Select(s => new { s.r.KayitTarihi })
                .ToList();
 
-            var count = lGirisIlaclar
+            return lGirisIlaclar
                 .Select(s => s.KayitTarihi.Value.Date)
                 .Distinct()
                 .Count();
-
-            return count;
         }
 
         private string UrunAdiGetir(GirisIlacDozKontrolleri giris, ref string _urunAdi)
@@ -39,7 +37,7 @@ namespace LanroNix.Inpatient.Api.Services.Base
 
         private bool ReceteAyrintiVarMi(GirisIlacDozKontrolleri giris, params OrderType[] orderTuru)
         {
-            var xx = _context.ReceteAyrinti
+            return _context.ReceteAyrinti
                 .Where(x => orderTuru.Contains(x.OrderTuru ?? 0))
                 .Join(_context.Recete, ra => ra.ReceteNo, r => r.Id, (ra, r) => new { ra, r })
                 .Where(ra =>
@@ -49,8 +47,6 @@ namespace LanroNix.Inpatient.Api.Services.Base
                 )
                 .Select(s => new { s.r.Id, s.r.KayitTarihi })
                 .Any();
-
-            return xx;
         }
     }
 }

@@ -3,9 +3,9 @@ namespace LanroNix.Inpatient.Api.Services.Base;
 /// <summary>
 /// Reçete ayrıntısının istem durumu, uygulanma sayısı ve order türü (OrderBaseSvc'de işlem görmüş order kontrolü).
 /// </summary>
-public class dp<T1, T2, T3>
+public class ReceteAyrintiIslemDurumu<T1, T2, T3>
 {
-    public dp(T1 istemYapildi, T2 uygulandi, T3 orderTuru)
+    public ReceteAyrintiIslemDurumu(T1 istemYapildi, T2 uygulandi, T3 orderTuru)
     {
         IstemYapildi = istemYapildi;
         Uygulandi = uygulandi;
