@@ -8,12 +8,12 @@ namespace Lanronix.Regression
   {
     public static List<double> Predict(double[] xValues, double[] yValues, int forecastEnd)
     {
-      var slopeResult = LinearRegression.Calculate(xValues, yValues);
+      var regression = LinearRegression.Calculate(xValues, yValues);
       List<double> predictions = new List<double>();
       double start = xValues.LastOrDefault() + 1;
       while (start <= forecastEnd)
       {
-        double y = (slopeResult.Slope * start + slopeResult.Intercept);
+        double y = (regression.Slope * start + regression.Intercept);
         predictions.Add(y);
         start++;
       }
@@ -25,11 +25,10 @@ namespace Lanronix.Regression
     public static List<double> Predict(List<double> yValues, int forecastEnd)
     {
       // x will be 1,2...n,prepare x array
-      List<double> x = Enumerable.Range(1, yValues.Count).Select((s) => (s * (double)1)).ToList();
+      List<double> x = Enumerable.Range(1, yValues.Count).Select(s => (double)s).ToList();
       var xValues = x.ToArray();
       var y = yValues.ToArray();
-      var predictions = Predict(xValues, y, forecastEnd);
-      return predictions;
+      return Predict(xValues, y, forecastEnd);
     }
     public static bool MayContainValueRange(List<double> yValues, int forecastEnd, Range range)
     {
