@@ -49,13 +49,13 @@ public class AmbulanceSvc : CrudSvc<Acil112Talep, AmbulanceRes, AmbulanceReq>,
 
       foreach (var req in list)
       {
-         req.CommandCenterName = await _context.SkrsKurum.Where(x => x.Id == (decimal?)req.CommandCenter).Select(x => x.Ad).FirstOrDefaultAsync();
-         req.AcceptingHospitalName = await _context.SkrsKurum.Where(x => x.Id == (decimal?)req.AcceptingHospital).Select(x => x.Ad).FirstOrDefaultAsync();
-         req.AcceptingClinicName = await _context.SkrsKlinik.Where(x => x.Id == (decimal?)req.AcceptingClinic).Select(x => x.Ad).FirstOrDefaultAsync();
-         req.TransferringClinicName = await _context.SkrsKlinik.Where(x => x.Id == (decimal?)req.TransferringClinicId).Select(x => x.Ad).FirstOrDefaultAsync();
-         req.TargetClinicName = await _context.SkrsKlinik.Where(x => x.Id == (decimal?)req.TargetClinicId).Select(x => x.Ad).FirstOrDefaultAsync();
-         req.BirthMethodName = await _context.SkrsSabit.Where(x => x.Kodu == (decimal?)req.BirthMethod && x.SbrsSistemNo == 337).Select(x => x.AlanAdi).FirstOrDefaultAsync();
-         req.TransferringDoctorName = await _context.DoktorBilgi.Where(x => x.Id == (decimal?)req.TransferringDoctor).Select(x => x.Adsoyad).FirstOrDefaultAsync();
+         req.CommandCenterName = await _context.SkrsKurum.Where(x => x.Id == req.CommandCenter).Select(x => x.Ad).FirstOrDefaultAsync();
+         req.AcceptingHospitalName = await _context.SkrsKurum.Where(x => x.Id == req.AcceptingHospital).Select(x => x.Ad).FirstOrDefaultAsync();
+         req.AcceptingClinicName = await _context.SkrsKlinik.Where(x => x.Id == req.AcceptingClinic).Select(x => x.Ad).FirstOrDefaultAsync();
+         req.TransferringClinicName = await _context.SkrsKlinik.Where(x => x.Id == req.TransferringClinicId).Select(x => x.Ad).FirstOrDefaultAsync();
+         req.TargetClinicName = await _context.SkrsKlinik.Where(x => x.Id == req.TargetClinicId).Select(x => x.Ad).FirstOrDefaultAsync();
+         req.BirthMethodName = await _context.SkrsSabit.Where(x => x.Kodu == req.BirthMethod && x.SbrsSistemNo == 337).Select(x => x.AlanAdi).FirstOrDefaultAsync();
+         req.TransferringDoctorName = await _context.DoktorBilgi.Where(x => x.Id == req.TransferringDoctor).Select(x => x.Adsoyad).FirstOrDefaultAsync();
          req.RequiredSpecialtyName = await GetSkrsSystemValue("63dd9340-8c17-48c4-b798-7cf27067f301", req.RequiredSpecialty);
          req.TransferReasonName = await GetSkrsSystemValue("8d1f1313-3921-4c01-8403-a2f03ab375f3", (decimal?)req.TransferReason);
          req.PhysicianNeededName = await GetSkrsSystemValue("36cc0361-7212-460f-af74-188718d54683", req.PhysicianNeeded);
@@ -485,7 +485,7 @@ public class AmbulanceSvc : CrudSvc<Acil112Talep, AmbulanceRes, AmbulanceReq>,
       }
 
       var validateResult = await AmbulanceSubmissionValidate(ambulanceRequestId);
-      if (validateResult.Code == 204)
+      if (validateResult.Code == (int)HttpStatusCode.NoContent)
       {
          status.Set(HttpStatusCode.NoContent);
          return status;

@@ -27,7 +27,7 @@ namespace Lanronix.SivitCare.Api.Controllers
         public async Task<ActionResult> GetPhoto([FromRoute] long citizenId)
         {
             var res = await _personnelSvc.GetPhotoAsync(citizenId);
-            return res.Code == 200 
+            return res.Code == StatusCodes.Status200OK 
                 ? new FileContentResult(res.Result!, new MediaTypeHeaderValue("image/png"))
                 : RaldezaStatus(res);
         }

@@ -39,8 +39,8 @@ namespace Lanronix.SivitCare.Api.Controllers
         [AuthorizePerm("propertydelivery", CrudType.Edit)]
         public async Task<ActionResult<PropertyDeliveryRes>> Edit([FromRoute] int id, [FromBody] PropertyDeliveryReq dto)
         {
-            var mdl = await _propertyDeliverySvc.UpdateAsync(id, dto);
-            return RaldezaStatus<PropertyDeliveryRes>(mdl);
+            var result = await _propertyDeliverySvc.UpdateAsync(id, dto);
+            return RaldezaStatus<PropertyDeliveryRes>(result);
         }
 
         [HttpDelete("{id:int}")]

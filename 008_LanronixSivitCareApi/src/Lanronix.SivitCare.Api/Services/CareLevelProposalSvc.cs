@@ -75,8 +75,8 @@ namespace Lanronix.SivitCare.Api.Services
             {
                 engine.AddFact(new chen0040.ExpertSystem.IsClause(answer.Code.ToString(), answer.Answer));
             }
-            var x = engine.Infer("level", new List<chen0040.ExpertSystem.Clause>());
-            return x?.Value;
+            var conclusion = engine.Infer("level", new List<chen0040.ExpertSystem.Clause>());
+            return conclusion?.Value;
 
         }
 

@@ -110,7 +110,7 @@ namespace Lanronix.SivitCare.Api.Services
         public async Task<StatusDto<IEnumerable<IcdDto>>> GetSearchIcdAsync(string key)
         {
             var retVal = new StatusDto<IEnumerable<IcdDto>>();
-            if (!SearchKeyValid(retVal, key, 3))
+            if (!SearchKeyValid(retVal, key, SearchMinLength))
                 return retVal;
             IQueryable<Entities.Icd10> queryParam = _context.Icd10.Where(w => w.Goster == null);
             if (!key.IsAllKey())
@@ -129,7 +129,7 @@ namespace Lanronix.SivitCare.Api.Services
         public async Task<StatusDto<IEnumerable<IdNameDto>>> GetSearchAtcAsync(string key)
         {
             var retVal = new StatusDto<IEnumerable<IdNameDto>>();
-            if (!SearchKeyValid(retVal, key, 3))
+            if (!SearchKeyValid(retVal, key, SearchMinLength))
                 return retVal;
             IQueryable<Entities.Atc> queryParam = _context.Atc.Where(w => w.Goster == null);
             if (!key.IsAllKey())
@@ -148,7 +148,7 @@ namespace Lanronix.SivitCare.Api.Services
         public async Task<StatusDto<IEnumerable<IdNameDto>>> GetSearchNursingDiagnosisAsync(string key)
         {
             var retVal = new StatusDto<IEnumerable<IdNameDto>>();
-            if (!SearchKeyValid(retVal, key, 3))
+            if (!SearchKeyValid(retVal, key, SearchMinLength))
                 return retVal;
             IQueryable<Entities.TaniNanda> queryParam = _context.TaniNanda.Where(w => w.Aktif == (int?)AktifEnum.AKTIF);
             if (!key.IsAllKey())
@@ -167,7 +167,7 @@ namespace Lanronix.SivitCare.Api.Services
         public async Task<StatusDto<IEnumerable<IdNameDto>>> GetSearchNcpConstantsAsync(string key, int ndId, NcpConstType type)
         {
             var retVal = new StatusDto<IEnumerable<IdNameDto>>();
-            if (!SearchKeyValid(retVal, key, 3))
+            if (!SearchKeyValid(retVal, key, SearchMinLength))
                 return retVal;
             IQueryable<Entities.HsbPlaniSabitleri> queryParam = _context.HsbPlaniSabitleri.Where(w => w.TaniKodu == ndId && w.Turu == type);
             if (!key.IsAllKey())

@@ -230,7 +230,7 @@ namespace Lanronix.SivitCare.Api.Services
         protected override void SaveChangeValid(StatusDto<ConsultationRes> status, KonsulteBilgi entity)
         {
             base.SaveChangeValid(status, entity);
-            _fcoSvc.CheckAsync(entity.IsteyenOnkayitId.GetValueOrDefault(), FileControlOperation.Discharged, FileControlOperation.FileNotAccepted).GetAwaiter().GetResult(); // awaited before the update goes on: async void ran it beside SaveChanges on the same context and crashed the program
+            _fcoSvc.CheckAsync(entity.IsteyenOnkayitId.GetValueOrDefault(), FileControlOperation.Discharged, FileControlOperation.FileNotAccepted).GetAwaiter().GetResult(); // awaited before the update goes on
         }
 
         protected override Task<bool> UpdateValid(StatusDto<ConsultationRes> status, KonsulteBilgi entity, ConsultationReq dto)

@@ -51,17 +51,17 @@ public class DashboardSvc:BaseSvc, IDashboardSvc
     {
         var status = new StatusDto<DoctorAndNurseLastNoteDto>();
         
-        var protokol = await _context.Onkayit.Where(w => w.YatPol == "Y" && w.YprotokolNo == protocolNo)
+        var preRegisterId = await _context.Onkayit.Where(w => w.YatPol == "Y" && w.YprotokolNo == protocolNo)
             .Select(s => s.Id)
             .FirstOrDefaultAsync();
-        if (protokol == 0)
+        if (preRegisterId == 0)
         {
             return status.Set(HttpStatusCode.NotFound, _localizer["RecordNotFound", protocolNo]);
         }
 
         status.Result = new DoctorAndNurseLastNoteDto
         {
-            DoctorNote = await _doctorNoteSvc.GetLastAsync(protokol),
+            DoctorNote = await _doctorNoteSvc.GetLastAsync(preRegisterId),
             NurseNote = await _nurseEvaluationSvc.GetLastAsync(protocolNo)
         };
 

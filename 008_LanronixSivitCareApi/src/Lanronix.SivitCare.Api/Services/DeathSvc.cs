@@ -95,7 +95,7 @@ public class DeathSvc : CrudSvc<OlumBilgi, DeathRes, DeathReq>, IDeathSvc
     protected override async Task InsertAfterAsync(OlumBilgi entity, DeathReq dto)
     {
         await base.InsertAfterAsync(entity, dto);
-        // One after the other: both use the request's one SivitCareContext (Task.WhenAll ran them concurrently).
+        // One after the other: both use the request's one SivitCareContext.
         await TransactionInfoAddOrRemoveAsync(entity.Id, dto.DeathTypes, 1900);
         await TransactionInfoAddOrRemoveAsync(entity.Id, dto.OtopsiDurumlari, 1901);
     }
@@ -103,7 +103,7 @@ public class DeathSvc : CrudSvc<OlumBilgi, DeathRes, DeathReq>, IDeathSvc
     protected override async Task UpdateAfterAsync(OlumBilgi entity, DeathReq dto)
     {
         await base.UpdateAfterAsync(entity, dto);
-        // One after the other: both use the request's one SivitCareContext (Task.WhenAll ran them concurrently).
+        // One after the other: both use the request's one SivitCareContext.
         await TransactionInfoAddOrRemoveAsync(entity.Id, dto.DeathTypes, 1900);
         await TransactionInfoAddOrRemoveAsync(entity.Id, dto.OtopsiDurumlari, 1901);
     }

@@ -27,7 +27,7 @@ public class FavoriteSvc : CrudSvc<IcFavorite, FavoriteRes, FavoriteReq>, IFavor
 
     public async Task<StatusDto<IEnumerable<FavoriteRes>>> GetAllAsync(FavoriteRefType? type)
     {
-        var key = $"{"Favorite"}_{_currentUserSvc.UserId}";
+        var key = $"Favorite_{_currentUserSvc.UserId}";
 
         var dto = new StatusDto<IEnumerable<FavoriteRes>>
         {
@@ -94,7 +94,7 @@ public class FavoriteSvc : CrudSvc<IcFavorite, FavoriteRes, FavoriteReq>, IFavor
     protected override void SaveChangeAfter(IcFavorite entity)
     {
         base.SaveChangeAfter(entity);
-        var key = $"{"Favorite"}_{_currentUserSvc.UserId}";
+        var key = $"Favorite_{_currentUserSvc.UserId}";
         _cacheSvc.RemoveAsync(key);
     }
 

@@ -36,7 +36,7 @@ public class HcrsSvc : BaseSvc, IHcrsSvc
     }
     IQueryable<SkrsConstantDto> GetSkrsConstantsQuery(string systemCode)
     {
-        var _systemQuery = (from sa in _context.SkrsSabit
+        return (from sa in _context.SkrsSabit
                             join si in _context.SkrsSistem on sa.SbrsSistemNo equals si.Id
                             where si.SistemKodu == systemCode
                             select new SkrsConstantDto
@@ -47,7 +47,6 @@ public class HcrsSvc : BaseSvc, IHcrsSvc
                                 IsActive = (sa.Aktif ?? 0) == 1
                             }
                            );
-        return _systemQuery;
     }
     public async Task<StatusDto<IEnumerable<IdNameDto>>> GetSearchProvinceAsync(string key)
     {

@@ -11,6 +11,7 @@ using Lanronix.SivitCare.Ef;
 using Lanronix.SivitCare.Ef.Entities;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Localization;
+using static Lanronix.SivitCare.Ef.Entities.Enums.IcJob;
 
 namespace Lanronix.SivitCare.Api.Services;
 
@@ -33,7 +34,7 @@ public class JobAssignSvc : BaseSvc, IJobAssignSvc
         var jobAssignQuery = _context.IcJobRules.Join(_context.IcJobAssign, jr => jr.Id, ja => ja.JobId, (jr, ja) => new { jr, ja })
             .Where(w => w.jr.InstitutionId == _currentUserSvc.InstutionId && w.jr.Active == 1 &&
                         (w.jr.BranchId ?? departmentId) == departmentId &&
-                        (w.ja.AssignUserId == (int?)_currentUserSvc.UserId || w.ja.AssignType == 0))
+                        (w.ja.AssignUserId == (int?)_currentUserSvc.UserId || w.ja.AssignType == JobAssignType.All))
             .Select(w => w.ja);
 
         //Rol Bazlı User Listesi Filtresi
@@ -76,7 +77,7 @@ public class JobAssignSvc : BaseSvc, IJobAssignSvc
 
         var jobAssignQuery = _context.IcJobRules.Join(_context.IcJobAssign, jr => jr.Id, ja => ja.JobId, (jr, ja) => new { jr, ja })
             .Where(w => w.ja.Id == dto.JobAssignId && w.jr.InstitutionId == _currentUserSvc.InstutionId &&
-                        (w.ja.AssignUserId == (int?)_currentUserSvc.UserId || w.ja.AssignType == 0))
+                        (w.ja.AssignUserId == (int?)_currentUserSvc.UserId || w.ja.AssignType == JobAssignType.All))
             .Select(w => w.ja);
 
         var predicate = await GetUserTypePredicateAsync();
@@ -123,10 +124,10 @@ public class JobAssignSvc : BaseSvc, IJobAssignSvc
                     StatusDto<UserDto> user = await _userSvc.GetUserByIdAsync(_currentUserSvc.UserId);
                     StatusDto<PhysicianDto> doctor = await _physicianSvc.GetByCitizenIdAsync(user.Result!.CitizenId);
 
-                    return w => ((int)w.AssignType == 1) || ((int)w.AssignType == 2 &&
+                    return w => (w.AssignType == JobAssignType.Doctors) || (w.AssignType == JobAssignType.PatientDoctor &&
                                 _context.Onkayit.Any(a => a.Id == w.VisitId && a.Doktor == (int?)doctor.Result!.Id));
                 case DoctorAndNurseType.Nurse:
-                    return w => ((int)w.AssignType == 3) || ((int)w.AssignType == 4 &&
+                    return w => (w.AssignType == JobAssignType.Nurses) || (w.AssignType == JobAssignType.PatientNurse &&
                                 _context.Onkayit.Any(a => a.Id == w.VisitId && a.HemsireId == (int?)_currentUserSvc.UserId));
             }
         }

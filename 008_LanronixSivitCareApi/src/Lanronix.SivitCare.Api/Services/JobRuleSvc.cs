@@ -35,7 +35,7 @@ namespace Lanronix.SivitCare.Api.Services
         public async Task<StatusDto<IEnumerable<JobRuleRes>>> GetAllAsync(Ef.Entities.Enums.IcJob.TriggerTimeType tTimeType, int departmentId)
         {
             var items = await _context.IcJobRules.Where(w => w.InstitutionId == _currentUserSvc.InstutionId && w.Active == 1
-            && (int)w.TriggerTimeType == (int)tTimeType && (w.BranchId ?? departmentId) == departmentId).Select(ToDto()).AsNoTracking().ToListAsync();
+            && w.TriggerTimeType == tTimeType && (w.BranchId ?? departmentId) == departmentId).Select(ToDto()).AsNoTracking().ToListAsync();
 
             StatusDto<IEnumerable<JobRuleRes>> status = new() { Result = items };
 

@@ -64,12 +64,12 @@ public class NurseShiftHandover : CrudSvc<HemsireNobetTeslim, NurseShiftHandover
     public async Task<StatusDto<bool>> NurseShiftPickup(int Id, string Note)
     {
         StatusDto<bool> status = new();
-        HemsireNobetTeslim? nstr = await GetEntityByIdAsync(Id);
-        if (nstr is null)
+        HemsireNobetTeslim? handover = await GetEntityByIdAsync(Id);
+        if (handover is null)
             return status.Set(HttpStatusCode.NotFound, _localizer["RecordNotFound", Id]);
-        nstr.TeslimAlan = Convert.ToDecimal(_currentUserSvc.UserId);
-        nstr.TeslimAlmaTarihi = DateTime.Now;
-        nstr.TeslimAlanNot = Note;
+        handover.TeslimAlan = Convert.ToDecimal(_currentUserSvc.UserId);
+        handover.TeslimAlmaTarihi = DateTime.Now;
+        handover.TeslimAlanNot = Note;
         var result = await _context.SaveChangesAsync();
         status.Result = result > 0;
         return status;

@@ -62,9 +62,7 @@ public class NutritionHistorySvc : CrudSvc<YbBeslenmeGecmisi, NutritionHistoryRe
         if (entity is null)
             return;
 
-        var value = entity.Kodu;
-
-        await _latestValuesSvc.AddOrUpdateAsync(entity.OnkayitId, value.ToString(), LatestValueType.Nutrition);
+        await _latestValuesSvc.AddOrUpdateAsync(entity.OnkayitId, entity.Kodu.ToString(), LatestValueType.Nutrition);
     }
 
     protected override void AddOtherProperty(YbBeslenmeGecmisi entity)

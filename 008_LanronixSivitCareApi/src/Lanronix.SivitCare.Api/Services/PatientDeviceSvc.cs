@@ -83,7 +83,7 @@ public class PatientDeviceSvc : CrudSvc<YbHastaCihaz, PatientDeviceRes, PatientD
                 (yb, ct) => new { yb, ct })
             .Where(h => h.yb.OnkayitId == dto.PreRegisterId &&   //devices of selected patient.
                         h.yb.AyrilmaTarihi == null &&
-                        (int)h.ct.CihazTuru == (int)deviceType &&
+                        h.ct.CihazTuru == deviceType &&
                         h.ct.Aktif == 1)
             .Select(h => h.yb.Id).AnyAsync();
     }

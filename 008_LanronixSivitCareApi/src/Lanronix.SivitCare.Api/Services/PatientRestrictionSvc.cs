@@ -56,9 +56,9 @@ namespace Lanronix.SivitCare.Api.Services
         {
             entity.IslemYapan = _currentUserSvc.UserId;
             entity.IslemTarihi = DateTime.Now;
-            var t = await _context.Onkayit.Where(w => w.Id == entity.OnkayitId).Select(s => new { s.YuklenenProtokol, s.YatPol }).FirstOrDefaultAsync();
-            entity.YatPol = t?.YatPol;
-            entity.ProtokolNo = t?.YuklenenProtokol;
+            var preRegister = await _context.Onkayit.Where(w => w.Id == entity.OnkayitId).Select(s => new { s.YuklenenProtokol, s.YatPol }).FirstOrDefaultAsync();
+            entity.YatPol = preRegister?.YatPol;
+            entity.ProtokolNo = preRegister?.YuklenenProtokol;
         }
         protected override async Task<IcPatientRestriction> GetEntityByIdAsync(int id)
         {

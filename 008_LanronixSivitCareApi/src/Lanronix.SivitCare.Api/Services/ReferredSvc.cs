@@ -58,7 +58,7 @@ public class ReferredSvc : CrudSvc<SevkBilgileri, ReferredRes, ReferredReq>, IRe
         }
     }
 
-    protected override async Task AddOtherPropertyAsync(SevkBilgileri entity) // awaited by CrudSvc (async void outlived the request)
+    protected override async Task AddOtherPropertyAsync(SevkBilgileri entity) // awaited by CrudSvc
     {
         base.AddOtherProperty(entity);
         int? protocolNo = await _context.Onkayit.Where(w => w.Id == entity.OnkayitId).Select(s => s.YprotokolNo)

@@ -206,7 +206,7 @@ namespace Lanronix.SivitCare.Api.Services
                              FurosemideDate = furosemide == null ? (DateTime?)null : furosemide.EkleneTarih,
                              FurosemideApplied = Convert.ToInt32(furosemide != null).ToString(),
                              CultureDate = culture == null ? (DateTime?)null : culture.EkleneTarih,
-                             CultureResultDate = culture == null || culture.TamamlanmaTarih == null ? (DateTime?)null : Convert.ToDateTime(culture.TamamlanmaTarih),
+                             CultureResultDate = culture == null || culture.TamamlanmaTarih == null ? (DateTime?)null : culture.TamamlanmaTarih,
                              CultureResult = culture == null ? null : @SepsisValues.CultureStatusValues(culture.KulturSonucu).Name,
                              FiO2 = vit == null ? null : vit.FIO2,
                              SpO2 = vit == null ? null : vit.SpO2,

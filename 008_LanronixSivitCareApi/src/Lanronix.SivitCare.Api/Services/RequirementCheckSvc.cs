@@ -158,7 +158,7 @@ namespace Lanronix.SivitCare.Api.Services
         private Task<bool> ScoreAnyAsync(int preRegisterId, ScoreType type) =>
             _context.Score.Where(x => x.OnkayitId == preRegisterId &&
                                       (x.Deleted ?? 0) == 0 &&
-                                      (int)x.Tur == (int)type)
+                                      x.Tur == type)
                 .AnyAsync();
 
         private async Task<bool> Validate(int preRegisterId)

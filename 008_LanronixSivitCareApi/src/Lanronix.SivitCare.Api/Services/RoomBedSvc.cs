@@ -45,8 +45,8 @@ namespace Lanronix.SivitCare.Api.Services
 					.Select(ss => ss.sa);
 			}
 
-			var postcovid19 = await _pSvc.GetAsBooleanAsync("YURT_DISI");
-			var roomQuery = !postcovid19
+			var isAbroad = await _pSvc.GetAsBooleanAsync("YURT_DISI");
+			var roomQuery = !isAbroad
 				? _context.OdaBilgisi.Where(w => w.Yatakkodu != null)
 				: _context.OdaBilgisi;
 
@@ -106,7 +106,7 @@ namespace Lanronix.SivitCare.Api.Services
 					DepartmentId = s.sa.Id,
 					IcType = s.sa.YogunBakimTipi,
 					RoomNo = s.ob.Odano,
-					RoomStatus = (RoomStatus?)s.ob.OdaDurum,
+					RoomStatus = s.ob.OdaDurum,
 					BedCode = s.ob.Yatakkodu
 				})
 				.ToListAsync();
@@ -136,13 +136,13 @@ namespace Lanronix.SivitCare.Api.Services
 					.Select(ss => ss.sa);
 			}
 
-			var postcovid19 = await _pSvc.GetAsBooleanAsync("YURT_DISI");
-			var roomQuery = !postcovid19
+			var isAbroad = await _pSvc.GetAsBooleanAsync("YURT_DISI");
+			var roomQuery = !isAbroad
 				? _context.OdaBilgisi.Where(w => w.Yatakkodu != null)
 				: _context.OdaBilgisi;
 
 			if (roomStatus is not null)
-				roomQuery = roomQuery.Where(w => (int?)w.OdaDurum == (int?)roomStatus);
+				roomQuery = roomQuery.Where(w => w.OdaDurum == roomStatus);
 
 			var rooms = await roomQuery
 				 .Join(desks, ob => ob.Konum, sa => sa.Id, (ob, sa) => new { ob, sa })
@@ -164,7 +164,7 @@ namespace Lanronix.SivitCare.Api.Services
 					IcType = s.sa.YogunBakimTipi,
 					BedId = s.ob.Id,
 					RoomNo = s.ob.Odano,
-					RoomStatus = (RoomStatus?)s.ob.OdaDurum,
+					RoomStatus = s.ob.OdaDurum,
 					BedCode = s.ob.Yatakkodu
 				})
 				.ToListAsync();
@@ -226,7 +226,7 @@ namespace Lanronix.SivitCare.Api.Services
 			{
 				var isBedDevice = _context.YbYatakDetay
 					.Join(_context.YbCihazTanim, yd => yd.CihazId, c => c.Id, (yd, c) => new { yd, c })
-					.Where(ydc => (int?)ydc.yd.YatakId == bedNo && (int)ydc.c.CihazTuru == (int)device.CihazTuru && ydc.c.Aktif == 1)
+					.Where(ydc => (int?)ydc.yd.YatakId == bedNo && ydc.c.CihazTuru == device.CihazTuru && ydc.c.Aktif == 1)
 					.Select(ydc => ydc.yd)
 					.Any();
 
@@ -342,9 +342,9 @@ namespace Lanronix.SivitCare.Api.Services
 					{
 						SerialNo = s.s.SeriNo,
 						ClinicDeviceId = s.s.Id,
-						DeviceType = (DeviceType)(int)s.s.CihazTuru,
+						DeviceType = s.s.CihazTuru,
 						DeviceName = s.s.CihazAdi,
-						RingCount = s.s.ZilUc.HasValue ? Convert.ToInt32(s.s.ZilUc) : 0
+						RingCount = s.s.ZilUc ?? 0
 					})
 					.ToList();
 

@@ -101,7 +101,7 @@ namespace Lanronix.SivitCare.Api.Services
         {
             var status = new StatusDto<ScoreRes>();
             status.Result = await _context.Score
-                      .Where(w => w.OnkayitId == preRegisterId && (w.Deleted ?? 0) == 0 && (int)type == (int)w.Tur)
+                      .Where(w => w.OnkayitId == preRegisterId && (w.Deleted ?? 0) == 0 && w.Tur == type)
                       .OrderByDescending(x => x.TransactionDate).Select(ToDto()).FirstOrDefaultAsync();
 
             if (status.Result == null)
@@ -162,8 +162,8 @@ namespace Lanronix.SivitCare.Api.Services
                 return;
             }
 
-            var ınData = JsonSerializer.Deserialize(dto.InData, scoreType.InType);
-            if (ınData == null)
+            var inData = JsonSerializer.Deserialize(dto.InData, scoreType.InType);
+            if (inData == null)
             {
                 status.Set(HttpStatusCode.BadRequest, nameof(dto.InData));
                 return;

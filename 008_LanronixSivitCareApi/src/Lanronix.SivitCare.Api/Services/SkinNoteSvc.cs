@@ -65,8 +65,7 @@ public class SkinNoteSvc : CrudSvc<IcSkinNote, SkinNoteDto, SkinNoteReq>, ISkinN
     }
     protected override Expression<Func<IcSkinNote, SkinNoteDto>> ToDto()
     {
-        Expression<Func<IcSkinNote, SkinNoteDto>> expressin =
-        note => new()
+        return note => new()
         {
             Date = note.TransactionDate,
             Id = note.Id,
@@ -74,7 +73,6 @@ public class SkinNoteSvc : CrudSvc<IcSkinNote, SkinNoteDto, SkinNoteReq>, ISkinN
             ProtocolNo = note.ProtokolNo,
             User = _context.Kullanicilar.Where(w => w.Id == note.TransactionByUser).Select(s => s.AdSoyad).FirstOrDefault(),
         };
-        return expressin;
     }
 
 }

@@ -76,7 +76,6 @@ namespace Lanronix.SivitCare.Api.Services
             entity.Aciklama3 = dto.Description3;
             entity.Aciklama4 = dto.Description4;
             entity.Kodu = dto.Code;
-            entity.Turu = 1;
             entity.UstId = dto.ParentId;
             entity.Turu = dto.Type;
         }

@@ -218,7 +218,7 @@ public class VitalSvc : CrudSvc<YbIzlemTanim, VitalRes, VitalReq>, IVitalSvc
         else
         {
             startDate = date;
-            endDate = (DateTime)date2?.AddHours(23)!;
+            endDate = date2.Value.AddHours(23);
         }
 
         var res = await _context.YbIzlemGecmis
@@ -508,7 +508,7 @@ public class VitalSvc : CrudSvc<YbIzlemTanim, VitalRes, VitalReq>, IVitalSvc
         if (definition != null && !VitalValueValidation(status, definition, dto.Value))
             return status;
 
-        entity.Deger = dto.Value.ToString(CultureInfo.CurrentCulture);
+        entity.Deger = dto.Value;
         entity.Zaman = dto.Time;
         entity.IslemYapan = _currentUserSvc.UserId;
         entity.Aciklama = dto.Description;

@@ -40,9 +40,8 @@ namespace Lanronix.SivitCare.Api.UssWcf
 
                 var endPoint = new EndpointAddress(url);
                 var uss = new ServiceReference.USSWSClient(CreateBinding(), endPoint);
-                var ussClient = new UssClient(uss);
 
-                return ussClient;
+                return new UssClient(uss);
             }
             catch (Exception ex)
             {

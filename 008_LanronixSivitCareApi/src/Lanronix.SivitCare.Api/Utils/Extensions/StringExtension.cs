@@ -46,30 +46,30 @@ namespace Lanronix.SivitCare.Api.Utils.Extensions
                     var sonuc = citizenId.ConvertTo<long>();
                     var rest = sonuc / 100;
                     var curId = sonuc/100;
-                    var childId = rest % 10;
+                    var digit9 = rest % 10;
                     rest = rest / 10;
-                    var secondChildId = rest % 10;
+                    var digit8 = rest % 10;
                     rest = rest / 10;
-                    var thirPartyId = rest % 10;
+                    var digit7 = rest % 10;
                     rest = rest / 10;
-                    var fourtPartyId = rest % 10;
+                    var digit6 = rest % 10;
                     rest = rest / 10;
-                    var fifthChildId = rest % 10;
+                    var digit5 = rest % 10;
                     rest = rest / 10;
-                    var sixthPartyId = rest % 10;
+                    var digit4 = rest % 10;
                     rest = rest / 10;
-                    var lastElement = rest % 10;
+                    var digit3 = rest % 10;
                     rest = rest / 10;
-                    var firstEl = rest % 10;
+                    var digit2 = rest % 10;
                     rest = rest/ 10;
-                    var lastElement1 = rest % 10;
-                    var lastElement2 = (10 - ((childId + thirPartyId + fifthChildId + lastElement + lastElement1) * 3
-                                                      + secondChildId + fourtPartyId + sixthPartyId + firstEl) % 10) %
+                    var digit1 = rest % 10;
+                    var checkDigit10 = (10 - ((digit9 + digit7 + digit5 + digit3 + digit1) * 3
+                                                      + digit8 + digit6 + digit4 + digit2) % 10) %
                                        10;
-                    var lastElement3 = (10 - ((secondChildId + fourtPartyId + sixthPartyId + firstEl + lastElement2) * 3
-                                                      + childId + thirPartyId + fifthChildId + lastElement + lastElement1) %
+                    var checkDigit11 = (10 - ((digit8 + digit6 + digit4 + digit2 + checkDigit10) * 3
+                                                      + digit9 + digit7 + digit5 + digit3 + digit1) %
                                        10) % 10;
-                    curId = curId * 100 + lastElement2 * 10 + lastElement3;
+                    curId = curId * 100 + checkDigit10 * 10 + checkDigit11;
                     if (curId != sonuc)
                     {
                         return false;

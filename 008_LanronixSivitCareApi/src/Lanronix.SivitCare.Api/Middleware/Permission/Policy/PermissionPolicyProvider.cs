@@ -25,7 +25,7 @@ internal class PermissionPolicyProvider : IAuthorizationPolicyProvider
         var policy = new AuthorizationPolicyBuilder();
         policy.RequireAuthenticatedUser();
         policy.AddRequirements(new PermissionRequirement(policyName));
-        return await Task.FromResult(policy.Build());
+        return policy.Build();
     }
 
     public async Task<AuthorizationPolicy> GetFallbackPolicyAsync()
