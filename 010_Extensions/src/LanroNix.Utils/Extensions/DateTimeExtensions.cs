@@ -21,8 +21,7 @@ namespace LanroNix.Utils.Extensions
         private static int ToIntAlt(this double value)
         {
             double floorDb = Math.Floor(value);
-            int res = TypeConverter.ConvertTo<int>(floorDb);
-            return res;
+            return TypeConverter.ConvertTo<int>(floorDb);
         }
 
         /// <summary>
@@ -32,8 +31,7 @@ namespace LanroNix.Utils.Extensions
         private static long ToLongAlt(this double value)
         {
             double floorDb = Math.Floor(value);
-            long res = TypeConverter.ConvertTo<long>(floorDb);
-            return res;
+            return TypeConverter.ConvertTo<long>(floorDb);
         }
 
         /// <summary>
@@ -288,8 +286,7 @@ namespace LanroNix.Utils.Extensions
             DateTime d1 = before.Before(after);
             DateTime d2 = after.After(before);
             double deger = d2.Subtract(d1).TotalSeconds;
-            long deger1 = deger.ToLongAlt();
-            return deger1;
+            return deger.ToLongAlt();
         }
 
         /// <summary>
@@ -302,8 +299,7 @@ namespace LanroNix.Utils.Extensions
             TimeSpan d1 = before.Before(after);
             TimeSpan d2 = after.After(before);
             double deger = d2.Subtract(d1).TotalSeconds;
-            long deger1 = deger.ToLongAlt();
-            return deger1;
+            return deger.ToLongAlt();
         }
 
         /// <summary>
@@ -316,8 +312,7 @@ namespace LanroNix.Utils.Extensions
             DateTime d1 = before.Before(after);
             DateTime d2 = after.After(before);
             double deger = d2.Subtract(d1).TotalMinutes;
-            long deger1 = deger.ToLongAlt();
-            return deger1;
+            return deger.ToLongAlt();
         }
 
         /// <summary>
@@ -330,8 +325,7 @@ namespace LanroNix.Utils.Extensions
             TimeSpan d1 = before.Before(after);
             TimeSpan d2 = after.After(before);
             double deger = d2.Subtract(d1).TotalMinutes;
-            long deger1 = deger.ToLongAlt();
-            return deger1;
+            return deger.ToLongAlt();
         }
 
         /// <summary>
@@ -344,8 +338,7 @@ namespace LanroNix.Utils.Extensions
             TimeSpan d1 = before.Before(after);
             TimeSpan d2 = after.After(before);
             double deger = (d2 - d1).TotalHours;
-            long deger1 = deger.ToLongAlt();
-            return deger1;
+            return deger.ToLongAlt();
         }
 
         /// <summary>
@@ -358,8 +351,7 @@ namespace LanroNix.Utils.Extensions
             DateTime d1 = before.Before(after);
             DateTime d2 = after.After(before);
             double deger = d2.Subtract(d1).TotalHours;
-            long deger1 = deger.ToLongAlt();
-            return deger1;
+            return deger.ToLongAlt();
         }
 
         /// <summary>
@@ -372,8 +364,7 @@ namespace LanroNix.Utils.Extensions
             DateTime d1 = before.Before(after).Date;
             DateTime d2 = after.After(before).Date;
             double deger = (d2.Date - d1.Date).TotalDays;
-            int deger1 = deger.ToIntAlt();
-            return deger1;
+            return deger.ToIntAlt();
         }
 
         /// <summary>
@@ -397,8 +388,7 @@ namespace LanroNix.Utils.Extensions
             DateTime d1 = before.Before(after).Date;
             DateTime d2 = after.After(before).Date;
             double deger = (d2.Date - d1.Date).TotalDays / 7.0;
-            int deger1 = deger.ToIntAlt();
-            return deger1;
+            return deger.ToIntAlt();
         }
 
         /// <summary>
@@ -412,8 +402,7 @@ namespace LanroNix.Utils.Extensions
             DateTime d2 = after.After(before).Date;
             DateTime d3 = new DateTime(1, 1, 1);
             TimeSpan fark = d2.Date - d1.Date;
-            int deger = (d3 + fark).Year - 1;
-            return deger;
+            return (d3 + fark).Year - 1;
         }
 
         /// <summary>
@@ -431,8 +420,7 @@ namespace LanroNix.Utils.Extensions
             toplamgun = Math.Max(0, (toplamgun - yil * 365.25).ToIntAlt());
             int ay = (toplamgun / 30.4375).ToIntAlt();
             toplamgun = (toplamgun - ay * 30.4375).ToIntAlt();
-            string s = string.Format(ResHelper.GetStringDll("YILAYGUN", "{0} Yıl {1} Ay {2} Gün", culture), yil, ay, toplamgun);
-            return s;
+            return string.Format(ResHelper.GetStringDll("YILAYGUN", "{0} Yıl {1} Ay {2} Gün", culture), yil, ay, toplamgun);
         }
 
         /// <summary>
@@ -447,8 +435,7 @@ namespace LanroNix.Utils.Extensions
             DateTime d2 = after.After(before).Date;
             int hafta = d1.WeeksBetween(d2);
             int toplamgun = d1.DaysBetween(d2) - hafta * 7;
-            string s = string.Format(ResHelper.GetStringDll("HAFTAGUN", "{0} Hafta {1} Gün", culture), hafta, toplamgun);
-            return s;
+            return string.Format(ResHelper.GetStringDll("HAFTAGUN", "{0} Hafta {1} Gün", culture), hafta, toplamgun);
         }
 
         /// <summary>
@@ -462,8 +449,7 @@ namespace LanroNix.Utils.Extensions
             DateTime d1 = dogumTarihi.Date;
             DateTime d2 = now.Date;
             double deger = d1.DaysBetween(d2) / 365.25;
-            int deger1 = usteYuvarla ? deger.ToIntUst() : deger.ToIntAlt();
-            return deger1;
+            return usteYuvarla ? deger.ToIntUst() : deger.ToIntAlt();
         }
 
         /// <summary>

@@ -38,8 +38,7 @@ namespace LanroNix.Utils.Extensions
                 ex = ex.InnerException;
             }
 
-            string message = msg.ToString();
-            return message;
+            return msg.ToString();
         }
     }
 }

@@ -27,9 +27,7 @@ namespace LanroNix.Utils.Serialization
                     File.Delete(fileName);
             }
             catch { }
-            var result = GetSerializer(xmlParams).ToFile(serializableObject, fileName, xmlParams);
-
-            return result;
+            return GetSerializer(xmlParams).ToFile(serializableObject, fileName, xmlParams);
         }
 
         public static string ToString(TClass serializableObject, RaldezaXmlSerializerParams xmlParams)

@@ -25,22 +25,21 @@ namespace LanroNix.Utils.TokenManagers
             };
 
             var keyArray = Encoding.UTF8.GetBytes(key);
-            var keyKey = new byte[16];
+            var keyBytes = new byte[16];
             var length = keyArray.Length;
-            if (length > keyKey.Length)
+            if (length > keyBytes.Length)
             {
-                length = keyKey.Length;
+                length = keyBytes.Length;
             }
-            Array.Copy(keyArray, keyKey, length);
+            Array.Copy(keyArray, keyBytes, length);
 
-            rijndaelManaged.Key = keyKey;
-            rijndaelManaged.IV = keyKey;
+            rijndaelManaged.Key = keyBytes;
+            rijndaelManaged.IV = keyBytes;
             
             var transform = rijndaelManaged.CreateEncryptor();
-            var cipherBytes = Encoding.UTF8.GetBytes(textToEncrypt);
-            var encrypted = Convert.ToBase64String(transform.TransformFinalBlock(cipherBytes, 0, cipherBytes.Length));
-            var results = HttpUtility.UrlEncode(encrypted, new UTF8Encoding(false));
-            return results;
+            var plainBytes = Encoding.UTF8.GetBytes(textToEncrypt);
+            var encrypted = Convert.ToBase64String(transform.TransformFinalBlock(plainBytes, 0, plainBytes.Length));
+            return HttpUtility.UrlEncode(encrypted, new UTF8Encoding(false));
         }
 
         public static string Decrypt(string textToDecrypt, string key)
@@ -59,16 +58,16 @@ namespace LanroNix.Utils.TokenManagers
                 var encryptedBytes = Convert.FromBase64String(encrypted);
 
                 var keyArray = Encoding.UTF8.GetBytes(key);
-                var keyKey = new byte[16];
+                var keyBytes = new byte[16];
                 var length = keyArray.Length;
-                if (length > keyKey.Length)
+                if (length > keyBytes.Length)
                 {
-                    length = keyKey.Length;
+                    length = keyBytes.Length;
                 }
-                Array.Copy(keyArray, keyKey, length);
+                Array.Copy(keyArray, keyBytes, length);
 
-                rijndaelManaged.Key = keyKey;
-                rijndaelManaged.IV = keyKey;
+                rijndaelManaged.Key = keyBytes;
+                rijndaelManaged.IV = keyBytes;
 
                 var transform = rijndaelManaged.CreateDecryptor();
                 var results = transform.TransformFinalBlock(encryptedBytes, 0, encryptedBytes.Length);
@@ -79,9 +78,7 @@ namespace LanroNix.Utils.TokenManagers
 
         public static string GetToken(TClass giris)
         {
-            var giriss = giris;
-            const string key = TokenKey;
-            var sonveri = LanronixXMLSerializer<TClass>.ToString(giriss, new RaldezaXmlSerializerParams
+            var sonveri = LanronixXMLSerializer<TClass>.ToString(giris, new RaldezaXmlSerializerParams
             {
                 SerializedFormat = RaldezaXMLSerializedFormat.SpecialXML,
                 Compression = CompressionMode.Compress,
@@ -90,16 +87,14 @@ namespace LanroNix.Utils.TokenManagers
                 IncludeStartDocument = false,
                 Namespaces = new XmlSerializerNamespaces(new[] { new XmlQualifiedName("", "") })
             });
-            var decryptToken = Encrypt(sonveri, key);
-            return decryptToken;
+            return Encrypt(sonveri, TokenKey);
         }
 
         public static string GetTokenWithJson(TClass giris)
         {
             var serialized = JsonConvert.SerializeObject(giris);
             var serializedBase64 = Convert.ToBase64String(Encoding.UTF8.GetBytes(serialized));
-            var decryptToken = Encrypt(serializedBase64, TokenKey);
-            return decryptToken;
+            return Encrypt(serializedBase64, TokenKey);
         }
 
         public static string GetTokenAsObject(object giris, Type type)
@@ -109,9 +104,7 @@ namespace LanroNix.Utils.TokenManagers
 
         public static string GetTokenAsObject(object giris, Type type, Type[] extraTypes)
         {
-            var giriss = giris;
-            const string key = TokenKey;
-            var sonveri = LanronixXMLSerializer<TClass>.ToStringAsObject(giriss, new RaldezaXmlSerializerParams
+            var sonveri = LanronixXMLSerializer<TClass>.ToStringAsObject(giris, new RaldezaXmlSerializerParams
             {
                 SerializedFormat = RaldezaXMLSerializedFormat.SpecialXML,
                 Compression = CompressionMode.Compress,
@@ -122,14 +115,13 @@ namespace LanroNix.Utils.TokenManagers
                 SerializeType = type,
                 ExtraTypes = extraTypes
             });
-            var decryptToken = Encrypt(sonveri, key);
-            return decryptToken;
+            return Encrypt(sonveri, TokenKey);
         }
 
         public static TClass GetClass(string token)
         {
-            var encryptedToken = Decrypt(token, TokenKey);
-            return LanronixXMLSerializer<TClass>.FromString(encryptedToken, new RaldezaXmlSerializerParams
+            var decryptedToken = Decrypt(token, TokenKey);
+            return LanronixXMLSerializer<TClass>.FromString(decryptedToken, new RaldezaXmlSerializerParams
             {
                 SerializedFormat = RaldezaXMLSerializedFormat.SpecialXML,
                 Compression = CompressionMode.Decompress,
@@ -142,8 +134,8 @@ namespace LanroNix.Utils.TokenManagers
 
         public static TClass GetClassWithJson(string token)
         {
-            var encryptedToken = Decrypt(token, TokenKey);
-            var serializedUnbase64 = Encoding.UTF8.GetString(Convert.FromBase64String(encryptedToken));
+            var decryptedToken = Decrypt(token, TokenKey);
+            var serializedUnbase64 = Encoding.UTF8.GetString(Convert.FromBase64String(decryptedToken));
             return JsonConvert.DeserializeObject<TClass>(serializedUnbase64);
         }
 
@@ -154,8 +146,8 @@ namespace LanroNix.Utils.TokenManagers
 
         public static object GetClassAsObject(string token, Type type, Type[] extraTypes)
         {
-            var encryptedToken = Decrypt(token, TokenKey);
-            return LanronixXMLSerializer<TClass>.FromStringAsObject(encryptedToken, new RaldezaXmlSerializerParams
+            var decryptedToken = Decrypt(token, TokenKey);
+            return LanronixXMLSerializer<TClass>.FromStringAsObject(decryptedToken, new RaldezaXmlSerializerParams
             {
                 SerializedFormat = RaldezaXMLSerializedFormat.SpecialXML,
                 Compression = CompressionMode.Decompress,

@@ -33,9 +33,9 @@ namespace LanroNix.Utils.Types
             return (int) (ValueType) Enum.GetValues(typeof (TEnum)).Cast<TEnum>().Last() + 1;
         }
 
-        private TEnum ToEnum(int otherEnum)
+        private TEnum ToEnum(int index)
         {
-            return (TEnum) (ValueType) otherEnum;
+            return (TEnum) (ValueType) index;
         }
 
         private static int ToInt(TEnum member)
@@ -73,13 +73,13 @@ namespace LanroNix.Utils.Types
 
         public EnumSet(long otherSet) : this()
         {
-            var x = LanronixConverter.DecToBin.Convert(otherSet.ToString());
-            if (!string.IsNullOrWhiteSpace(x))
+            var binary = LanronixConverter.DecToBin.Convert(otherSet.ToString());
+            if (!string.IsNullOrWhiteSpace(binary))
             {
-                for (var i = 0; i < x.Length; i++)
+                for (var i = 0; i < binary.Length; i++)
                 {
-                    var index = x.Length - i - 1;
-                    var c = x[index];
+                    var index = binary.Length - i - 1;
+                    var c = binary[index];
                     if (i < _members.Length)
                         _members.Set(i, c == '1');
                 }

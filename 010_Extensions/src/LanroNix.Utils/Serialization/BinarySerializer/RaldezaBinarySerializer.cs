@@ -64,8 +64,7 @@ namespace LanroNix.Utils.Serialization.BinarySerializer
         {
             using MemoryStream ms = CreateMemoryStream();
             SerializeBinary(ms, serializableObject);
-            string str = Convert.ToBase64String(ms.ToArray());
-            return str;
+            return Convert.ToBase64String(ms.ToArray());
         }
 
         /// <summary>
@@ -78,8 +77,7 @@ namespace LanroNix.Utils.Serialization.BinarySerializer
         {
             using MemoryStream ms = CreateMemoryStream();
             SerializeBinaryAsObject(ms, serializableObject);
-            string str = Convert.ToBase64String(ms.ToArray());
-            return str;
+            return Convert.ToBase64String(ms.ToArray());
         }
 
         /// <summary>

@@ -158,22 +158,18 @@ namespace LanroNix.Utils.Serialization.ContractJsonSerializer
 
         private static string ConvertJsonDateToDateString(Match m)
         {
-            var result = string.Empty;
             var dt = new DateTime(1970, 1, 1);
             dt = dt.AddMilliseconds(long.Parse(m.Groups[1].Value));
             dt = dt.ToLocalTime();
-            result = dt.ToString("yyyy-MM-dd HH:mm:ss");
-            return result;
+            return dt.ToString("yyyy-MM-dd HH:mm:ss");
         }
 
         private static string ConvertDateStringToJsonDate(Match m)
         {
-            var result = string.Empty;
             var dt = DateTime.Parse(m.Groups[0].Value);
             dt = dt.ToUniversalTime();
             var ts = dt - DateTime.Parse("1970-01-01");
-            result = string.Format("\\/Date({0}+0800)\\/", ts.TotalMilliseconds);
-            return result;
+            return string.Format("\\/Date({0}+0800)\\/", ts.TotalMilliseconds);
         }
 
         private static string ToJsonDate(string str)
