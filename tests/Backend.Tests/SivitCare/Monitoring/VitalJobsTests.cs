@@ -4,7 +4,7 @@ using Lanronix.SivitCare.Ef.Entities.Enums;
 using Microsoft.EntityFrameworkCore;
 using Xunit;
 
-namespace Backend.Tests.SivitCare.Jobs2;
+namespace Backend.Tests.SivitCare.Monitoring;
 
 /// <summary>Vitals (definitions, values, sheet), vital findings, favourites, reference ranges and the vital warning rules.</summary>
 [Collection("SivitCareApi")]
@@ -18,15 +18,15 @@ public class VitalJobsTests
     public async Task Vital_records_a_value_and_reads_it_back_in_the_details_and_the_sheet()
     {
         using var client = _api.NewClient(withToken: true);
-        var stay = await Jobs2.NewStayAsync();
-        int definition = await Jobs2.NewDefinitionAsync(VitalType.Vital);
+        var stay = await MonitoringRows.NewStayAsync();
+        int definition = await MonitoringRows.NewDefinitionAsync(VitalType.Vital);
         var time = DateTime.Now.AddMinutes(-10);
 
         var added = await (await client.PostJsonAsync("api/v1/vital/detail",
-            new { definitionId = definition, time = Jobs2.At(time), value = "88", preRegisterId = stay.Id })).ReadAsync();
-        var query = new { parameterId = definition, protocolNo = stay.Protocol, date = Jobs2.At(time.AddHours(-1)) };
+            new { definitionId = definition, time = MonitoringRows.At(time), value = "88", preRegisterId = stay.Id })).ReadAsync();
+        var query = new { parameterId = definition, protocolNo = stay.Protocol, date = MonitoringRows.At(time.AddHours(-1)) };
         var details = await (await client.PostJsonAsync("api/v1/vital/parameterdetail", query)).ReadAsync();
-        var sheet = await (await client.PostJsonAsync("api/v1/vital/sheet", new { protocolNo = stay.Protocol, date = Jobs2.At(time.AddHours(-1)) })).ReadAsync();
+        var sheet = await (await client.PostJsonAsync("api/v1/vital/sheet", new { protocolNo = stay.Protocol, date = MonitoringRows.At(time.AddHours(-1)) })).ReadAsync();
 
         Assert.Equal(stay.Protocol, added.GetProperty("protocolNo").GetInt32());
         Assert.Equal("88", Assert.Single(details.EnumerateArray()).GetProperty("value").GetString());
@@ -53,12 +53,12 @@ public class VitalJobsTests
     public async Task Vital_value_is_refused(string @case, int hours, HttpStatusCode expected)
     {
         using var client = _api.NewClient(withToken: true);
-        var stay = await Jobs2.NewStayAsync();
-        int definition = await Jobs2.NewDefinitionAsync(VitalType.Vital);
+        var stay = await MonitoringRows.NewStayAsync();
+        int definition = await MonitoringRows.NewDefinitionAsync(VitalType.Vital);
 
         var response = await client.PostJsonAsync("api/v1/vital/detail", new
         {
-            definitionId = definition, time = Jobs2.At(DateTime.Now.AddHours(hours)), value = @case == "no value" ? "" : "80",
+            definitionId = definition, time = MonitoringRows.At(DateTime.Now.AddHours(hours)), value = @case == "no value" ? "" : "80",
             preRegisterId = @case == "unknown stay" ? 2000000000 : stay.Id
         });
 
@@ -68,20 +68,20 @@ public class VitalJobsTests
     [Fact]
     public async Task Vital_definitions_are_written_by_admins_only_and_values_need_the_vital_create_permission()
     {
-        using var admin = await Jobs2.NewUserClientAsync(_api, admin: true);
-        using var viewer = await Jobs2.NewUserClientAsync(_api, admin: false, "permissions.vital:view");
-        var stay = await Jobs2.NewStayAsync();
-        string name = Jobs2.Unique("Ates");
+        using var admin = await MonitoringRows.NewUserClientAsync(_api, admin: true);
+        using var viewer = await MonitoringRows.NewUserClientAsync(_api, admin: false, "permissions.vital:view");
+        var stay = await MonitoringRows.NewStayAsync();
+        string name = MonitoringRows.Unique("Ates");
 
-        var definition = new { name, vitalType = 0, unit = "°C", showType = 1, sheetForm = true, loincCode = Jobs2.Unique("L") };
+        var definition = new { name, vitalType = 0, unit = "°C", showType = 1, sheetForm = true, loincCode = MonitoringRows.Unique("L") };
         var created = await (await admin.PostJsonAsync("api/v1/vital", definition)).ReadAsync();
         // a definition that keeps its own LOINC code found itself as the duplicate (409)
-        var kept = await admin.PutAsJsonAsync($"api/v1/vital/{created.GetProperty("id").GetInt32()}", definition, Jobs2.Json);
-        var byViewer = await viewer.PostJsonAsync("api/v1/vital", new { name = Jobs2.Unique("x") });
+        var kept = await admin.PutAsJsonAsync($"api/v1/vital/{created.GetProperty("id").GetInt32()}", definition, MonitoringRows.Json);
+        var byViewer = await viewer.PostJsonAsync("api/v1/vital", new { name = MonitoringRows.Unique("x") });
         var valueByViewer = await viewer.PostJsonAsync("api/v1/vital/detail",
-            new { definitionId = created.GetProperty("id").GetInt32(), time = Jobs2.At(DateTime.Now), value = "37", preRegisterId = stay.Id });
+            new { definitionId = created.GetProperty("id").GetInt32(), time = MonitoringRows.At(DateTime.Now), value = "37", preRegisterId = stay.Id });
         var readByViewer = await viewer.PostJsonAsync("api/v1/vital/parameterdetail",
-            new { parameterId = created.GetProperty("id").GetInt32(), protocolNo = stay.Protocol, date = Jobs2.At(DateTime.Now.AddHours(-1)) });
+            new { parameterId = created.GetProperty("id").GetInt32(), protocolNo = stay.Protocol, date = MonitoringRows.At(DateTime.Now.AddHours(-1)) });
 
         Assert.Equal(name, created.GetProperty("name").GetString());
         Assert.Equal(HttpStatusCode.OK, kept.StatusCode);
@@ -94,7 +94,7 @@ public class VitalJobsTests
     public async Task Vital_finding_stores_weight_in_grams_and_reports_the_body_mass_index()
     {
         using var client = _api.NewClient(withToken: true);
-        var stay = await Jobs2.NewStayAsync();
+        var stay = await MonitoringRows.NewStayAsync();
 
         await (await client.PostJsonAsync("api/v1/vitalfinding", new { preRegisterId = stay.Id, weight = 72.5, height = 180 })).ReadAsync();
         var latest = await (await client.GetAsync($"api/v1/vitalfinding/latest/{stay.PatientId}")).ReadAsync();
@@ -109,7 +109,7 @@ public class VitalJobsTests
     public async Task User_vital_favorite_keeps_a_checked_parameter_and_toggles_it_without_a_flag()
     {
         using var client = _api.NewClient(withToken: true);
-        int definition = await Jobs2.NewDefinitionAsync(VitalType.Vital);
+        int definition = await MonitoringRows.NewDefinitionAsync(VitalType.Vital);
         var request = new { userId = _api.UserId, vitalDefId = definition, isChecked = (bool?)true };
 
         // The old code stored IsChecked=true as a deleted (unchecked) favourite.
@@ -126,7 +126,7 @@ public class VitalJobsTests
     public async Task Patient_reference_overrides_the_default_range_of_a_rule_until_removed()
     {
         using var client = _api.NewClient(withToken: true);
-        var stay = await Jobs2.NewStayAsync();
+        var stay = await MonitoringRows.NewStayAsync();
 
         var added = await (await client.PostJsonAsync("api/v1/patientreference/add",
             new { preRegisterId = stay.Id, ruleType = (int)RuleType.Tachycardia, vitalDefType = (int)VitalDefType.Hr, max = 130 })).ReadAsync();
@@ -147,8 +147,8 @@ public class VitalJobsTests
     public async Task Rule_warns_of_tachycardia_above_the_patients_reference_and_keeps_the_rule_settings()
     {
         using var client = _api.NewClient(withToken: true);
-        var stay = await Jobs2.NewStayAsync();
-        int heartRate = await Jobs2.NewDefinitionAsync(VitalType.Vital, VitalDefType.Hr);
+        var stay = await MonitoringRows.NewStayAsync();
+        int heartRate = await MonitoringRows.NewDefinitionAsync(VitalType.Vital, VitalDefType.Hr);
         try
         {
             await (await client.PostJsonAsync("api/v1/patientreference/add",
@@ -156,7 +156,7 @@ public class VitalJobsTests
 
             // The old code ran the checks without awaiting them: two operations on one context, a 500.
             await (await client.PostJsonAsync("api/v1/vital/detail",
-                new { definitionId = heartRate, time = Jobs2.At(DateTime.Now.AddMinutes(-1)), value = "130", preRegisterId = stay.Id })).ReadAsync();
+                new { definitionId = heartRate, time = MonitoringRows.At(DateTime.Now.AddMinutes(-1)), value = "130", preRegisterId = stay.Id })).ReadAsync();
             var set = await (await client.PutJsonAsync("api/v1/rule",
                 new { protocolNo = stay.Protocol, ruleType = (int)RuleType.Sepsis, active = false, rule = "qsofa>=2" })).ReadAsync();
             var rules = await (await client.GetAsync($"api/v1/rule/all/{stay.Protocol}")).ReadAsync();

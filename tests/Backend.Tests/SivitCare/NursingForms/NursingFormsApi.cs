@@ -5,7 +5,7 @@ using System.Text.Json;
 using Backend.Tests.Hbys;
 using Lanronix.SivitCare.Ef.Entities;
 
-namespace Backend.Tests.SivitCare.Jobs4;
+namespace Backend.Tests.SivitCare.NursingForms;
 
 /// <summary>A patient with an intensive-care stay of its own, made for one test.</summary>
 public record Stay(int PatientId, int PreRegisterId, int ProtocolNo)
@@ -18,7 +18,7 @@ public record Stay(int PatientId, int PreRegisterId, int ProtocolNo)
 }
 
 /// <summary>Calls of the nursing-form jobs on the running SivitCare program (SivitCareApiFixture).</summary>
-public static class Jobs4Api
+public static class NursingFormsApi
 {
     public static async Task<Stay> NewStayAsync(int unit = 1, DateTime? birthDate = null)
     {

@@ -3,9 +3,9 @@ using Lanronix.SivitCare.Ef.Entities;
 using Lanronix.SivitCare.Ef.Entities.Enums;
 using Microsoft.EntityFrameworkCore;
 using Xunit;
-using static Backend.Tests.SivitCare.Jobs1.Jobs1Rows;
+using static Backend.Tests.SivitCare.Patients.PatientRows;
 
-namespace Backend.Tests.SivitCare.Jobs1;
+namespace Backend.Tests.SivitCare.Patients;
 
 /// <summary>PatientVisit (history, summary, physician/nurse/bed changes), RoomBed (beds, status, bed-device matching)
 /// and IcFollowUp (ICU stay follow-up, last discharge, rollback), over HTTP on the running SivitCare API.</summary>
@@ -109,7 +109,7 @@ public class VisitBedTests
             context.Ybyatis.AddRange(new Ybyatis { KimlikNo = firstPatient, Siralamadegeri = 0 }, new Ybyatis { KimlikNo = secondPatient, Siralamadegeri = 0 });
             await context.SaveChangesAsync();
         }
-        using var admin = await Jobs2.Jobs2.NewUserClientAsync(_api, admin: true);
+        using var admin = await Monitoring.MonitoringRows.NewUserClientAsync(_api, admin: true);
 
         var beds = await SendAsync(admin, HttpMethod.Get, "api/v1/roombed/detailinfo");
 

@@ -4,7 +4,7 @@ using Lanronix.SivitCare.Ef.Entities.Enums;
 using Microsoft.EntityFrameworkCore;
 using Xunit;
 
-namespace Backend.Tests.SivitCare.Jobs2;
+namespace Backend.Tests.SivitCare.Monitoring;
 
 /// <summary>The ICU dashboard, the VAP/sepsis alerts, the mandatory-requirement checks and the reports.</summary>
 [Collection("SivitCareApi")]
@@ -18,15 +18,15 @@ public class DashboardAlertsReportTests
     public async Task Dashboard_balances_intake_and_output_and_computes_egfr_from_the_last_creatinine()
     {
         using var client = _api.NewClient(withToken: true);
-        var stay = await Jobs2.NewStayAsync();
-        int serum = await Jobs2.NewDefinitionAsync(VitalType.Io, name: "Serum"), urine = await Jobs2.NewDefinitionAsync(VitalType.Io, name: "İdrar");
-        int creatinine = await Jobs2.NewDefinitionAsync(VitalType.Lab, loinc: "2160-0");
+        var stay = await MonitoringRows.NewStayAsync();
+        int serum = await MonitoringRows.NewDefinitionAsync(VitalType.Io, name: "Serum"), urine = await MonitoringRows.NewDefinitionAsync(VitalType.Io, name: "İdrar");
+        int creatinine = await MonitoringRows.NewDefinitionAsync(VitalType.Lab, loinc: "2160-0");
         var time = DateTime.Now.AddMinutes(-5);
         foreach (var (definition, value) in new[] { (serum, "500"), (urine, "300"), (creatinine, "2") })
             await (await client.PostJsonAsync("api/v1/vital/detail",
-                new { definitionId = definition, time = Jobs2.At(time), value, preRegisterId = stay.Id })).ReadAsync();
+                new { definitionId = definition, time = MonitoringRows.At(time), value, preRegisterId = stay.Id })).ReadAsync();
 
-        var io = await (await client.PostJsonAsync("api/v1/dashboard/intakeoutput", new { protocolNo = stay.Protocol, date = Jobs2.At(time) })).ReadAsync();
+        var io = await (await client.PostJsonAsync("api/v1/dashboard/intakeoutput", new { protocolNo = stay.Protocol, date = MonitoringRows.At(time) })).ReadAsync();
         var egfr = await (await client.GetAsync($"api/v1/dashboard/egfr/{stay.Protocol}")).ReadAsync();
 
         Assert.Equal((500, 300, 200), (io.GetProperty("intake").GetInt32(), io.GetProperty("output").GetInt32(), io.GetProperty("balance").GetInt32()));
@@ -40,7 +40,7 @@ public class DashboardAlertsReportTests
     public async Task Patient_alerts_read_the_doctor_notes_of_the_stay()
     {
         using var client = _api.NewClient(withToken: true);
-        var stay = await Jobs2.NewStayAsync();
+        var stay = await MonitoringRows.NewStayAsync();
         await using (var context = SivitCareApiFixture.NewContext())
         {
             context.DoctorNote.Add(new DoctorNote { OnkayitId = stay.Id, TransactionDate = DateTime.Now, TransactionByUser = _api.UserId, Sepsis = 1, Vip = 0 });
@@ -58,14 +58,14 @@ public class DashboardAlertsReportTests
     public async Task Requirement_check_asks_for_a_vital_of_today_only_while_the_stay_is_open()
     {
         using var client = _api.NewClient(withToken: true);
-        var open = await Jobs2.NewStayAsync();
-        var discharged = await Jobs2.NewStayAsync(discharged: DateTime.Now);
-        int definition = await Jobs2.NewDefinitionAsync(VitalType.AntropometricMeasurement);
+        var open = await MonitoringRows.NewStayAsync();
+        var discharged = await MonitoringRows.NewStayAsync(discharged: DateTime.Now);
+        int definition = await MonitoringRows.NewDefinitionAsync(VitalType.AntropometricMeasurement);
 
         // The old code failed (500) on a parameter without values.
         bool before = (await (await client.GetAsync($"api/v1/requirementcheck/hascompletedvital/AntropometricMeasurement/{open.Id}/{open.Protocol}")).ReadAsync()).GetBoolean();
         await (await client.PostJsonAsync("api/v1/vital/detail",
-            new { definitionId = definition, time = Jobs2.At(DateTime.Now.AddMinutes(-1)), value = "170", preRegisterId = open.Id })).ReadAsync();
+            new { definitionId = definition, time = MonitoringRows.At(DateTime.Now.AddMinutes(-1)), value = "170", preRegisterId = open.Id })).ReadAsync();
         bool after = (await (await client.GetAsync($"api/v1/requirementcheck/hascompletedvital/AntropometricMeasurement/{open.Id}/{open.Protocol}")).ReadAsync()).GetBoolean();
         bool apacheOpen = (await (await client.GetAsync($"api/v1/requirementcheck/hascompletedapachescore/{open.Id}")).ReadAsync()).GetBoolean();
         bool apacheDischarged = (await (await client.GetAsync($"api/v1/requirementcheck/hascompletedapachescore/{discharged.Id}")).ReadAsync()).GetBoolean();
@@ -78,10 +78,10 @@ public class DashboardAlertsReportTests
     public async Task Report_lists_the_sepsis_follow_up_of_the_stays_with_device_data()
     {
         using var client = _api.NewClient(withToken: true);
-        var stay = await Jobs2.NewStayAsync();
-        var withoutDeviceData = await Jobs2.NewStayAsync();
-        var cancelled = await Jobs2.NewStayAsync();
-        string unit = Jobs2.Unique("YB");
+        var stay = await MonitoringRows.NewStayAsync();
+        var withoutDeviceData = await MonitoringRows.NewStayAsync();
+        var cancelled = await MonitoringRows.NewStayAsync();
+        string unit = MonitoringRows.Unique("YB");
         await using (var context = SivitCareApiFixture.NewContext())
         {
             foreach (int id in new[] { stay.Id, withoutDeviceData.Id, cancelled.Id })
@@ -94,7 +94,7 @@ public class DashboardAlertsReportTests
             await context.SaveChangesAsync();
             await context.Onkayit.Where(o => o.Id == cancelled.Id).ExecuteUpdateAsync(s => s.SetProperty(o => o.Durum, PreRegisterFileStatus.KayitIptal));
         }
-        var today = new { insertDate = Jobs2.At(DateTime.Today) };
+        var today = new { insertDate = MonitoringRows.At(DateTime.Today) };
 
         // The old code failed (500) to translate the join of the device rows.
         var sepsis = await (await client.PostJsonAsync("api/v1/report/sepsisstatuspatientsreports", today)).ReadAsync();
@@ -114,11 +114,11 @@ public class DashboardAlertsReportTests
     [Fact]
     public async Task Report_needs_the_reports_view_permission_of_a_user_with_permissions()
     {
-        using var other = await Jobs2.NewUserClientAsync(_api, admin: false, "permissions.vital:view");
-        using var reader = await Jobs2.NewUserClientAsync(_api, admin: false, "permissions.reports:view");
+        using var other = await MonitoringRows.NewUserClientAsync(_api, admin: false, "permissions.vital:view");
+        using var reader = await MonitoringRows.NewUserClientAsync(_api, admin: false, "permissions.reports:view");
 
-        var refused = await other.PostJsonAsync("api/v1/report/stagedpressuresoresreports", new { insertDate = Jobs2.At(DateTime.Today) });
-        var allowed = await reader.PostJsonAsync("api/v1/report/stagedpressuresoresreports", new { insertDate = Jobs2.At(DateTime.Today) });
+        var refused = await other.PostJsonAsync("api/v1/report/stagedpressuresoresreports", new { insertDate = MonitoringRows.At(DateTime.Today) });
+        var allowed = await reader.PostJsonAsync("api/v1/report/stagedpressuresoresreports", new { insertDate = MonitoringRows.At(DateTime.Today) });
 
         Assert.Equal(HttpStatusCode.Forbidden, refused.StatusCode);
         Assert.Equal(HttpStatusCode.OK, allowed.StatusCode);

@@ -3,9 +3,9 @@ using System.Net.Http.Headers;
 using Lanronix.SivitCare.Ef.Entities;
 using Microsoft.EntityFrameworkCore;
 using Xunit;
-using static Backend.Tests.SivitCare.Jobs1.Jobs1Rows;
+using static Backend.Tests.SivitCare.Patients.PatientRows;
 
-namespace Backend.Tests.SivitCare.Jobs1;
+namespace Backend.Tests.SivitCare.Patients;
 
 /// <summary>PatientDocument (documents and attachments in DocContext) and PatientService (services charged to the
 /// stay), over HTTP on the running SivitCare API.</summary>

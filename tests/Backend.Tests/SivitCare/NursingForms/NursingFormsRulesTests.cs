@@ -4,9 +4,9 @@ using Lanronix.SivitCare.Ef.Entities;
 using Lanronix.SivitCare.Ef.Entities.Interface;
 using Microsoft.EntityFrameworkCore;
 using Xunit;
-using static Backend.Tests.SivitCare.Jobs4.Jobs4Api;
+using static Backend.Tests.SivitCare.NursingForms.NursingFormsApi;
 
-namespace Backend.Tests.SivitCare.Jobs4;
+namespace Backend.Tests.SivitCare.NursingForms;
 
 /// <summary>
 /// The rules the nursing forms rest on: CrudSvc's 48-hour and other-user rules, the validators, the

@@ -3,9 +3,9 @@ using System.Text.Json;
 using Lanronix.SivitCare.Ef.Entities;
 using Microsoft.EntityFrameworkCore;
 using Xunit;
-using static Backend.Tests.SivitCare.Jobs1.Jobs1Rows;
+using static Backend.Tests.SivitCare.Patients.PatientRows;
 
-namespace Backend.Tests.SivitCare.Jobs1;
+namespace Backend.Tests.SivitCare.Patients;
 
 /// <summary>Referred (referral), Death, PatientRelative (informing relatives), ChronicDiseases and Anamnesis, over
 /// HTTP on the running SivitCare API, with the validation rules they rest on.</summary>

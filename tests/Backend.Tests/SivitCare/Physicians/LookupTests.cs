@@ -3,9 +3,9 @@ using System.Text.Json;
 using Microsoft.Extensions.Caching.StackExchangeRedis;
 using Microsoft.Extensions.Options;
 using Xunit;
-using static Backend.Tests.SivitCare.Jobs5.Jobs5Data;
+using static Backend.Tests.SivitCare.Physicians.PhysicianData;
 
-namespace Backend.Tests.SivitCare.Jobs5;
+namespace Backend.Tests.SivitCare.Physicians;
 
 /// <summary>Lookups (Constants), physicians, personnel and users: the running program over HTTP.</summary>
 [Collection("SivitCareApi")]

@@ -4,13 +4,13 @@ using Backend.Tests.Hbys;
 using Lanronix.SivitCare.Ef.Entities;
 using Xunit;
 
-namespace Backend.Tests.SivitCare.Jobs3;
+namespace Backend.Tests.SivitCare.Scores;
 
 /// <summary>An intensive-care stay (unit, patient, ONKAYIT) made for one test.</summary>
 public sealed record Stay(int UnitId, int PreRegisterId, int ProtocolNo, string PatientName);
 
-/// <summary>Rows and users that the Jobs3 tests make for themselves.</summary>
-internal static class Jobs3Data
+/// <summary>Rows and users that the score, care and job tests make for themselves.</summary>
+internal static class ScoreData
 {
     public static readonly JsonSerializerOptions Json = new(JsonSerializerDefaults.Web);
 

@@ -3,9 +3,9 @@ using Lanronix.SivitCare.Ef.Entities;
 using Lanronix.SivitCare.Ef.Entities.Enums;
 using Microsoft.EntityFrameworkCore;
 using Xunit;
-using static Backend.Tests.SivitCare.Jobs1.Jobs1Rows;
+using static Backend.Tests.SivitCare.Patients.PatientRows;
 
-namespace Backend.Tests.SivitCare.Jobs1;
+namespace Backend.Tests.SivitCare.Patients;
 
 /// <summary>Patient (ward list, search, photo; admission, transfer, discharge, HSE through the HBYS API stand-in) and
 /// Order (service dates), called over HTTP on the running SivitCare API.</summary>

@@ -1,9 +1,9 @@
 using System.Net;
 using Lanronix.SivitCare.Ef.Entities;
 using Xunit;
-using static Backend.Tests.SivitCare.Jobs1.Jobs1Rows;
+using static Backend.Tests.SivitCare.Patients.PatientRows;
 
-namespace Backend.Tests.SivitCare.Jobs1;
+namespace Backend.Tests.SivitCare.Patients;
 
 /// <summary>AmbulanceRequest (112 ambulance requests, transfer items, USS notify and cancel through the USS stand-in),
 /// over HTTP on the running SivitCare API.</summary>

@@ -3,9 +3,9 @@ using System.Net.Http.Headers;
 using Lanronix.SivitCare.Ef.Entities;
 using Microsoft.EntityFrameworkCore;
 using Xunit;
-using static Backend.Tests.SivitCare.Jobs4.Jobs4Api;
+using static Backend.Tests.SivitCare.NursingForms.NursingFormsApi;
 
-namespace Backend.Tests.SivitCare.Jobs4;
+namespace Backend.Tests.SivitCare.NursingForms;
 
 /// <summary>The nursing-form jobs beyond plain CRUD, over HTTP on rows each test makes.</summary>
 [Collection("SivitCareApi")]

@@ -4,7 +4,7 @@ using Lanronix.SivitCare.Ef.Entities;
 using Xunit;
 using static Lanronix.SivitCare.Ef.Entities.Enums.IcJob;
 
-namespace Backend.Tests.SivitCare.Jobs3;
+namespace Backend.Tests.SivitCare.Scores;
 
 /// <summary>JobRule (admin only) and JobAssign: the rules that create nurse jobs and the jobs they assigned.</summary>
 [Collection("SivitCareApi")]
@@ -23,13 +23,13 @@ public class JobTests
     [Fact]
     public async Task An_admin_keeps_job_rules_of_a_unit()
     {
-        var stay = await Jobs3Data.NewStayAsync();
-        var (_, token) = await Jobs3Data.NewUserAsync(admin: true);
+        var stay = await ScoreData.NewStayAsync();
+        var (_, token) = await ScoreData.NewUserAsync(admin: true);
         using var admin = _api.WithToken(token);
 
-        var created = await (await admin.PostAsJsonAsync("api/v1/jobrule", Rule(stay.UnitId, "sofa"), Jobs3Data.Json)).ReadJsonAsync();
+        var created = await (await admin.PostAsJsonAsync("api/v1/jobrule", Rule(stay.UnitId, "sofa"), ScoreData.Json)).ReadJsonAsync();
         int id = created.GetProperty("id").GetInt32();
-        var edited = await (await admin.PutAsJsonAsync($"api/v1/jobrule/{id}", Rule(stay.UnitId, "sofa 2"), Jobs3Data.Json)).ReadJsonAsync();
+        var edited = await (await admin.PutAsJsonAsync($"api/v1/jobrule/{id}", Rule(stay.UnitId, "sofa 2"), ScoreData.Json)).ReadJsonAsync();
         var read = await (await admin.GetAsync($"api/v1/jobrule/{id}")).ReadJsonAsync();
 
         // The unit's name (the old code answered a fixed test text).
@@ -48,10 +48,10 @@ public class JobTests
     [InlineData(false, null, null, HttpStatusCode.BadRequest)]     // a unit that does not exist
     public async Task Job_rules_need_an_admin_and_a_valid_rule(bool asDemo, int? endValue, TimeType? endUnit, HttpStatusCode expected)
     {
-        var stay = await Jobs3Data.NewStayAsync();
-        using var client = asDemo ? _api.NewClient(withToken: true) : _api.WithToken((await Jobs3Data.NewUserAsync(admin: true)).Token);
+        var stay = await ScoreData.NewStayAsync();
+        using var client = asDemo ? _api.NewClient(withToken: true) : _api.WithToken((await ScoreData.NewUserAsync(admin: true)).Token);
 
-        var response = await client.PostAsJsonAsync("api/v1/jobrule", Rule(endValue == null ? int.MaxValue : stay.UnitId, "x", endValue, endUnit), Jobs3Data.Json);
+        var response = await client.PostAsJsonAsync("api/v1/jobrule", Rule(endValue == null ? int.MaxValue : stay.UnitId, "x", endValue, endUnit), ScoreData.Json);
 
         Assert.Equal(expected, response.StatusCode);
     }
@@ -59,7 +59,7 @@ public class JobTests
     [Fact]
     public async Task The_jobs_assigned_in_a_unit_are_listed_and_applied_once()
     {
-        var stay = await Jobs3Data.NewStayAsync();
+        var stay = await ScoreData.NewStayAsync();
         int assignId;
         await using (var context = SivitCareApiFixture.NewContext())
         {

@@ -4,7 +4,7 @@ using Lanronix.SivitCare.Ef.Entities;
 using Lanronix.SivitCare.Ef.Entities.Enums;
 using Xunit;
 
-namespace Backend.Tests.SivitCare.Jobs3;
+namespace Backend.Tests.SivitCare.Scores;
 
 /// <summary>The rules the score jobs rest on: CrudSvc's owner and 48-hour rules, not-found, validation, [AuthorizePerm].</summary>
 [Collection("SivitCareApi")]
@@ -35,11 +35,11 @@ public class ScoreRulesTests
     [InlineData(true, "UnauthorizedTransaction")]  // another user's score, an hour old
     public async Task A_score_is_edited_or_deleted_only_by_its_user_within_48_hours(bool otherUser, string problem)
     {
-        var stay = await Jobs3Data.NewStayAsync();
+        var stay = await ScoreData.NewStayAsync();
         int id = await AddScoreAsync(stay, otherUser ? _api.UserId + 1 : _api.UserId, DateTime.Now.AddHours(otherUser ? -1 : -49));
         using var client = _api.NewClient(withToken: true);
 
-        var edit = await client.PutAsJsonAsync($"api/v1/score/{id}", Req(stay, DateTime.Now), Jobs3Data.Json);
+        var edit = await client.PutAsJsonAsync($"api/v1/score/{id}", Req(stay, DateTime.Now), ScoreData.Json);
         var delete = await client.DeleteAsync($"api/v1/score/{id}");
 
         foreach (var response in new[] { edit, delete })
@@ -52,10 +52,10 @@ public class ScoreRulesTests
     [Fact]
     public async Task A_missing_score_is_not_found_for_edit_and_delete_and_empty_for_get()
     {
-        var stay = await Jobs3Data.NewStayAsync();
+        var stay = await ScoreData.NewStayAsync();
         using var client = _api.NewClient(withToken: true);
 
-        Assert.Equal(HttpStatusCode.NotFound, (await client.PutAsJsonAsync("api/v1/score/2147483647", Req(stay, DateTime.Now), Jobs3Data.Json)).StatusCode);
+        Assert.Equal(HttpStatusCode.NotFound, (await client.PutAsJsonAsync("api/v1/score/2147483647", Req(stay, DateTime.Now), ScoreData.Json)).StatusCode);
         Assert.Equal(HttpStatusCode.NotFound, (await client.DeleteAsync("api/v1/score/2147483647")).StatusCode);
         Assert.Equal(HttpStatusCode.NoContent, (await client.GetAsync("api/v1/score/2147483647")).StatusCode);
         Assert.Equal(HttpStatusCode.NoContent, (await client.GetAsync($"api/v1/score/latest/{stay.PreRegisterId}/Apache")).StatusCode);
@@ -68,10 +68,10 @@ public class ScoreRulesTests
     [InlineData("{}", "{}", 55, "ScoreType")]
     public async Task A_score_needs_its_input_output_and_a_known_type(string inData, string outData, int type, string problem)
     {
-        var stay = await Jobs3Data.NewStayAsync();
+        var stay = await ScoreData.NewStayAsync();
         using var client = _api.NewClient(withToken: true);
 
-        var response = await client.PostAsJsonAsync("api/v1/score", Req(stay, DateTime.Now, inData, outData, type), Jobs3Data.Json);
+        var response = await client.PostAsJsonAsync("api/v1/score", Req(stay, DateTime.Now, inData, outData, type), ScoreData.Json);
 
         Assert.Equal(HttpStatusCode.BadRequest, response.StatusCode);
         Assert.Contains(problem, await response.Content.ReadAsStringAsync());
@@ -84,13 +84,13 @@ public class ScoreRulesTests
     [InlineData("GET", "api/v1/jobassign/all", HttpStatusCode.Forbidden)]
     public async Task A_user_with_the_score_view_permission_only_may_read_scores(string method, string path, HttpStatusCode expected)
     {
-        var (_, token) = await Jobs3Data.NewUserAsync(false, "permissions.score:view");
+        var (_, token) = await ScoreData.NewUserAsync(false, "permissions.score:view");
         using var client = _api.WithToken(token);
-        var stay = await Jobs3Data.NewStayAsync();
+        var stay = await ScoreData.NewStayAsync();
 
         var response = await client.SendAsync(new HttpRequestMessage(new HttpMethod(method), path)
         {
-            Content = method == "POST" ? JsonContent.Create(Req(stay, DateTime.Now), options: Jobs3Data.Json) : null
+            Content = method == "POST" ? JsonContent.Create(Req(stay, DateTime.Now), options: ScoreData.Json) : null
         });
 
         Assert.Equal(expected, response.StatusCode);

@@ -3,11 +3,11 @@ using Backend.Tests.Hbys;
 using Lanronix.SivitCare.Ef.Entities;
 using Microsoft.EntityFrameworkCore;
 using Xunit;
-using static Backend.Tests.SivitCare.Jobs1.Jobs1Rows;
+using static Backend.Tests.SivitCare.Patients.PatientRows;
 
-namespace Backend.Tests.SivitCare.Jobs1;
+namespace Backend.Tests.SivitCare.Patients;
 
-/// <summary>The [AuthorizePerm] checks on the Jobs1 controllers: a user who holds SivitCare permissions may do
+/// <summary>The [AuthorizePerm] checks on the patient, visit and form controllers: a user who holds SivitCare permissions may do
 /// only what they name (403 otherwise).</summary>
 [Collection("SivitCareApi")]
 public class PermissionTests

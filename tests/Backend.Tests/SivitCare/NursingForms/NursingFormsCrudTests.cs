@@ -1,8 +1,8 @@
 using System.Net;
 using Xunit;
-using static Backend.Tests.SivitCare.Jobs4.Jobs4Api;
+using static Backend.Tests.SivitCare.NursingForms.NursingFormsApi;
 
-namespace Backend.Tests.SivitCare.Jobs4;
+namespace Backend.Tests.SivitCare.NursingForms;
 
 /// <summary>
 /// The nursing forms that are CrudSvc over one table: each is created, read, changed, listed and removed over HTTP

@@ -4,9 +4,9 @@ using System.Text;
 using System.Text.Json;
 using Microsoft.EntityFrameworkCore;
 using Xunit;
-using static Backend.Tests.SivitCare.Jobs5.Jobs5Data;
+using static Backend.Tests.SivitCare.Physicians.PhysicianData;
 
-namespace Backend.Tests.SivitCare.Jobs5;
+namespace Backend.Tests.SivitCare.Physicians;
 
 /// <summary>
 /// Module permissions (UserPermission, PERMISSION_TYPES, [AuthorizePerm]), validators, not-found answers and the

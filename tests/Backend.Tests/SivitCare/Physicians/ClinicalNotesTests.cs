@@ -2,9 +2,9 @@ using System.Net;
 using System.Net.Http.Json;
 using System.Text.Json;
 using Xunit;
-using static Backend.Tests.SivitCare.Jobs5.Jobs5Data;
+using static Backend.Tests.SivitCare.Physicians.PhysicianData;
 
-namespace Backend.Tests.SivitCare.Jobs5;
+namespace Backend.Tests.SivitCare.Physicians;
 
 /// <summary>Doctor notes, epicrisis, progress and epicrisis templates, consultations: the running program over HTTP.</summary>
 [Collection("SivitCareApi")]

@@ -4,7 +4,7 @@ using Lanronix.SivitCare.Ef.Entities.Enums;
 using Microsoft.EntityFrameworkCore;
 using Xunit;
 
-namespace Backend.Tests.SivitCare.Jobs2;
+namespace Backend.Tests.SivitCare.Monitoring;
 
 /// <summary>Device catalogue, device-to-vital mapping, devices on a stay and the device gateway push, over HTTP.</summary>
 [Collection("SivitCareApi")]
@@ -17,7 +17,7 @@ public class DeviceJobsTests
     private async Task<int> NewDeviceAsync(HttpClient client, DeviceType type, string pcName = null)
     {
         var device = await (await client.PostJsonAsync("api/v1/device",
-            new { model = "IntelliVue", serialNo = Jobs2.Unique("SN"), deviceType = (int)type, trademark = "Philips", active = true, pcName })).ReadAsync();
+            new { model = "IntelliVue", serialNo = MonitoringRows.Unique("SN"), deviceType = (int)type, trademark = "Philips", active = true, pcName })).ReadAsync();
         return device.GetProperty("deviceId").GetInt32();
     }
 
@@ -28,7 +28,7 @@ public class DeviceJobsTests
 
         int id = await NewDeviceAsync(client, DeviceType.Bed);
         var edited = await (await client.PutJsonAsync($"api/v1/device/{id}",
-            new { model = "Evita", serialNo = Jobs2.Unique("SN"), deviceType = (int)DeviceType.Bed, active = false })).ReadAsync();
+            new { model = "Evita", serialNo = MonitoringRows.Unique("SN"), deviceType = (int)DeviceType.Bed, active = false })).ReadAsync();
         var detail = await (await client.GetAsync($"api/v1/device/summarydetail/{DeviceType.Bed}")).ReadAsync();
 
         Assert.False(edited.GetProperty("active").GetBoolean());
@@ -42,13 +42,13 @@ public class DeviceJobsTests
     public async Task Device_catalogue_refuses(string @case, HttpStatusCode expected)
     {
         using var client = _api.NewClient(withToken: true);
-        string serial = Jobs2.Unique("SN");
+        string serial = MonitoringRows.Unique("SN");
         await client.PostJsonAsync("api/v1/device", new { model = "M", serialNo = serial, deviceType = 0 });
 
         var response = @case switch
         {
             "duplicate serial" => await client.PostJsonAsync("api/v1/device", new { model = "M", serialNo = serial, deviceType = 0 }),
-            "no model" => await client.PostJsonAsync("api/v1/device", new { serialNo = Jobs2.Unique("SN"), deviceType = 0 }),
+            "no model" => await client.PostJsonAsync("api/v1/device", new { serialNo = MonitoringRows.Unique("SN"), deviceType = 0 }),
             _ => await client.DeleteAsync("api/v1/device/2000000000")
         };
 
@@ -60,12 +60,12 @@ public class DeviceJobsTests
     {
         using var client = _api.NewClient(withToken: true);
         int device = await NewDeviceAsync(client, DeviceType.Monitor);
-        int vital = await Jobs2.NewDefinitionAsync(VitalType.Vital, name: "Nabız");
+        int vital = await MonitoringRows.NewDefinitionAsync(VitalType.Vital, name: "Nabız");
 
         await (await client.PostJsonAsync("api/v1/devicevital",
-            new { deviceId = device, vitalId = vital, vitalDeviceCode = "HR", recordDate = Jobs2.At(DateTime.Now), active = true })).ReadAsync();
+            new { deviceId = device, vitalId = vital, vitalDeviceCode = "HR", recordDate = MonitoringRows.At(DateTime.Now), active = true })).ReadAsync();
         var again = await client.PostJsonAsync("api/v1/devicevital",
-            new { deviceId = device, vitalId = vital, vitalDeviceCode = "HR", recordDate = Jobs2.At(DateTime.Now) });
+            new { deviceId = device, vitalId = vital, vitalDeviceCode = "HR", recordDate = MonitoringRows.At(DateTime.Now) });
         var list = await (await client.GetAsync($"api/v1/devicevital/all/{device}")).ReadAsync();
 
         Assert.Equal(HttpStatusCode.Conflict, again.StatusCode);
@@ -89,7 +89,7 @@ public class DeviceJobsTests
     public async Task Patient_device_attaches_one_device_of_a_type_and_detaches_it()
     {
         using var client = _api.NewClient(withToken: true);
-        var stay = await Jobs2.NewStayAsync();
+        var stay = await MonitoringRows.NewStayAsync();
         int first = await NewDeviceAsync(client, DeviceType.Monitor), second = await NewDeviceAsync(client, DeviceType.Monitor);
 
         var attached = await (await client.PostJsonAsync("api/v1/patientdevice", new { preRegisterId = stay.Id, deviceId = first })).ReadAsync();
@@ -109,14 +109,14 @@ public class DeviceJobsTests
     public async Task Data_transfer_lists_the_gateway_devices_and_stores_their_vitals_and_lab_results()
     {
         using var client = _api.NewClient(withToken: true);
-        string pc = Jobs2.Unique("GW");
+        string pc = MonitoringRows.Unique("GW");
         int device = await NewDeviceAsync(client, DeviceType.Monitor, pc);
-        int vital = await Jobs2.NewDefinitionAsync(VitalType.Vital);
-        string loinc = Jobs2.Unique("L")[..12];
-        int lab = await Jobs2.NewDefinitionAsync(VitalType.Lab, loinc: loinc);
+        int vital = await MonitoringRows.NewDefinitionAsync(VitalType.Vital);
+        string loinc = MonitoringRows.Unique("L")[..12];
+        int lab = await MonitoringRows.NewDefinitionAsync(VitalType.Lab, loinc: loinc);
         await (await client.PostJsonAsync("api/v1/devicevital",
-            new { deviceId = device, vitalId = vital, vitalDeviceCode = "HR", recordDate = Jobs2.At(DateTime.Now), active = true })).ReadAsync();
-        var stay = await Jobs2.NewStayAsync();
+            new { deviceId = device, vitalId = vital, vitalDeviceCode = "HR", recordDate = MonitoringRows.At(DateTime.Now), active = true })).ReadAsync();
+        var stay = await MonitoringRows.NewStayAsync();
         int bed = Random.Shared.Next(100_000_000, 2_000_000_000);
         await using (var context = SivitCareApiFixture.NewContext())
         {
@@ -130,7 +130,7 @@ public class DeviceJobsTests
         await (await client.PostJsonAsync("api/v1/datatransfer/vital",
             new { deviceId = device, vitalResult = new[] { new { vitalId = vital, result = "97" }, new { vitalId = vital, result = "" } } })).ReadAsync();
         await (await client.PostJsonAsync("api/v1/datatransfer/labresult",
-            new { visitId = stay.Id, loincCode = loinc, value = "4", date = Jobs2.At(DateTime.Now.AddMinutes(-5)) })).ReadAsync();
+            new { visitId = stay.Id, loincCode = loinc, value = "4", date = MonitoringRows.At(DateTime.Now.AddMinutes(-5)) })).ReadAsync();
         var unknownDevice = await client.PostJsonAsync("api/v1/datatransfer/vital", new { deviceId = 2000000000, vitalResult = Array.Empty<object>() });
 
         var codes = Assert.Single(devices.EnumerateArray()).GetProperty("vitals")[0].GetProperty("codes");

@@ -7,9 +7,9 @@ using Lanronix.SivitCare.Ef.Entities;
 using Lanronix.SivitCare.Ef.Entities.Enums;
 using Microsoft.EntityFrameworkCore;
 
-namespace Backend.Tests.SivitCare.Jobs2;
+namespace Backend.Tests.SivitCare.Monitoring;
 
-internal static class Jobs2
+internal static class MonitoringRows
 {
     public static readonly JsonSerializerOptions Json = new(JsonSerializerDefaults.Web);
 

@@ -14,7 +14,7 @@ using Microsoft.EntityFrameworkCore;
 using Xunit;
 using static Lanronix.SivitCare.Ef.Entities.Enums.IcJob;
 
-namespace Backend.Tests.SivitCare.Jobs3;
+namespace Backend.Tests.SivitCare.Scores;
 
 /// <summary>Score: the calculators through the running program, stored scores, their loggers, alerts and jobs.</summary>
 [Collection("SivitCareApi")]
@@ -100,19 +100,19 @@ public class ScoreTests
     [MemberData(nameof(Calculators))]
     public async Task Each_calculate_action_answers_the_calculators_result(string action, object input, Func<object, object> calculate)
     {
-        string json = JsonSerializer.Serialize(input, input.GetType(), Jobs3Data.Json);
+        string json = JsonSerializer.Serialize(input, input.GetType(), ScoreData.Json);
         using var client = _api.NewClient(withToken: true);
 
         var response = await client.PostAsync("api/v1/score/" + action, new StringContent(json, System.Text.Encoding.UTF8, "application/json"));
 
-        var expected = calculate(JsonSerializer.Deserialize(json, input.GetType(), Jobs3Data.Json));
+        var expected = calculate(JsonSerializer.Deserialize(json, input.GetType(), ScoreData.Json));
         var actual = await response.ReadJsonAsync();
-        Assert.True(JsonNode.DeepEquals(JsonSerializer.SerializeToNode(expected, expected.GetType(), Jobs3Data.Json), JsonNode.Parse(actual.GetRawText())),
+        Assert.True(JsonNode.DeepEquals(JsonSerializer.SerializeToNode(expected, expected.GetType(), ScoreData.Json), JsonNode.Parse(actual.GetRawText())),
             $"{action}: {actual.GetRawText()}");
     }
 
     private static async Task<string> CalculateApacheAsync(HttpClient client) =>
-        (await (await client.PostAsJsonAsync("api/v1/score/apachecalculate", ApacheInput(), Jobs3Data.Json)).ReadJsonAsync()).GetRawText();
+        (await (await client.PostAsJsonAsync("api/v1/score/apachecalculate", ApacheInput(), ScoreData.Json)).ReadJsonAsync()).GetRawText();
 
     private static object ScoreReq(Stay stay, ScoreType type, double score, DateTime date, string inData, string outData) =>
         new { preRegisterId = stay.PreRegisterId, scoreType = type, score, date, inData, outData, yatPol = "Y" };
@@ -133,18 +133,18 @@ public class ScoreTests
     [Fact]
     public async Task Storing_an_apache_score_keeps_its_data_writes_its_logger_rows_and_assigns_the_jobs_whose_rules_hold()
     {
-        var stay = await Jobs3Data.NewStayAsync();
+        var stay = await ScoreData.NewStayAsync();
         // ApacheScore is 11: the first rule holds (the old code read the camelCase output as zeros), the second does not
         // (the old code kept every rule whatever its expression gave).
         await AddRuleAsync(stay, JobType.Apache, "data.ApacheScore >= 10", "yeniden", JobStartTimeType.ProcessDate, 4, TimeType.Hour, 1, TimeType.Day);
         await AddRuleAsync(stay, JobType.Sofa, "data.ApacheScore > 30", "sofa");
         using var client = _api.NewClient(withToken: true);
-        string input = JsonSerializer.Serialize(ApacheInput(), Jobs3Data.Json), output = await CalculateApacheAsync(client);
+        string input = JsonSerializer.Serialize(ApacheInput(), ScoreData.Json), output = await CalculateApacheAsync(client);
         var now = DateTime.Now;
         var date = new DateTime(now.Year, now.Month, now.Day, now.Hour, now.Minute, now.Second);
 
-        var first = await (await client.PostAsJsonAsync("api/v1/score", ScoreReq(stay, ScoreType.Apache, 11, date, input, output), Jobs3Data.Json)).ReadJsonAsync();
-        await (await client.PostAsJsonAsync("api/v1/score", ScoreReq(stay, ScoreType.Apache, 12, date, input, output), Jobs3Data.Json)).ReadJsonAsync();
+        var first = await (await client.PostAsJsonAsync("api/v1/score", ScoreReq(stay, ScoreType.Apache, 11, date, input, output), ScoreData.Json)).ReadJsonAsync();
+        await (await client.PostAsJsonAsync("api/v1/score", ScoreReq(stay, ScoreType.Apache, 12, date, input, output), ScoreData.Json)).ReadJsonAsync();
 
         var stored = await (await client.GetAsync($"api/v1/score/{first.GetProperty("id").GetInt32()}")).ReadJsonAsync();
         Assert.Equal((stay.ProtocolNo, input, output), (stored.GetProperty("protocolNo").GetInt32(), stored.GetProperty("inData").GetString(), stored.GetProperty("outData").GetString()));
@@ -166,12 +166,12 @@ public class ScoreTests
     [InlineData(27, PriorityType.HighRisk, true)]
     public async Task An_apache_score_raises_the_alert_of_its_range(float score, PriorityType? alert, bool jobAssigned)
     {
-        var stay = await Jobs3Data.NewStayAsync();
+        var stay = await ScoreData.NewStayAsync();
         await AddRuleAsync(stay, JobType.Apache, null, "her skorda");
         using var client = _api.NewClient(withToken: true);
 
         await (await client.PostAsJsonAsync("api/v1/score",
-            ScoreReq(stay, ScoreType.ApacheIIScore, score, DateTime.Now, JsonSerializer.Serialize(ApacheInput(), Jobs3Data.Json), await CalculateApacheAsync(client)), Jobs3Data.Json)).ReadJsonAsync();
+            ScoreReq(stay, ScoreType.ApacheIIScore, score, DateTime.Now, JsonSerializer.Serialize(ApacheInput(), ScoreData.Json), await CalculateApacheAsync(client)), ScoreData.Json)).ReadJsonAsync();
 
         await using var context = SivitCareApiFixture.NewContext();
         Assert.Equal(alert, context.IcHistoryEvent.Where(e => e.ProtocolNo == stay.ProtocolNo).Select(e => e.PriorityType).SingleOrDefault());
@@ -181,7 +181,7 @@ public class ScoreTests
     [Fact]
     public async Task A_glasgow_score_keeps_its_coma_scale_row_until_the_score_is_deleted()
     {
-        var stay = await Jobs3Data.NewStayAsync();
+        var stay = await ScoreData.NewStayAsync();
         using var client = _api.NewClient(withToken: true);
         string input = JsonSerializer.Serialize(new
         {
@@ -191,7 +191,7 @@ public class ScoreTests
         string output = (await (await client.PostAsync("api/v1/score/gkscalculate", new StringContent(input, System.Text.Encoding.UTF8, "application/json"))).ReadJsonAsync()).GetRawText();
         var date = DateTime.Today.AddHours(DateTime.Now.Hour);
 
-        var score = await (await client.PostAsJsonAsync("api/v1/score", ScoreReq(stay, ScoreType.Gks, 12, date, input, output), Jobs3Data.Json)).ReadJsonAsync();
+        var score = await (await client.PostAsJsonAsync("api/v1/score", ScoreReq(stay, ScoreType.Gks, 12, date, input, output), ScoreData.Json)).ReadJsonAsync();
 
         await using (var context = SivitCareApiFixture.NewContext())
         {
@@ -207,7 +207,7 @@ public class ScoreTests
     [Fact] // the stored data is camelCase; the old code read it case-sensitively (GCS 1/1/1, mortality 0)
     public async Task The_uss_data_of_a_stay_reads_its_stored_glasgow_and_apache_scores()
     {
-        var stay = await Jobs3Data.NewStayAsync();
+        var stay = await ScoreData.NewStayAsync();
         await using (var context = SivitCareApiFixture.NewContext())
         {
             context.HastaKayitIslemRecord.Add(new HastaKayitIslemRecord
@@ -239,7 +239,7 @@ public class ScoreTests
     [Fact]
     public async Task A_high_risk_event_reaches_the_hub_and_the_units_firebase_topic_and_can_be_marked_seen()
     {
-        var stay = await Jobs3Data.NewStayAsync();
+        var stay = await ScoreData.NewStayAsync();
         var received = new TaskCompletionSource<JsonElement>(TaskCreationOptions.RunContinuationsAsynchronously);
         await using var hub = new HubConnectionBuilder().WithUrl(new Uri(_api.Address, "hubs")).Build();
         hub.On<JsonElement>("Event", e =>
@@ -250,7 +250,7 @@ public class ScoreTests
         using var client = _api.NewClient(withToken: true);
 
         await (await client.PostAsJsonAsync("api/v1/score",
-            ScoreReq(stay, ScoreType.Apache, 30, DateTime.Now, JsonSerializer.Serialize(ApacheInput(), Jobs3Data.Json), await CalculateApacheAsync(client)), Jobs3Data.Json)).ReadJsonAsync();
+            ScoreReq(stay, ScoreType.Apache, 30, DateTime.Now, JsonSerializer.Serialize(ApacheInput(), ScoreData.Json), await CalculateApacheAsync(client)), ScoreData.Json)).ReadJsonAsync();
 
         var pushed = await received.Task.WaitAsync(TimeSpan.FromSeconds(20));
         Assert.Equal((stay.PatientName, (int)PriorityType.HighRisk), (pushed.GetProperty("patientName").GetString(), pushed.GetProperty("priority").GetInt32()));

@@ -2,9 +2,9 @@ using System.Net;
 using System.Net.Http.Json;
 using Microsoft.EntityFrameworkCore;
 using Xunit;
-using static Backend.Tests.SivitCare.Jobs5.Jobs5Data;
+using static Backend.Tests.SivitCare.Physicians.PhysicianData;
 
-namespace Backend.Tests.SivitCare.Jobs5;
+namespace Backend.Tests.SivitCare.Physicians;
 
 /// <summary>Patient diagnoses (through the main HBYS API stand-in) and decision-support (DSS) package answers.</summary>
 [Collection("SivitCareApi")]

@@ -1,4 +1,4 @@
-// Rows and calls the Jobs1 tests share: a patient with an intensive-care stay, a bed, and a JSON call to the running
+// Rows and calls the patient tests share: a patient with an intensive-care stay, a bed, and a JSON call to the running
 // SivitCare API (SivitCareApiFixture).
 using System.Net;
 using System.Net.Http.Json;
@@ -6,9 +6,9 @@ using System.Text.Json;
 using Lanronix.SivitCare.Ef.Entities;
 using Lanronix.SivitCare.Ef.Entities.Enums;
 
-namespace Backend.Tests.SivitCare.Jobs1;
+namespace Backend.Tests.SivitCare.Patients;
 
-internal static class Jobs1Rows
+internal static class PatientRows
 {
     public static readonly JsonSerializerOptions Json = new(JsonSerializerDefaults.Web);
     private static readonly Random Random = new();

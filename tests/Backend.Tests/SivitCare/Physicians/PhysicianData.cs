@@ -7,9 +7,9 @@ using Backend.Tests.Infrastructure;
 using Microsoft.EntityFrameworkCore;
 using Xunit;
 
-namespace Backend.Tests.SivitCare.Jobs5;
+namespace Backend.Tests.SivitCare.Physicians;
 
-internal static class Jobs5Data
+internal static class PhysicianData
 {
     public static readonly JsonSerializerOptions Json = new(JsonSerializerDefaults.Web);
 
