@@ -1,10 +1,12 @@
 #region
 
 using System;
+using System.Collections.Concurrent;
 using System.IO;
 using System.IO.IsolatedStorage;
 using System.Text;
 using System.Xml;
+using System.Xml.Serialization;
 
 #endregion
 
@@ -166,6 +168,20 @@ namespace LanroNix.Utils.Serialization.Base
         protected static MemoryStream CreateMemoryStream(byte[] buffer)
         {
             return new MemoryStream(buffer);
+        }
+
+        private static readonly ConcurrentDictionary<string, XmlSerializer> ExtraTypesSerializerCache = new ConcurrentDictionary<string, XmlSerializer>();
+
+        /// <summary>
+        /// xml serializer for a type with extra types, built once: .NET keeps the generated assembly of such a serializer
+        /// </summary>
+        /// <param name="type"></param>
+        /// <param name="extraTypes"></param>
+        /// <returns></returns>
+        protected static XmlSerializer GetXmlSerializer(Type type, Type[] extraTypes)
+        {
+            var key = type.AssemblyQualifiedName + "|" + string.Join("|", Array.ConvertAll(extraTypes, t => t.AssemblyQualifiedName));
+            return ExtraTypesSerializerCache.GetOrAdd(key, _ => new XmlSerializer(type, extraTypes));
         }
 
         /// <summary>

@@ -1,5 +1,3 @@
-using System;
-using System.Collections.Concurrent;
 using System.IO;
 using System.Xml.Serialization;
 using LanroNix.Utils.Serialization.Base;
@@ -104,14 +102,10 @@ namespace LanroNix.Utils.Serialization.DocumentSerializer
             return DeSerializeXmlAsObject(bytes, xmlParams);
         }
 
-        private static readonly ConcurrentDictionary<string, XmlSerializer> SerializerCache = new ConcurrentDictionary<string, XmlSerializer>();
-
         private static XmlSerializer CreateXmlSerializer(RaldezaXmlSerializerParams xmlParams)
         {
-            var type = GetSerializerType(xmlParams);
-            if (xmlParams.ExtraTypes == null) return new XmlSerializer(type);
-            var key = type.AssemblyQualifiedName + "|" + string.Join("|", Array.ConvertAll(xmlParams.ExtraTypes, t => t.AssemblyQualifiedName));
-            return SerializerCache.GetOrAdd(key, _ => new XmlSerializer(type, xmlParams.ExtraTypes));
+            return xmlParams.ExtraTypes != null
+               ? GetXmlSerializer(GetSerializerType(xmlParams), xmlParams.ExtraTypes) : new XmlSerializer(GetSerializerType(xmlParams));
         }
 
         private static void SerializeXml(TextWriter writer, TClass serializableObject, RaldezaXmlSerializerParams xmlParams)

@@ -1,5 +1,3 @@
-using System;
-using System.Collections.Concurrent;
 using System.IO;
 using System.Text;
 using System.Xml;
@@ -170,17 +168,10 @@ namespace LanroNix.Utils.Serialization.SpecialSerializer
             }
         }
 
-        private static readonly ConcurrentDictionary<string, XmlSerializer> SerializerCache = new ConcurrentDictionary<string, XmlSerializer>();
-
         private static XmlSerializer CreateXmlSerializer(RaldezaXmlSerializerParams xmlParams)
         {
-            var type = GetSerializerType(xmlParams);
-            if (xmlParams.ExtraTypes != null)
-            {
-                var key = type.AssemblyQualifiedName + "|" + string.Join("|", Array.ConvertAll(xmlParams.ExtraTypes, t => t.AssemblyQualifiedName));
-                return SerializerCache.GetOrAdd(key, _ => new XmlSerializer(type, xmlParams.ExtraTypes));
-            }
-            return xmlParams.Overrides != null ? new XmlSerializer(type, xmlParams.Overrides) : new XmlSerializer(type);
+            return xmlParams.ExtraTypes != null ? GetXmlSerializer(GetSerializerType(xmlParams), xmlParams.ExtraTypes) :
+                   xmlParams.Overrides != null ? new XmlSerializer(GetSerializerType(xmlParams), xmlParams.Overrides) : new XmlSerializer(GetSerializerType(xmlParams));
         }
 
         private static void SerializeXml(Stream stream, TClass serializableObject, RaldezaXmlSerializerParams xmlParams)
