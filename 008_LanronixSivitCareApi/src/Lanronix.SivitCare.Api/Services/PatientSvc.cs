@@ -255,16 +255,7 @@ public class PatientSvc : BaseSvc, IPatientSvc
 		};
 		
 		await AdjustIcFollowUpForDischargeAsync(dto.PreRegisterId, dto.Date);
-		HttpResponseMessage response;
-		try
-		{
-			response = await client.SendAsync(request);
-		}
-		catch
-		{
-			await AdjustIcFollowUpForDischargeAsync(dto.PreRegisterId, null);
-			throw;
-		}
+		var response = await SendClearingFollowUpExitOnFailureAsync(client, request, dto.PreRegisterId);
 
 		try
 		{
@@ -344,16 +335,7 @@ public class PatientSvc : BaseSvc, IPatientSvc
 		
 		await AdjustIcFollowUpForDischargeAsync(dto.PreRegisterId, dto.Date);
 		
-		HttpResponseMessage response;
-		try
-		{
-			response = await client.SendAsync(request);
-		}
-		catch
-		{
-			await AdjustIcFollowUpForDischargeAsync(dto.PreRegisterId, null);
-			throw;
-		}
+		var response = await SendClearingFollowUpExitOnFailureAsync(client, request, dto.PreRegisterId);
 
 		try
 		{
@@ -449,16 +431,7 @@ public class PatientSvc : BaseSvc, IPatientSvc
 		};
 		
 		await AdjustIcFollowUpForDischargeAsync(dto.PreRegisterId, dto.Date);
-		HttpResponseMessage response;
-		try
-		{
-			response = await client.SendAsync(request);
-		}
-		catch
-		{
-			await AdjustIcFollowUpForDischargeAsync(dto.PreRegisterId, null);
-			throw;
-		}
+		var response = await SendClearingFollowUpExitOnFailureAsync(client, request, dto.PreRegisterId);
 
 		try
 		{
@@ -514,16 +487,7 @@ public class PatientSvc : BaseSvc, IPatientSvc
 		};
 		
 		await AdjustIcFollowUpForDischargeAsync(dto.PreRegisterId, dto.Date);
-		HttpResponseMessage response;
-		try
-		{
-			response = await client.SendAsync(request);
-		}
-		catch
-		{
-			await AdjustIcFollowUpForDischargeAsync(dto.PreRegisterId, null);
-			throw;
-		}
+		var response = await SendClearingFollowUpExitOnFailureAsync(client, request, dto.PreRegisterId);
 
 		try
 		{
@@ -744,6 +708,20 @@ public class PatientSvc : BaseSvc, IPatientSvc
 		catch (Exception e)
 		{
 			return status.Set(e);
+		}
+	}
+
+	/// <summary>Sends a request that follows a change of the follow-up exit date; if it cannot be sent, the exit date is cleared again.</summary>
+	private async Task<HttpResponseMessage> SendClearingFollowUpExitOnFailureAsync(HttpClient client, HttpRequestMessage request, int preRegisterId)
+	{
+		try
+		{
+			return await client.SendAsync(request);
+		}
+		catch
+		{
+			await AdjustIcFollowUpForDischargeAsync(preRegisterId, null);
+			throw;
 		}
 	}
 
