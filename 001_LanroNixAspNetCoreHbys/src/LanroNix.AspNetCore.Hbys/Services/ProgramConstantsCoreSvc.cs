@@ -23,9 +23,11 @@ internal class ProgramConstantsCoreSvc : IProgramConstantsCoreSvc
         _context = context;
     }
 
+    private static string GetCacheKey(int institutionId, string name) => $"{CRootKey}_Get_{institutionId}_{name}";
+
     public async Task<ProgramSabiti> GetAsync(int institutionId, string name)
     {
-        var key = $"{CRootKey}_Get_{institutionId}_{name}";
+        var key = GetCacheKey(institutionId, name);
 
         if (!_cache.TryGetValue(key, out ProgramSabiti? value))
         {
@@ -126,7 +128,7 @@ internal class ProgramConstantsCoreSvc : IProgramConstantsCoreSvc
             existing.ParametreDeger = value;
             existing.ParametreAciklama = description;
             await _context.SaveChangesAsync();
-            _cache.Remove($"{CRootKey}_Get_{institutionId}_{name}");
+            _cache.Remove(GetCacheKey(institutionId, name));
             return;
         }
 
