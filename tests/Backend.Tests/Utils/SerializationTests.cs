@@ -95,6 +95,15 @@ public class SerializationTests
     }
 
     [Fact]
+    public void Binary_RefusesContentOfATypeOutsideTheClassesAssemblyAndTheCoreLibrary()
+    {
+        var p = Params(RaldezaXMLSerializedFormat.Binary);
+        string foreign = LanronixXMLSerializer<LinkedList<int>>.ToString(new LinkedList<int>(new[] { 1, 2 }), p); // System.Collections
+
+        Assert.Throws<SerializationException>(() => LanronixXMLSerializer<HastaKart>.FromString(foreign, p));
+    }
+
+    [Fact]
     public void SerializerFinder_PicksTheFormatsSerializerAndSpecialXmlByDefault()
     {
         var kart = HastaKart.Ornek();

@@ -181,7 +181,29 @@ namespace LanroNix.Utils.Serialization.BinarySerializer
         /// <returns></returns>
         private static IFormatter CreateBinaryFormatter()
         {
-            return new BinaryFormatter();
+            return new BinaryFormatter { Binder = new TClassBinder() };
+        }
+
+        /// <summary>
+        /// binds only the types of TClass's assembly and of the core library, so no other type is built from the content
+        /// </summary>
+        private sealed class TClassBinder : SerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type type = Type.GetType($"{typeName}, {assemblyName}", true);
+                if (!IsAllowed(type))
+                    throw new SerializationException($"{type} is not deserialized as {typeof(TClass)}");
+                return type;
+            }
+
+            private static bool IsAllowed(Type type)
+            {
+                if (type.HasElementType)
+                    return IsAllowed(type.GetElementType());
+                return (type.Assembly == typeof(TClass).Assembly || type.Assembly == typeof(object).Assembly)
+                       && Array.TrueForAll(type.GetGenericArguments(), IsAllowed);
+            }
         }
 
         /// <summary>
