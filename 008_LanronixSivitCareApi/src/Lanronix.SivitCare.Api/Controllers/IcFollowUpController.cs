@@ -5,6 +5,8 @@ using Lanronix.SivitCare.Api.Model.Dto;
 using Lanronix.SivitCare.Api.Model.Dto.ReportDto.Requests;
 using Lanronix.SivitCare.Api.Model.Dto.ReportDto.Responses;
 using Lanronix.SivitCare.Api.Services.Contracts;
+using Lanronix.SivitCare.Api.Middleware.Permission.Attributes;
+using Lanronix.SivitCare.Api.Middleware.Permission.Enums;
 using Microsoft.AspNetCore.Mvc;
 
 namespace Lanronix.SivitCare.Api.Controllers;
@@ -33,6 +35,7 @@ public class IcFollowUpController : HbysAuthorizedController
     }
 
     [HttpPost("check/latest/{preRegisterId:int}")]
+    [AuthorizePerm("patient", CrudType.Edit)]
     public async Task<ActionResult<IcFollowUpDto>> CheckLatestDate([FromRoute] int preRegisterId)
     {
         var result = await _icFollowUpSvc.CheckAndSetLastDischargeDateAsync(preRegisterId);
@@ -40,6 +43,7 @@ public class IcFollowUpController : HbysAuthorizedController
     }
     
     [HttpPost("rollBack/")]
+    [AuthorizePerm("patient", CrudType.Edit)]
     public async Task<ActionResult<IcFollowUpDto>> RollBack([FromBody] IcFollowUpRoolBackDtoReq req)
     {
         var result = await _icFollowUpSvc.RollBackAsync(req);
@@ -54,6 +58,7 @@ public class IcFollowUpController : HbysAuthorizedController
     }
 
     [HttpPost]
+    [AuthorizePerm("patient", CrudType.Create)]
     public async Task<ActionResult<IcFollowUpDto>> Create([FromBody] IcFollowUpDto dto)
     {
         var result = await _icFollowUpSvc.AddAsync(dto);
@@ -61,6 +66,7 @@ public class IcFollowUpController : HbysAuthorizedController
     }
 
     [HttpPut("{id}")]
+    [AuthorizePerm("patient", CrudType.Edit)]
     public async Task<ActionResult<IcFollowUpDto>> Edit([FromRoute] int id, [FromBody] IcFollowUpDto dto)
     {
         var result = await _icFollowUpSvc.UpdateAsync(id, dto);
@@ -68,6 +74,7 @@ public class IcFollowUpController : HbysAuthorizedController
     }
 
     [HttpDelete("{id}")]
+    [AuthorizePerm("patient", CrudType.Delete)]
     public async Task<ActionResult> Delete([FromRoute] int id)
     {
         var result = await _icFollowUpSvc.RemoveAsync(id);

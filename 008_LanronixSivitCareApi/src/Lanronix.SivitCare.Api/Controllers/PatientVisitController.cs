@@ -21,6 +21,7 @@ public class PatientVisitController : HbysAuthorizedController
     }
 
     [HttpGet("historys/{patientId:int}")]
+    [AuthorizePerm("patient", CrudType.View)]
     public async Task<ActionResult<IEnumerable<PatientVisitDto>>> GetFiles([FromRoute] int patientId)
     {
         var result = await _visitSvc.GetHistoryAsync(patientId);
@@ -28,6 +29,7 @@ public class PatientVisitController : HbysAuthorizedController
     }
 
     [HttpGet("{id:int}")]
+    [AuthorizePerm("patient", CrudType.View)]
     public async Task<ActionResult<PatientVisitDto>> GetById([FromRoute] int id)
     {
         var result = await _visitSvc.GetByIdAsync(id);
@@ -35,6 +37,7 @@ public class PatientVisitController : HbysAuthorizedController
     }
 
     [HttpGet("summary")]
+    [AuthorizePerm("patient", CrudType.View)]
     public async Task<ActionResult<PatientVisitSummaryDto>> GetSummary([FromQuery] int patientId,
         [FromQuery] int preRegisterId)
     {
@@ -43,6 +46,7 @@ public class PatientVisitController : HbysAuthorizedController
     }
 
     [HttpPut("changephysician")]
+    [AuthorizePerm("patient", CrudType.Edit)]
     public async Task<ActionResult> ChangePhysician([FromBody] ChangePhysicianReq dto)
     {
         var result = await _visitSvc.ChangePhysicianAsync(dto);
@@ -50,6 +54,7 @@ public class PatientVisitController : HbysAuthorizedController
     }
 
     [HttpPut("changephysician/responsible")]
+    [AuthorizePerm("patient", CrudType.Edit)]
     public async Task<ActionResult> ChangeResponsiblePhysician([FromBody] ChangePhysicianReq dto)
     {
         var result = await _visitSvc.ChangeResponsiblePhysicianAsync(dto);
@@ -57,6 +62,7 @@ public class PatientVisitController : HbysAuthorizedController
     }
 
     [HttpPut("changenurse")]
+    [AuthorizePerm("patient", CrudType.Edit)]
     public async Task<ActionResult> ChangeNurse([FromBody] ChangeNurseReq dto)
     {
         var result = await _visitSvc.ChangeNurseAsync(dto);
@@ -64,6 +70,7 @@ public class PatientVisitController : HbysAuthorizedController
     }
 
     [HttpPut("changebed")]
+    [AuthorizePerm("patient", CrudType.Edit)]
     public async Task<ActionResult> ChangeBed([FromBody] ChangeBedReq dto)
     {
         var result = await _visitSvc.ChangeRoomBedAsync(dto);

@@ -42,8 +42,11 @@ public class PermissionTests
         var anamnesis = await SendAsync(client, HttpMethod.Put, "api/v1/anamnesis/UpdateInfo", new { ustId = 12, groupId = 1, patientId, doctorId = 1 });
         var orderDate = await SendAsync(client, HttpMethod.Post, "api/v1/order/updateOrderDate", new { preRegisterId = visitId, date = DateTime.Today, services = new[] { 1 } });
         var clinicalNote = await SendAsync(client, HttpMethod.Get, $"api/v1/doctornote/clinicalnote/{visitId}");
+        // the visit's physician and the ICU follow-up were open to every signed-in user
+        var physician = await SendAsync(client, HttpMethod.Put, "api/v1/patientvisit/changephysician", new { preRegisterId = visitId, physicianId = 1 });
+        var followUp = await SendAsync(client, HttpMethod.Post, "api/v1/icfollowup", new { preRegisterId = visitId, degree = 1 });
 
         Assert.Equal(HttpStatusCode.NoContent, read.Status);
-        Assert.All(new[] { record, refer, transfer, anamnesis, orderDate, clinicalNote }, r => Assert.Equal(HttpStatusCode.Forbidden, r.Status));
+        Assert.All(new[] { record, refer, transfer, anamnesis, orderDate, clinicalNote, physician, followUp }, r => Assert.Equal(HttpStatusCode.Forbidden, r.Status));
     }
 }
