@@ -46,6 +46,22 @@ public class CalculatorTests
         Assert.Equal(3.6, r.ExpectedMortalityRate); // logit -14.4761 + 0.0844*4.155 + 6.6158*ln(5.155)
     }
 
+    [Theory] // the expanded model's age terms for 70-74, 75-79 and 80 or over (75-79 had 70-74's merged term)
+    [InlineData(72, 0.3030)]
+    [InlineData(77, 0.4808)]
+    [InlineData(85, 0.7075)]
+    public void Saps_expanded_age_term_of_the_older_brackets(int age, double term)
+    {
+        var r = SapsCalculator.Calculate(new SapsInputDto
+        {
+            AdmissionType = TypeOfAdmission.Medical, Age = age, Temperature = 38, Urea = 5, Sodium = 140, SystolicBloodPressure = 120,
+            TypeOfVentilation = VentilationType.None, WBC = 10000, HCO3 = 24, GlasgowComaScale = 15, HeartRate = 80, UrineOutput = 1.5,
+            Potassium = 4, Bilirubin = 1, Gender = Gender.Female, LengthOfStayBeforeIcu = 0, TrasferDepartment = HospitalDepartment.Emergency,
+            ClinicalCategory = ClinicalCategory.Other, HasPoisoning = true
+        }, L);
+        Assert.Equal(Math.Round(0.0742 * r.SapsScore + term, 3), r.ExtendedSapsScore);
+    }
+
     [Fact]
     public void Sofa()
     {
