@@ -121,5 +121,9 @@ public class InpatientContextTests : IClassFixture<C4ServerFixture>
     }
 
     [Fact] // 15 years and 7 months is 15 (it was rounded to 16, so the antibiotic check that spares patients up to 15 ran for them)
-    public void Age_is_counted_in_whole_years() => Assert.Equal(15, InpatientUtil.YasHesapla(DateTime.Today.AddYears(-15).AddMonths(-7)));
+    public void Age_is_counted_in_whole_years()
+    {
+        Assert.Equal(15, InpatientUtil.YasHesapla(DateTime.Today.AddYears(-15).AddMonths(-7)));
+        Assert.Equal(1, InpatientUtil.YasHesapla(DateTime.Today.AddYears(-1))); // on the birthday (365 / 365.25 was 0 outside a leap year)
+    }
 }

@@ -125,6 +125,7 @@ public class DateHelperTests
     [InlineData("2000-03-01", "2024-02-29", false, 23)]
     [InlineData("2000-03-01", "2024-02-29", true, 24)]
     [InlineData("2000-03-01", "2024-03-01", false, 24)]
+    [InlineData("2021-05-06", "2022-05-06", false, 1)] // on the birthday: 365 / 365.25 was floored to 0
     public void YasHesapla_FloorsOrCeilsTheAgeInYears(string birth, string now, bool up, int age)
     {
         Assert.Equal(age, DateTime.Parse(birth).YasHesapla(DateTime.Parse(now), up));

@@ -448,7 +448,8 @@ namespace LanroNix.Utils.Extensions
         {
             DateTime d1 = dogumTarihi.Date;
             DateTime d2 = now.Date;
-            double deger = d1.DaysBetween(d2) / 365.25;
+            int yil = d2.Year - d1.Year - (d1.AddYears(d2.Year - d1.Year) > d2 ? 1 : 0);
+            double deger = yil + d1.AddYears(yil).DaysBetween(d2) / 365.25;
             return usteYuvarla ? deger.ToIntUst() : deger.ToIntAlt();
         }
 

@@ -1,4 +1,5 @@
 using LanroNix.Inpatient.Ef.Entities.Enums;
+using LanroNix.Utils.Extensions;
 
 namespace LanroNix.Inpatient.Ef.Entities.Utils;
 
@@ -26,7 +27,7 @@ public static class InpatientUtil
         if (!aDogumTarihi.HasValue)
             return 0;
 
-        return Convert.ToInt32(Math.Floor((DateTime.Today - aDogumTarihi.Value).TotalDays / 365.25));
+        return aDogumTarihi.Value.YasHesapla(DateTime.Today, false);
     }
 
     public static Dictionary<int, string> OrderTabelaExtremiteRepo => new()
