@@ -139,6 +139,10 @@ public class SerializationTests
         Assert.Contains("\"KayitTarihi\":\"2024-05-06 07:08:09\"", json);
         Assert.DoesNotContain("Date(", json);
         Assert.Equal(new DateTime(2024, 5, 6, 7, 8, 9), LanronixXMLSerializer<HastaKart>.FromString(json, p).KayitTarihi);
+
+        var kart = HastaKart.Ornek(); // a date inside a text stays text (it was turned into a /Date(...)/ literal)
+        kart.Not = "Kontrol 2024-05-06 07:08:09 yapıldı";
+        Assert.Equal(kart.Not, LanronixXMLSerializer<HastaKart>.FromString(LanronixXMLSerializer<HastaKart>.ToString(kart, p), p).Not);
     }
 
     [Fact]

@@ -182,7 +182,7 @@ namespace LanroNix.Utils.Serialization.ContractJsonSerializer
         private static string FromJsonDate(string str)
         {
             var matchEvaluator = new MatchEvaluator(ConvertDateStringToJsonDate);
-            var reg = new Regex(@"\d{4}-\d{2}-\d{2}\s\d{2}:\d{2}:\d{2}");
+            var reg = new Regex(@"(?<="")\d{4}-\d{2}-\d{2}\s\d{2}:\d{2}:\d{2}(?="")");
             return reg.Replace(str, matchEvaluator);
         }
     }
