@@ -2,6 +2,7 @@ using System.IO.Compression;
 using System.Runtime.Serialization;
 using System.Text;
 using System.Web;
+using System.Xml.Serialization;
 using LanroNix.Utils.Serialization;
 using LanroNix.Utils.Serialization.Base;
 using LanroNix.Utils.Serialization.Compression;
@@ -127,6 +128,22 @@ public class SerializationTests
 
         Assert.DoesNotContain("<?xml", xml);
         Assert.Contains(expected, xml);
+    }
+
+    [Fact]
+    public void SpecialXml_BuildsTheSerializerOfTheSameOverridesOnce()
+    {
+        var overrides = new XmlAttributeOverrides();
+        overrides.Add(typeof(HastaKart), nameof(HastaKart.Not), new XmlAttributes { XmlIgnore = true });
+        var p = new RaldezaXmlSerializerParams { Overrides = overrides };
+        static int Generated() => AppDomain.CurrentDomain.GetAssemblies().Count(a => a.IsDynamic && a.GetName().Name == "Microsoft.GeneratedCode");
+        LanronixXMLSerializer<HastaKart>.ToString(HastaKart.Ornek(), p);
+        int generated = Generated();
+
+        for (int i = 0; i < 3; i++)
+            Assert.DoesNotContain("<Not", LanronixXMLSerializer<HastaKart>.ToString(HastaKart.Ornek(), p));
+
+        Assert.Equal(generated, Generated()); // each call generated and loaded one more assembly
     }
 
     [Fact]

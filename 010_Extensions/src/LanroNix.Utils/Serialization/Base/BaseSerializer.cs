@@ -2,6 +2,7 @@
 
 using System;
 using System.Collections.Concurrent;
+using System.Runtime.CompilerServices;
 using System.IO;
 using System.IO.IsolatedStorage;
 using System.Text;
@@ -182,6 +183,19 @@ namespace LanroNix.Utils.Serialization.Base
         {
             var key = type.AssemblyQualifiedName + "|" + string.Join("|", Array.ConvertAll(extraTypes, t => t.AssemblyQualifiedName));
             return ExtraTypesSerializerCache.GetOrAdd(key, _ => new XmlSerializer(type, extraTypes));
+        }
+
+        private static readonly ConditionalWeakTable<XmlAttributeOverrides, ConcurrentDictionary<Type, XmlSerializer>> OverridesSerializerCache = new ConditionalWeakTable<XmlAttributeOverrides, ConcurrentDictionary<Type, XmlSerializer>>();
+
+        /// <summary>
+        /// xml serializer for a type with attribute overrides, built once for the same overrides: .NET keeps the generated assembly of such a serializer too
+        /// </summary>
+        /// <param name="type"></param>
+        /// <param name="overrides"></param>
+        /// <returns></returns>
+        protected static XmlSerializer GetXmlSerializer(Type type, XmlAttributeOverrides overrides)
+        {
+            return OverridesSerializerCache.GetOrCreateValue(overrides).GetOrAdd(type, _ => new XmlSerializer(type, overrides));
         }
 
         /// <summary>

@@ -171,7 +171,7 @@ namespace LanroNix.Utils.Serialization.SpecialSerializer
         private static XmlSerializer CreateXmlSerializer(RaldezaXmlSerializerParams xmlParams)
         {
             return xmlParams.ExtraTypes != null ? GetXmlSerializer(GetSerializerType(xmlParams), xmlParams.ExtraTypes) :
-                   xmlParams.Overrides != null ? new XmlSerializer(GetSerializerType(xmlParams), xmlParams.Overrides) : new XmlSerializer(GetSerializerType(xmlParams));
+                   xmlParams.Overrides != null ? GetXmlSerializer(GetSerializerType(xmlParams), xmlParams.Overrides) : new XmlSerializer(GetSerializerType(xmlParams));
         }
 
         private static void SerializeXml(Stream stream, TClass serializableObject, RaldezaXmlSerializerParams xmlParams)
