@@ -1245,7 +1245,7 @@ CREATE TABLE IF NOT EXISTS "IC_FAVORITE" (
     "REFTYPE" integer NOT NULL,
     "REFID" integer NOT NULL,
     "SORTBY" integer,
-    "SHORTCUTNAME" character varying(1),
+    "SHORTCUTNAME" character varying(100),
     "CONFIG" text,
     CONSTRAINT "IC_FAVORITE_PK" PRIMARY KEY ("ID")
 );

@@ -134,14 +134,14 @@ public class CareTests
         var noRef = await client.PostAsJsonAsync("api/v1/favorite", new { refType = FavoriteRefType.Service, refId = 0 }, ScoreData.Json);
         var all = await (await client.GetAsync("api/v1/favorite")).ReadJsonAsync();
         var packages = await (await client.GetAsync("api/v1/favorite?type=Package")).ReadJsonAsync();
-        await (await client.PutAsJsonAsync($"api/v1/favorite/{service}", new { refType = FavoriteRefType.Service, refId = 501, shortcutName = "E" }, ScoreData.Json)).ReadJsonAsync();
+        await (await client.PutAsJsonAsync($"api/v1/favorite/{service}", new { refType = FavoriteRefType.Service, refId = 501, shortcutName = "Hemogram" }, ScoreData.Json)).ReadJsonAsync();
         await (await client.DeleteAsync($"api/v1/favorite/{package}")).ReadJsonAsync();
         var after = await (await client.GetAsync("api/v1/favorite")).ReadJsonAsync();
 
         Assert.Equal((HttpStatusCode.Conflict, HttpStatusCode.BadRequest), (duplicate.StatusCode, noRef.StatusCode));
         Assert.Equal(new[] { package, service }, all.EnumerateArray().Select(f => f.GetProperty("id").GetInt32()));
         Assert.Equal(new[] { package }, packages.EnumerateArray().Select(f => f.GetProperty("id").GetInt32()));
-        Assert.Equal("E", after.EnumerateArray().Single().GetProperty("shortcutName").GetString());
+        Assert.Equal("Hemogram", after.EnumerateArray().Single().GetProperty("shortcutName").GetString());
         using var demo = _api.NewClient(withToken: true);
         Assert.DoesNotContain($"\"id\":{service},", await (await demo.GetAsync("api/v1/favorite")).Content.ReadAsStringAsync());
     }

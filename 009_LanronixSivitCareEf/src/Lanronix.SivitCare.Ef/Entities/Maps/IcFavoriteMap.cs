@@ -16,7 +16,7 @@ namespace Lanronix.SivitCare.Ef.Entities.Maps
 			builder.Property(p => p.RefType).HasColumnName("REFTYPE");
 			builder.Property(p => p.RefId).HasColumnName("REFID");
 			builder.Property(p => p.Order).HasColumnName("SORTBY");
-			builder.Property(p => p.ShortcutName).HasColumnName("SHORTCUTNAME").HasMaxLength(1);
+			builder.Property(p => p.ShortcutName).HasColumnName("SHORTCUTNAME").HasMaxLength(100);
 			builder.Property(p => p.Config).HasColumnName("CONFIG");
 
 			builder.HasKey(p => p.Id).HasName("IC_FAVORITE_PK");
