@@ -146,8 +146,8 @@ class UserAuthCoreSvc : Contracts.IUserAuthCoreSvc
             .ToListAsync();
     }
 
-    public async Task<List<KullaniciYetkiTanim>> KullaniciBinaYetkiGetirAsync()
-    => await KullaniciYetkiTanimlarGetirAsync(_curUser.UserId);
+    public async Task<List<BinaYetkiDto>> KullaniciBinaYetkiGetirAsync()
+    => await KullaniciBinaYetkiGetirAsync(_curUser.UserId);
 
     public async Task<List<BinaYetkiDto>> KullaniciBinaYetkiGetirAsync(
         int? userId)

@@ -16,7 +16,7 @@ internal interface IUserAuthCoreSvc
     Task<int?> KullaniciKontrolGetirAsync(int? userId);
     Task<List<KullaniciYetkiTanim>> KullaniciYetkiTanimlarGetirAsync();
     Task<List<KullaniciYetkiTanim>> KullaniciYetkiTanimlarGetirAsync(int? userId);
-    Task<List<KullaniciYetkiTanim>> KullaniciBinaYetkiGetirAsync();
+    Task<List<BinaYetkiDto>> KullaniciBinaYetkiGetirAsync();
     Task<List<BinaYetkiDto>> KullaniciBinaYetkiGetirAsync(int? userId);
     Task<List<int>> KullaniciUyelikleriGetirAsync();
     Task<List<int>> KullaniciUyelikleriGetirAsync(int? userId);
