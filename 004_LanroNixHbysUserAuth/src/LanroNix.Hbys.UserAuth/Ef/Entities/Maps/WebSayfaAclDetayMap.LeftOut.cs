@@ -16,6 +16,7 @@ internal class WebSayfaAclDetayMap : IEntityTypeConfiguration<WebSayfaAclDetay>
         builder.Property(p => p.AclId).HasColumnName("ACL_ID");
         builder.Property(p => p.Desen).HasColumnName("DESEN").HasMaxLength(1000);
         builder.Property(p => p.ErisimTuru).HasColumnName("ERISIM_TURU");
+        builder.Property(p => p.Sira).HasColumnName("SIRA");
         builder.ToTable("WEB_SAYFALAR_ACL_DETAY");
     }
 }
