@@ -13,8 +13,8 @@ public static class PatientReferenceRepository
     {
         Vital(RuleType.Leukocytosis, VitalDefType.Wbc, 11, PatientReferenceOperator.GreaterThan),
         Vital(RuleType.Leukopenia, VitalDefType.Wbc, 4, PatientReferenceOperator.LessThan),
-        Vital(RuleType.Hypoglycaemia, VitalDefType.Ekg, 70, PatientReferenceOperator.LessThan),
-        Vital(RuleType.Hyperglycaemia, VitalDefType.Ekg, 180, PatientReferenceOperator.GreaterThan),
+        Vital(RuleType.Hypoglycaemia, VitalDefType.Glucose, 70, PatientReferenceOperator.LessThan),
+        Vital(RuleType.Hyperglycaemia, VitalDefType.Glucose, 180, PatientReferenceOperator.GreaterThan),
         Vital(RuleType.Tachycardia, VitalDefType.Hr, 100, PatientReferenceOperator.GreaterThan),
         Vital(RuleType.Bradycardia, VitalDefType.Hr, 60, PatientReferenceOperator.LessThan),
         Vital(RuleType.BreathingLow, VitalDefType.Resp, 12, PatientReferenceOperator.LessThan),

@@ -140,7 +140,7 @@ namespace Lanronix.SivitCare.Api.Services
                 await ValidSepsis();
                 await ValidCardiac();
             }
-            if (_definition.Kod == VitalDefType.Ekg)
+            if (_definition.Kod == VitalDefType.Glucose)
                 await ValidGlycemia();
             if (_definition.Kod == VitalDefType.Wbc)
                 await ValidWbc();
@@ -239,8 +239,8 @@ namespace Lanronix.SivitCare.Api.Services
 
         private async Task ValidGlycemia()
         {
-            var Hypoglycemia = await _patientReferenceSvc.GetVitalValue(_vital.OnkayitId, VitalDefType.Ekg, RuleType.Hypoglycaemia);
-            var Hyperglycemia = await _patientReferenceSvc.GetVitalValue(_vital.OnkayitId, VitalDefType.Ekg, RuleType.Hyperglycaemia);
+            var Hypoglycemia = await _patientReferenceSvc.GetVitalValue(_vital.OnkayitId, VitalDefType.Glucose, RuleType.Hypoglycaemia);
+            var Hyperglycemia = await _patientReferenceSvc.GetVitalValue(_vital.OnkayitId, VitalDefType.Glucose, RuleType.Hyperglycaemia);
             var ekg = _vital.Deger.ToDoubleInvariant();
             if (ekg < Hypoglycemia.Value)
             {

@@ -143,6 +143,28 @@ public class VitalJobsTests
             new { id = 2000000000, preRegisterId = stay.Id, ruleType = 4 })).StatusCode);
     }
 
+    [Fact] // the glycaemia rules ran on the ECG vital and its reference, never on blood sugar
+    public async Task Rule_warns_of_hypoglycaemia_below_the_default_blood_sugar_reference()
+    {
+        using var client = _api.NewClient(withToken: true);
+        var stay = await MonitoringRows.NewStayAsync();
+        int glucose = await MonitoringRows.NewDefinitionAsync(VitalType.Vital, VitalDefType.Glucose);
+        try
+        {
+            await (await client.PostJsonAsync("api/v1/vital/detail",
+                new { definitionId = glucose, time = MonitoringRows.At(DateTime.Now.AddMinutes(-1)), value = "50", preRegisterId = stay.Id })).ReadAsync();
+
+            await using var context = SivitCareApiFixture.NewContext();
+            Assert.Contains(await context.IcHistoryEvent.Where(e => e.ProtocolNo == stay.Protocol).ToListAsync(),
+                e => e.KuralTipi == RuleType.Hypoglycaemia && e.Value == "50" && e.VitalDefinitionId == glucose);
+        }
+        finally
+        {
+            await using var context = SivitCareApiFixture.NewContext();
+            await context.YbIzlemTanim.Where(t => t.Id == glucose).ExecuteUpdateAsync(s => s.SetProperty(t => t.Aktif, 0));
+        }
+    }
+
     [Fact]
     public async Task Rule_warns_of_tachycardia_above_the_patients_reference_and_keeps_the_rule_settings()
     {
