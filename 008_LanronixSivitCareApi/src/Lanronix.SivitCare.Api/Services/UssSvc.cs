@@ -138,18 +138,18 @@ public class UssSvc : Base.BaseSvc, IUssSvc
         {
             new()
             {
-                Glucose = TypeConverter.ConvertTo<int>((object)doneResult.FirstOrDefault(w =>
-                    w.Type == VitalDefType.Glucose)?.Value ?? 0),
-                Hco3 = TypeConverter.ConvertTo<int>((object)doneResult.FirstOrDefault(w =>
-                    w.Type == VitalDefType.Hco3)?.Value ?? 0),
-                Lactate = TypeConverter.ConvertTo<int>((object)doneResult.FirstOrDefault(w =>
-                    w.Type == VitalDefType.Lactate)?.Value ?? 0),
-                Ph = TypeConverter.ConvertTo<int>((object)doneResult.FirstOrDefault(w =>
-                    w.Type == VitalDefType.Ph)?.Value ?? 0),
-                PaCo2 = TypeConverter.ConvertTo<int>((object)doneResult.FirstOrDefault(w =>
-                    w.Type == VitalDefType.PaCo2)?.Value ?? 0),
-                PaO2 = TypeConverter.ConvertTo<int>((object)doneResult.FirstOrDefault(w =>
-                    w.Type == VitalDefType.PaO2)?.Value ?? 0)
+                Glucose = TypeConverter.ConvertTo<decimal>((object)doneResult.FirstOrDefault(w =>
+                    w.Type == VitalDefType.Glucose)?.Value ?? 0m),
+                Hco3 = TypeConverter.ConvertTo<decimal>((object)doneResult.FirstOrDefault(w =>
+                    w.Type == VitalDefType.Hco3)?.Value ?? 0m),
+                Lactate = TypeConverter.ConvertTo<decimal>((object)doneResult.FirstOrDefault(w =>
+                    w.Type == VitalDefType.Lactate)?.Value ?? 0m),
+                Ph = TypeConverter.ConvertTo<decimal>((object)doneResult.FirstOrDefault(w =>
+                    w.Type == VitalDefType.Ph)?.Value ?? 0m),
+                PaCo2 = TypeConverter.ConvertTo<decimal>((object)doneResult.FirstOrDefault(w =>
+                    w.Type == VitalDefType.PaCo2)?.Value ?? 0m),
+                PaO2 = TypeConverter.ConvertTo<decimal>((object)doneResult.FirstOrDefault(w =>
+                    w.Type == VitalDefType.PaO2)?.Value ?? 0m)
             }
         };
 

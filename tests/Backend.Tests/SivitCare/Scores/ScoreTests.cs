@@ -225,6 +225,8 @@ public class ScoreTests
                     OnkayitId = stay.PreRegisterId, ProtokolNo = stay.ProtocolNo, YatPol = "Y", Tur = type, Skor = 11, TransactionDate = DateTime.Now,
                     TransactionByUser = _api.UserId, InData = System.Text.Encoding.UTF8.GetBytes(inData), OutData = System.Text.Encoding.UTF8.GetBytes(outData)
                 });
+            foreach (var (type, value) in new[] { (VitalDefType.Ph, "7.35"), (VitalDefType.Lactate, "2.4") })
+                context.IcLatestValues.Add(new() { PreRegisterId = stay.PreRegisterId, Date = DateTime.Now, ValueType = LatestValueType.Vital, VitalType = type, Value = value });
             await context.SaveChangesAsync();
         }
         using var client = _api.NewClient(withToken: true);
@@ -234,6 +236,8 @@ public class ScoreTests
         var gcs = uss.GetProperty("gcs")[0];
         Assert.Equal((3, 5, 4), (gcs.GetProperty("eye").GetInt32(), gcs.GetProperty("motor").GetInt32(), gcs.GetProperty("verbal").GetInt32()));
         Assert.Equal(12.9, uss.GetProperty("apache")[0].GetProperty("expectedMortality").GetDouble());
+        var gas = uss.GetProperty("bloodGas")[0]; // the fractional blood gas values were read as whole numbers (0)
+        Assert.Equal((7.35m, 2.4m), (gas.GetProperty("ph").GetDecimal(), gas.GetProperty("lactate").GetDecimal()));
     }
 
     [Fact]

@@ -2,11 +2,11 @@ namespace Lanronix.SivitCare.Api.Model.Dto.Uss
 {
     public class UssBloodGasDto
     {
-        public int Ph { get; set; }
-        public int PaO2 { get; set; }
-        public int PaCo2 { get; set; }
-        public int Hco3 { get; set; }
-        public int Lactate { get; set; }
-        public int Glucose { get; set; }
+        public decimal Ph { get; set; }
+        public decimal PaO2 { get; set; }
+        public decimal PaCo2 { get; set; }
+        public decimal Hco3 { get; set; }
+        public decimal Lactate { get; set; }
+        public decimal Glucose { get; set; }
     }
 }
