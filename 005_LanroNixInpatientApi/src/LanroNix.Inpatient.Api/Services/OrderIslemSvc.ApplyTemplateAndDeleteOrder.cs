@@ -110,13 +110,15 @@ namespace LanroNix.Inpatient.Api.Services
                 }
                 instance.UrunBilgi.SonrakiGunIcinSaat = isOrder.KayitTarihi ?? DateTime.Today;
 
-                await AddDose(new()
+                var doz = await AddDose(new()
                 {
                     OrderUrunBilgi = instance.UrunBilgi,
                     OrderId = entry.OrderId,
                     BirlikteOrderUrunBilgi = instance.BirlikteUrunBilgi,
                     VisitId = entry.VisitId
                 });
+                if (!doz.Result.Success)
+                    _errorMsg += "-" + doz.Result.ErrorMsg + " <br><br>";
             }
             result.Result = new()
             {

@@ -210,6 +210,13 @@ public class OrderJobsTests : IClassFixture<InpatientApiFixture>
         Assert.True(applied.IsSuccess, applied.Msg);
         var line = Assert.Single(await _api.GetJsonAsync<List<OrderDetailDto>>($"Order/Details?orderId={orderId}"));
         Assert.Equal(visit.ServiceItemId, line.DrugCode);
+
+        // a dose that is not added fails the template (a finalized order answered success)
+        await using (var context = _api.NewContext())
+            await context.Recete.Where(r => r.Id == orderId).ExecuteUpdateAsync(s => s.SetProperty(r => r.KesinlestirmeTarihi, DateTime.Now));
+        var refused = await PostAsync<StatusDto>("Order/ApplyTemplate", new { templateId = template.Id, visitId = visit.VisitId, orderId });
+        Assert.False(refused.IsSuccess);
+        Assert.Contains("Kesinleştirilmiş order değiştirilemez.", refused.Msg);
     }
     [Fact]
     public async Task Signboard_plan_detail_holds_its_drugs_transactions_and_services()
