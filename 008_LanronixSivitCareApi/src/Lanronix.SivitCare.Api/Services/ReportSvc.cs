@@ -327,7 +327,7 @@ namespace Lanronix.SivitCare.Api.Services
         {
             var patientsData = await GetPatientData(dto, withDeviceData: true);
 
-            return from pr in patientsData.AsEnumerable()
+            return from pr in patientsData.Where(p => _context.YbHastaCihaz.Any(hc => hc.OnkayitId == p.Id && _context.YbCihazTanim.Any(ct => ct.Id == hc.CihazId && ct.CihazTuru == deviceType))).AsEnumerable()
                    select new ReceivingDataPatientReportDto
                    {
                        PatientMatchBarcode = pr.HastaUyumBarkod,

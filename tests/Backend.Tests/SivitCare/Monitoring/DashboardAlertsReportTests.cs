@@ -91,6 +91,10 @@ public class DashboardAlertsReportTests
                 context.YbSepsisTakip.Add(new YbSepsisTakip { OnkayitId = id, SepsisEvre = 1, Durum = 1, SepsisTarihi = DateTime.Now, VazopressorVeridemi = 1, SofaScore = 7, Deleted = 0 });
             }
             context.GraphValues.AddRange(new GraphValues { OnkayitId = stay.Id, EklenmeTarihi = DateTime.Now }, new GraphValues { OnkayitId = stay.Id, EklenmeTarihi = DateTime.Now });
+            var monitorDevice = new YbCihazTanim { SeriNo = unit, CihazAdi = "Monitör", CihazTuru = DeviceType.Monitor, Aktif = 1, ZilUc = 2 };
+            context.YbCihazTanim.Add(monitorDevice);
+            await context.SaveChangesAsync();
+            context.YbHastaCihaz.Add(new YbHastaCihaz { OnkayitId = stay.Id, CihazId = monitorDevice.Id, BaglanmaTarihi = DateTime.Now, IslemTarihi = DateTime.Now });
             await context.SaveChangesAsync();
             await context.Onkayit.Where(o => o.Id == cancelled.Id).ExecuteUpdateAsync(s => s.SetProperty(o => o.Durum, PreRegisterFileStatus.KayitIptal));
         }
@@ -99,11 +103,13 @@ public class DashboardAlertsReportTests
         // The old code failed (500) to translate the join of the device rows.
         var sepsis = await (await client.PostJsonAsync("api/v1/report/sepsisstatuspatientsreports", today)).ReadAsync();
         var monitor = await (await client.PostJsonAsync("api/v1/report/receivingmonitordatapatientsreports", today)).ReadAsync();
+        var ventilator = await (await client.PostJsonAsync("api/v1/report/receivingventilatordatapatientsreports", today)).ReadAsync();
 
         var row = sepsis.EnumerateArray().Single(r => r.GetProperty("id").GetInt32() == stay.Id);
         Assert.Equal((unit, "Var", "Evet", "7"), (row.GetProperty("servisAdi").GetString(), row.GetProperty("results").GetString(),
             row.GetProperty("vasopressorAppliedBySepsis").GetString(), row.GetProperty("sofa").GetString()));
         Assert.Equal((int)DeviceType.Monitor, monitor.EnumerateArray().Single(r => r.GetProperty("id").GetInt32() == stay.Id).GetProperty("deviceType").GetInt32());
+        Assert.DoesNotContain(ventilator.EnumerateArray(), r => r.GetProperty("id").GetInt32() == stay.Id); // a monitor's stay was in both device reports
         // a stay without device data is still in the clinical reports, not in the device ones; a cancelled stay in none
         var listed = sepsis.EnumerateArray().Select(r => r.GetProperty("id").GetInt32()).ToList();
         Assert.Contains(withoutDeviceData.Id, listed);
