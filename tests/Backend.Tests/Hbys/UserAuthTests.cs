@@ -98,14 +98,18 @@ public class UserAuthTests : IClassFixture<HbysHostFixture>, IAsyncLifetime
         Assert.Empty(services.YetkiliPoliklinikListe);
     }
 
-    [Fact]
-    public async Task DeletedAuthorizationDefinitions_AreKeptInTheirAuditTable()
+    [Theory]
+    [InlineData(false)]
+    [InlineData(true)] // saved in the caller's transaction: the entries were accepted before the commit, and nothing was audited
+    public async Task DeletedAuthorizationDefinitions_AreKeptInTheirAuditTable(bool inTransaction)
     {
         using (var scope = _host.Services.CreateScope())
         {
             var context = scope.ServiceProvider.GetRequiredService<UserAuthContext>();
+            await using var transaction = inTransaction ? await context.Database.BeginTransactionAsync() : null;
             context.RemoveRange(new KullaniciYetkiTanim { Id = _user, OrderYetki = 2 }, new KullaniciYetkiTanim { Id = _group, OrderYetki = 7 });
             await context.SaveChangesAsync();
+            if (transaction != null) await transaction.CommitAsync();
         }
 
         // The audit rows are written in the background once the transaction commits.
